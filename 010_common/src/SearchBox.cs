@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Janus.Windows.GridEX;
-using spz;
 
 namespace common
 {
@@ -199,7 +198,7 @@ namespace common
 
             DataSet dsItem = db.GetDataSet();
 
-            if (spz.commonFunction.isDataSetEmpty(dsItem))
+            if (commonFunction.isDataSetEmpty(dsItem))
                 return;
 
             // Items is swapped for the query result, so its columns come from the aliases ID,
@@ -547,7 +546,7 @@ namespace common
         {
             // Empty text becomes "0" so it takes the numeric branch; the "0" is turned back into
             // "" before the text is shown again.
-            String Text = spz.commonFunction.RepairFarsiText(txtTitle.Text);
+            String Text = commonFunction.RepairFarsiText(txtTitle.Text);
             if (Text.Equals(""))
                 Text = "0";
 
@@ -772,7 +771,7 @@ namespace common
 
                 if (SelectedItem.ID <= 0)
                 {
-                    String Text = spz.commonFunction.RepairFarsiText(txtTitle.Text);
+                    String Text = commonFunction.RepairFarsiText(txtTitle.Text);
                     SearchCurrentText();
                     // SearchCurrentText may have picked the first partial match. Unless its title
                     // or code equals the typed text exactly, the selection is dropped and the
@@ -825,7 +824,8 @@ namespace common
         /// <summary>
         /// عنوان و کد با هم
         /// </summary>
-        TitleAndCode = 3
+        TitleAndCode = 3,
+        CodeAndName = TitleAndCode, Code = CodeOnly, DescriptionToDefault = TitleOnly, S1ORS2ORS3 = TitleOnly
     }
     /// <summary>
     /// جستجوشونده اصلی: براساس عنوان یا کد
@@ -839,7 +839,8 @@ namespace common
         /// <summary>
         /// براساس کد
         /// </summary>
-        Code = 2
+        Code = 2,
+        Name = Title, COMBO_SEARCH = Title, Containing = Title, StartsWith = Title
     }
     //کلاس ایجاد آیتم یافته شده
     /// <summary>

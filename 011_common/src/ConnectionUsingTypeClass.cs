@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using FaDate;
+using FaDateControl;
 
 namespace common
 {

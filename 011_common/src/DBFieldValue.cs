@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using FaDate;
+using FaDateControl;
 
 namespace common
 {

@@ -21,7 +21,8 @@ namespace common
     {
         Access = 1,
         SQLExpress = 2,
-        SqlServer = 3
+        SqlServer = 3,
+        MSSql = SQLExpress, MSSql_Server = SqlServer, SQLServer = SqlServer, MSSQL = SqlServer, OleDB = Access
     }
 
     public enum EventLogOperation
@@ -32,7 +33,9 @@ namespace common
         Print=4,
         Sort=5,
         SendRecieve=6,
-        View=7
+        View=7,
+        Insert = Create, insert = Create, InsertData = Create, Add = Create, Register = Create,
+        edit = Edit, delete = Delete, print = Print, Access_To_Form = View, آماده_سازی_فایل_پشتیبان_گیری = SendRecieve
     }
 
 }

@@ -621,8 +621,11 @@ namespace System
         }
         private void FaDate_FontChanged(object sender, EventArgs e)
         {
-            // Any font change is replaced with a fixed font, and the height is pinned to 23.
-            this.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+            // Any font change is replaced with a fixed font, and the height is pinned to 23. The font
+            // is set only when it differs, so setting it does not raise this handler again.
+            Font fixedFont = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+            if (!fixedFont.Equals(base.Font))
+                this.Font = fixedFont;
             this.Height = 23;
         }
         private void FaDate_Resize(object sender, EventArgs e)

@@ -179,7 +179,7 @@ namespace System
                     this.isFirstTime = true;
                     dataGridViewRow.Cells[j - 1].Selected = false;
                     this.isFirstTime = false;
-                    if (((this.dgv1.CurrentCell.Value != null) && dataGridViewRow.Cells[j - 1].Value.ToString().Equals(dd.ToString())))
+                    if (((dataGridViewRow.Cells[j - 1].Value != null) && dataGridViewRow.Cells[j - 1].Value.ToString().Equals(dd.ToString())))
                     {
                         this.isFirstTime = true;
                         dataGridViewRow.Cells[j - 1].Selected = true;

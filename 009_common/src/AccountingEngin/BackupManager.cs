@@ -760,7 +760,7 @@ INNER JOIN BackupTables ON sys.tables.name = BackupTables.tableName
                             condition = condition + "AND(" + c.ColumnName+"='" + dr[i].ToString().Trim().Replace("'", "''") + "')";
                         }
                     }
-                    else if (common.ConnectionSetting.CurrentDatabaseType == common.DatabaseType.MSSQL || common.ConnectionSetting.CurrentDatabaseType == common.DatabaseType.MySql)
+                    else if (common.ConnectionSetting.CurrentDatabaseType == common.DatabaseType.MSSQL || common.ConnectionSetting.CurrentDatabaseType == common.DatabaseType.SQLExpress)
                     {
                         if (condition.Equals(""))
                         {

@@ -1,0 +1,22 @@
+using common;
+
+namespace AccountingEngin
+{
+    /// <summary>
+    /// مدير اسناد حسابداري (جداول docs و docRows)
+    /// </summary>
+    public class DocManager
+    {
+        /// <summary>
+        /// تعداد اسناد يک آموزشگاه در يک سال مالي
+        /// </summary>
+        public int DocCount(long orgId, int fiscalYearId)
+        {
+            DBAccess db = commonFunction.getDB("docs");
+            db.SetCondition("(orgId=" + orgId + ")AND(fiscalYearId=" + fiscalYearId + ")");
+            int count = db.GetCount();
+            db.Clear();
+            return count;
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using common;
+using Xunit;
+
+// WinForms and the shared static settings of the program are not thread safe.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SchoolAccounting.Tests
+{
+    static class TestUtil
+    {
+        /// <summary>
+        /// Acts once on the next open form of type T when the message loop is idle (for modal dialogs).
+        /// </summary>
+        public static void OnForm<T>(Action<T> action) where T : Form
+        {
+            EventHandler handler = null;
+            handler = delegate
+            {
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+                if (form == null) return;
+                Application.Idle -= handler;
+                action(form);
+            };
+            Application.Idle += handler;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).First();
+        }
+
+        /// <summary>
+        /// Raises the control's own KeyDown handlers as a key press would.
+        /// </summary>
+        public static void PressKey(Control control, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { new KeyEventArgs(key) });
+        }
+
+        public static string TempFolder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "sa-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+    }
+
+    /// <summary>
+    /// Points the program's data layer at the SQL Server stand-in (tests/run.sh starts it), through
+    /// the program's own connection-settings file, on a catalog of its own.
+    /// </summary>
+    public class Database
+    {
+        static bool connected;
+
+        public static void Connect()
+        {
+            if (connected) return;
+            string port = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330";
+            ConnectionSetting.SQLServerName = "127.0.0.1," + port;
+            ConnectionSetting.SQLServerDatabaseName = "SchoolAccountingTest" + DateTime.Now.Ticks;
+            ConnectionSetting.SQLServerUsername = "sa";
+            ConnectionSetting.SQLServerPassword = Environment.GetEnvironmentVariable("SQLSERVER_PASSWORD") ?? "StandIn-1";
+            ConnectionSetting.CurrentDatabaseType = DatabaseType.SqlServer;
+            string file = Path.Combine(TestUtil.TempFolder(), "common.info");
+            new ConnectionManager(file).SaveSetting();
+            Assert.True(new ConnectionManager(file).LoadSetting());
+            connected = true;
+        }
+    }
+}
