@@ -12,6 +12,8 @@ namespace SchoolAccounting.Tests
 {
     static class TestUtil
     {
+        static readonly System.Collections.Generic.HashSet<Form> handled = new System.Collections.Generic.HashSet<Form>();
+
         /// <summary>
         /// Acts once on the next open form of type T when the message loop is idle (for modal dialogs).
         /// </summary>
@@ -20,9 +22,10 @@ namespace SchoolAccounting.Tests
             EventHandler handler = null;
             handler = delegate
             {
-                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !handled.Contains(f));
                 if (form == null) return;
                 Application.Idle -= handler;
+                handled.Add(form);
                 action(form);
             };
             Application.Idle += handler;
@@ -67,7 +70,9 @@ namespace SchoolAccounting.Tests
             ConnectionSetting.SQLServerUsername = "sa";
             ConnectionSetting.SQLServerPassword = Environment.GetEnvironmentVariable("SQLSERVER_PASSWORD") ?? "StandIn-1";
             ConnectionSetting.CurrentDatabaseType = DatabaseType.SqlServer;
-            string file = Path.Combine(TestUtil.TempFolder(), "common.info");
+            // the program's own install folder for this run, holding its connection-settings file
+            vars.InstallPath = TestUtil.TempFolder();
+            string file = Path.Combine(vars.InstallPath, "common.info");
             new ConnectionManager(file).SaveSetting();
             Assert.True(new ConnectionManager(file).LoadSetting());
             connected = true;
