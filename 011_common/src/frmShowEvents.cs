@@ -38,11 +38,11 @@ namespace common
             btnClear.Text = "پاک کردن همه";
             btnClear.Enabled = EventsLogManager.IsDeleteAble;
             btnClear.Click += new EventHandler(btnClear_Click);
-            AddFilter(pnlFilter, new Label(), "از تاريخ", 560, 60);
-            AddFilter(pnlFilter, fromDate, null, 440, 115);
+            AddFilter(pnlFilter, new Label(), "از تاريخ", 600, 60);
+            AddFilter(pnlFilter, fromDate, null, 440, 0);
             AddFilter(pnlFilter, new Label(), "تا تاريخ", 380, 55);
-            AddFilter(pnlFilter, toDate, null, 260, 115);
-            AddFilter(pnlFilter, cmbOperation, null, 100, 150);
+            AddFilter(pnlFilter, toDate, null, 220, 0);
+            AddFilter(pnlFilter, cmbOperation, null, 95, 120);
             AddFilter(pnlFilter, btnShow, null, 10, 80);
             btnClear.Dock = DockStyle.Bottom;
 
@@ -65,7 +65,7 @@ namespace common
             this.Controls.Add(pnlFilter);
             this.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(178)));
             this.RightToLeft = RightToLeft.Yes;
-            this.Size = new Size(700, 450);
+            this.Size = new Size(720, 450);
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "مشاهده وقايع صورت گرفته";
             this.Name = "frmShowEvents";
@@ -77,7 +77,8 @@ namespace common
         private static void AddFilter(Panel pnl, Control ctrl, string text, int left, int width)
         {
             if (text != null) ctrl.Text = text;
-            ctrl.SetBounds(left, 8, width, 24);
+            ctrl.Location = new Point(left, 8);
+            if (width > 0) ctrl.Size = new Size(width, 24);
             pnl.Controls.Add(ctrl);
         }
 

@@ -6,8 +6,9 @@
 //     their own (unbound). The columns come from the layout string (see GridEXLayout.cs), from
 //     RootTable.Columns.Add, and for bound fields that no column names, from the data.
 //   - With a FilterMode set, row 0 is a filter row: text typed in a cell raises ApplyingFilter
-//     (whose handler may rewrite FilterRow.Cells[..].Value), then shows only the rows whose text
-//     in that column contains it. With TotalRow True, the last row shows the column sums.
+//     (whose handler may rewrite FilterRow.Cells[..].Value), then shows only the rows whose value
+//     in that column, as text, contains it. With TotalRow True, the last row shows the sums of
+//     the Sum columns.
 //   - Events come from the DataGridView's own: FormattingRow before a row is first shown after a
 //     change, CellEdited after the user commits an edit or toggles a check box, LinkClicked on a
 //     link or button cell, ColumnHeaderClick, RowDoubleClick, RowCountChanged.
@@ -67,7 +68,9 @@ namespace Janus.Windows.GridEX
             dgv.CellDoubleClick += OnCellDoubleClick;
             dgv.ColumnHeaderMouseClick += OnColumnHeaderMouseClick;
             dgv.CellFormatting += OnCellFormatting;
+            dgv.CellPainting += OnCellPainting;
             dgv.ColumnWidthChanged += OnColumnWidthChanged;
+            dgv.HandleCreated += (s, e) => BeginInvoke((MethodInvoker)MoveToMoved);
             Controls.Add(dgv);
         }
 
@@ -147,8 +150,7 @@ namespace Janus.Windows.GridEX
                 {
                     case ColumnKind.Check: v = new DataGridViewCheckBoxColumn(); break;
                     case ColumnKind.Link: v = new DataGridViewLinkColumn(); break;
-                    case ColumnKind.Button: v = new DataGridViewButtonColumn(); break;
-                    default: v = new DataGridViewTextBoxColumn(); break;
+                    default: v = new DataGridViewTextBoxColumn(); break;    // text; button (drawn in OnCellPainting)
                 }
                 v.SortMode = DataGridViewColumnSortMode.NotSortable;
                 v.Tag = c;
@@ -276,6 +278,7 @@ namespace Janus.Windows.GridEX
         {
             if (index < 0 || index >= rows.Count)
                 throw new ArgumentOutOfRangeException("index", index, "The grid has " + rows.Count + " rows");
+            moved = rows[index];
             foreach (DataGridViewColumn v in dgv.Columns)
             {
                 if (v.Visible)
@@ -290,6 +293,17 @@ namespace Janus.Windows.GridEX
         {
             MoveTo(row.position);
         }
+
+        /// <summary>
+        /// The DataGridView puts its current cell on its first row when its window is made, which
+        /// may be the filter row; the row last moved to (as the binding does) is made current again.
+        /// </summary>
+        void MoveToMoved()
+        {
+            if (moved != null && moved.position >= 0)
+                MoveTo(moved.position);
+        }
+        GridEXRow moved;
 
         /// <summary>Works out the rows shown (filter, group order) and hands their count to the DataGridView.</summary>
         internal void RebuildRows()
@@ -316,9 +330,7 @@ namespace Janus.Windows.GridEX
             {
                 dgv.RowCount = offset + rows.Count + (totalShown ? 1 : 0);
                 if (offset == 1)
-                    TextCells(dgv.Rows[0]).Frozen = true;
-                if (totalShown)
-                    TextCells(dgv.Rows[dgv.RowCount - 1]);
+                    dgv.Rows[0].Frozen = true;
                 if (current != null && current.position >= 0)
                     MoveTo(current.position);
                 else if (rows.Count > 0)
@@ -351,7 +363,7 @@ namespace Janus.Windows.GridEX
             return list;
         }
 
-        /// <summary>True when the row's text contains, in every column, the text of its filter cell.</summary>
+        /// <summary>True when the row's value, as text, contains in every column the text of its filter cell.</summary>
         bool Passes(GridEXRow r)
         {
             if (filterMode == 0)
@@ -360,7 +372,7 @@ namespace Janus.Windows.GridEX
             {
                 string s = Convert.ToString(f.Value);
                 if (s != "" && f.Key.table == rootTable
-                    && new GridEXCell(r, f.Key).Text.IndexOf(s, StringComparison.CurrentCultureIgnoreCase) < 0)
+                    && GridEXCell.Format(new GridEXCell(r, f.Key).Value, f.Key).IndexOf(s, StringComparison.CurrentCultureIgnoreCase) < 0)
                     return false;
             }
             return true;
@@ -375,15 +387,6 @@ namespace Janus.Windows.GridEX
                 RebuildRows();
         }
 
-        /// <summary>The filter and total rows show text in every column (no check boxes or links).</summary>
-        static DataGridViewRow TextCells(DataGridViewRow row)
-        {
-            for (int i = 0; i < row.Cells.Count; i++)
-                if (!(row.Cells[i] is DataGridViewTextBoxCell))
-                    row.Cells[i] = new DataGridViewTextBoxCell();
-            return row;
-        }
-
         GridEXRow RowAt(int index)
         {
             if (offset == 1 && index == 0)
@@ -394,6 +397,22 @@ namespace Janus.Windows.GridEX
             if (totalShown && p == rows.Count)
                 return totalRow;
             return null;
+        }
+
+        /// <summary>
+        /// Raises FormattingRow for a record row once after each change of the rows shown (and
+        /// after its EndEdit), before its texts are shown, printed or read.
+        /// </summary>
+        internal void EnsureFormatted(GridEXRow r)
+        {
+            if (r.formatted == formatPass || r.position < 0)
+                return;
+            r.formatted = formatPass;
+            if (FormattingRow == null)
+                return;
+            formatting = true;
+            try { FormattingRow(this, new RowLoadEventArgs(r)); }
+            finally { formatting = false; }
         }
 
         internal void InvalidateRow(GridEXRow r)
@@ -441,19 +460,11 @@ namespace Janus.Windows.GridEX
             if (r == null)
                 return;
             GridEXColumn c = (GridEXColumn)dgv.Columns[e.ColumnIndex].Tag;
-            if (r.kind == RowKind.Record && r.formatted != formatPass)
-            {
-                r.formatted = formatPass;
-                if (FormattingRow != null)
-                {
-                    formatting = true;
-                    try { FormattingRow(this, new RowLoadEventArgs(r)); }
-                    finally { formatting = false; }
-                }
-            }
             GridEXCell cell = new GridEXCell(r, c);
-            if (r.kind != RowKind.Record || c.kind == ColumnKind.Text)
+            if (c.kind == ColumnKind.Text)
                 e.Value = cell.Text;
+            else if (r.kind != RowKind.Record)
+                return;     // the filter and total rows show only text (see OnCellPainting)
             else if (c.kind == ColumnKind.Check)
                 e.Value = cell.Value is bool && (bool)cell.Value;
             else
@@ -484,13 +495,16 @@ namespace Janus.Windows.GridEX
                 BeginInvoke((MethodInvoker)ApplyFilter);    // after the DataGridView has finished the edit
                 return;
             }
+            GridEXCell cell = new GridEXCell(r, c);
+            if (s == cell.Text)
+                return;     // left without a change
             object value = s;
             if (s == "" && r.dataRow != null && r.dataRow.Table.Columns.Contains(c.field)
                 && r.dataRow.Table.Columns[c.field].DataType != typeof(string))
                 value = DBNull.Value;
             try
             {
-                new GridEXCell(r, c).Value = value;
+                cell.Value = value;
             }
             catch (ArgumentException)
             {
@@ -507,6 +521,8 @@ namespace Janus.Windows.GridEX
                 return;
             GridEXRow r = RowAt(e.RowIndex);
             GridEXColumn c = (GridEXColumn)dgv.Columns[e.ColumnIndex].Tag;
+            if (r.kind == RowKind.Record && c.kind == ColumnKind.Button)
+                OnLinkClicked(e, c);
             if (r.kind != RowKind.Record || c.kind != ColumnKind.Check || !Editable(c))
                 return;
             GridEXCell cell = new GridEXCell(r, c);
@@ -521,8 +537,12 @@ namespace Janus.Windows.GridEX
                 return;
             GridEXRow r = RowAt(e.RowIndex);
             GridEXColumn c = (GridEXColumn)dgv.Columns[e.ColumnIndex].Tag;
-            if (r.kind != RowKind.Record || (c.kind != ColumnKind.Link && c.kind != ColumnKind.Button))
-                return;
+            if (r.kind == RowKind.Record && c.kind == ColumnKind.Link)
+                OnLinkClicked(e, c);
+        }
+
+        void OnLinkClicked(DataGridViewCellEventArgs e, GridEXColumn c)
+        {
             if (dgv.CurrentCell == null || dgv.CurrentCell.RowIndex != e.RowIndex)
                 dgv.CurrentCell = dgv[e.ColumnIndex, e.RowIndex];
             if (LinkClicked != null)
@@ -553,6 +573,25 @@ namespace Janus.Windows.GridEX
                 e.CellStyle.BackColor = TotalRowFormatStyle.BackColor.IsEmpty ? SystemColors.Control : TotalRowFormatStyle.BackColor;
             else if (AlternatingColors && r.position % 2 == 1)
                 e.CellStyle.BackColor = AlternatingRowFormatStyle.BackColor.IsEmpty ? Color.FromArgb(235, 240, 248) : AlternatingRowFormatStyle.BackColor;
+        }
+
+        /// <summary>Draws button cells; the filter and total rows show no check box, link or button.</summary>
+        void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            GridEXRow r = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : RowAt(e.RowIndex);
+            GridEXColumn c = r == null ? null : (GridEXColumn)dgv.Columns[e.ColumnIndex].Tag;
+            if (c == null || c.kind == ColumnKind.Text || (r.kind == RowKind.Record && c.kind != ColumnKind.Button))
+                return;
+            e.PaintBackground(e.ClipBounds, false);
+            if (r.kind == RowKind.Record)
+            {
+                Rectangle b = e.CellBounds;
+                b.Inflate(-2, -2);
+                ControlPaint.DrawButton(e.Graphics, b, ButtonState.Normal);
+                TextRenderer.DrawText(e.Graphics, Convert.ToString(e.Value), e.CellStyle.Font, b, SystemColors.ControlText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            }
+            e.Handled = true;
         }
 
         // ---------------------------------------------------------------- settings

@@ -6,9 +6,10 @@
 //   key      the column key the form's code uses (Cells["key"], Columns["key"], e.Column.Key)
 //   caption  the header text (empty: the key)
 //   kind     text | check | link | button   (empty: text)
-//              text   shows the value as text; editable unless the grid's AllowEdit is False
+//              text   shows the value as text; the user can edit it unless the grid's
+//                     AllowEdit is False or the column has the flag noedit
 //              check  a check box; a click toggles the cell's Value between true and false
-//                     (null until first clicked when the column is unbound)
+//                     (null until first clicked when the column is unbound), on the same terms
 //              link   a link showing the cell's text, or the caption when it has none; a click
 //                     raises LinkClicked with this column
 //              button a button, otherwise as link (raises LinkClicked)
@@ -27,7 +28,7 @@
 //   IgnorMe) when the layout names any column, shown when there is no layout.
 //
 //   Example:
-//     RowIndex|ردیف|text||40|noedit
+//     RowIndex|رديف|text||40|noedit
 //     ID|شماره|text|ID|80|noedit
 //     IsChecked|انتخاب|check||50
 //     btnDelete|حذف|link||50

@@ -24,7 +24,7 @@ namespace Janus.Windows.GridEX
         internal readonly Dictionary<GridEXColumn, object> values = new Dictionary<GridEXColumn, object>();
         internal readonly Dictionary<GridEXColumn, string> texts = new Dictionary<GridEXColumn, string>();
         internal int position = -1;     // index among the rows shown, -1 when not shown
-        internal int formatted = -1;    // the grid's format pass in which FormattingRow last ran for it
+        internal int formatted = -1;    // the grid's pass in which FormattingRow last ran for it
 
         internal GridEXRow(GridEX grid, RowKind kind, DataRow dataRow)
         {
@@ -152,6 +152,8 @@ namespace Janus.Windows.GridEX
             get
             {
                 string s;
+                if (row.kind == RowKind.Record)
+                    row.grid.EnsureFormatted(row);
                 if (row.texts.TryGetValue(column, out s))
                     return s;
                 if (row.kind == RowKind.Total)

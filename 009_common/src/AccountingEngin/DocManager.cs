@@ -18,5 +18,15 @@ namespace AccountingEngin
             db.Clear();
             return count;
         }
+
+        /// <summary>
+        /// پاک کردن ترازهاي آماده ارسال همه آموزشگاهها (جدول balances)؛ هنگام بازسازي دفاتر دوباره ساخته مي شوند
+        /// </summary>
+        public void clearAllTarazMaliForSend()
+        {
+            DBAccess db = commonFunction.getDB("balances");
+            db.Delete();
+            db.Clear();
+        }
     }
 }
