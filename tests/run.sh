@@ -11,5 +11,5 @@ dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port $SQLSERVER_PORT 
     --schema Database/SchoolAccounting.sql --user sa --password $SQLSERVER_PASSWORD &
 trap 'kill $!; rm -rf "$DATA"' EXIT
 for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/$SQLSERVER_PORT) 2>/dev/null && break; sleep 0.2; done
-xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
+xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
     tests/bin/Debug/net48/SchoolAccounting.Tests.dll -noshadow "$@"
