@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace common
 {
     /// <summary>
-    /// مشاهده وقايع ثبت شده در جدول EventsLog، با فيلتر بازه تاريخ و نوع عمليات؛ پاک کردن همه وقايع
+    /// مشاهده وقايع ثبت شده در جدول EventsLog، با فيلتر بازه تاريخ، نوع عمليات و شماره رکورد؛ پاک کردن همه وقايع
     /// فقط وقتي EventsLogManager.IsDeleteAble باشد
     /// </summary>
     public class frmShowEvents : Form
@@ -13,6 +13,7 @@ namespace common
         private System.FaDate fromDate;
         private System.FaDate toDate;
         private Combo.Combo cmbOperation;
+        private NumberBox txtPkId;
         private Button btnShow;
         private Button btnClear;
         private DataGridView dgvEvents;
@@ -31,6 +32,8 @@ namespace common
                 EventLogOperation.Delete, EventLogOperation.Print, EventLogOperation.Sort, EventLogOperation.SendRecieve, EventLogOperation.View })
                 cmbOperation.Add(OperationTitle(op), (long)op, ((int)op).ToString());
             cmbOperation.selectedValue = 0;
+            txtPkId = new NumberBox();
+            txtPkId.UseAsCurrency = false;
             btnShow = new Button();
             btnShow.Text = "نمايش";
             btnShow.Click += new EventHandler(btnShow_Click);
@@ -38,11 +41,13 @@ namespace common
             btnClear.Text = "پاک کردن همه";
             btnClear.Enabled = EventsLogManager.IsDeleteAble;
             btnClear.Click += new EventHandler(btnClear_Click);
-            AddFilter(pnlFilter, new Label(), "از تاريخ", 600, 60);
-            AddFilter(pnlFilter, fromDate, null, 440, 0);
-            AddFilter(pnlFilter, new Label(), "تا تاريخ", 380, 55);
-            AddFilter(pnlFilter, toDate, null, 220, 0);
-            AddFilter(pnlFilter, cmbOperation, null, 95, 120);
+            AddFilter(pnlFilter, new Label(), "از تاريخ", 740, 50);
+            AddFilter(pnlFilter, fromDate, null, 585, 0);
+            AddFilter(pnlFilter, new Label(), "تا تاريخ", 530, 50);
+            AddFilter(pnlFilter, toDate, null, 375, 0);
+            AddFilter(pnlFilter, cmbOperation, null, 250, 120);
+            AddFilter(pnlFilter, new Label(), "شماره رکورد", 175, 70);
+            AddFilter(pnlFilter, txtPkId, null, 100, 70);
             AddFilter(pnlFilter, btnShow, null, 10, 80);
             btnClear.Dock = DockStyle.Bottom;
 
@@ -65,7 +70,7 @@ namespace common
             this.Controls.Add(pnlFilter);
             this.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(178)));
             this.RightToLeft = RightToLeft.Yes;
-            this.Size = new Size(720, 450);
+            this.Size = new Size(820, 450);
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "مشاهده وقايع صورت گرفته";
             this.Name = "frmShowEvents";
@@ -106,6 +111,8 @@ namespace common
                 cond += (cond.Equals("") ? "" : "AND") + "(issueDate<=" + toDate.GetDateLong() + ")";
             if (cmbOperation.selectedValue > 0)
                 cond += (cond.Equals("") ? "" : "AND") + "(operation=" + cmbOperation.selectedValue + ")";
+            if (txtPkId.Value > 0)
+                cond += (cond.Equals("") ? "" : "AND") + "(pkId=" + txtPkId.Value + ")";
 
             dgvEvents.Rows.Clear();
             EventsLogClass[] events;
