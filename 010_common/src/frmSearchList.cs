@@ -79,9 +79,10 @@ namespace common
         {
             string text = commonFunction.RepairFarsiText(textBox1.Text.Trim());
             long number;
-            if (long.TryParse(text, out number) && text.Length >= owner.MinDigitSearch)
+            bool isNumber = long.TryParse(text, out number);
+            if (isNumber && text.Length >= owner.MinDigitSearch)
                 dgv1.DataSource = owner.SearchInDataTable("", "", text);
-            else if (!long.TryParse(text, out number) && text.Length >= owner.MinCharSearch)
+            else if (!isNumber && text.Length >= owner.MinCharSearch)
                 dgv1.DataSource = owner.SearchInDataTable("", text, "");
             else
                 dgv1.DataSource = owner.SearchInDataTable("", "", "");
