@@ -14,20 +14,7 @@ namespace SchoolAccounting.Tests
         [Fact]
         public void StartShowsTheSchoolAndFiscalYearAndBacksUpOnExit()
         {
-            Database.Connect();
-            long today = DateTimeManager.GetNowDateLong(), year = today / 10000;
-            DBAccess db = commonFunction.getDB("Org");
-            db.AddLong("ID", 4001);
-            db.AddString("Name", "دبيرستان نمونه");
-            db.Insert();
-            db.SetTableName("FiscalYear");
-            db.ResetFieldCount();
-            db.AddInteger("ID", 30);
-            db.AddString("Title", year.ToString());
-            db.AddLong("StartDate", year * 10000 + 101);
-            db.AddLong("EndDate", year * 10000 + 1229);
-            db.Insert();
-            db.Clear();
+            Database.School();
             Settings.Default.currentOrgId = 4001;
             Settings.Default.currentFiscalYearId = -1;
             Settings.Default.CheckExitFromSoftware = false;

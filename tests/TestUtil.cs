@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using common;
+using SchoolAccounting.Properties;
 using Xunit;
 
 // WinForms and the shared static settings of the program are not thread safe.
@@ -76,6 +77,36 @@ namespace SchoolAccounting.Tests
             new ConnectionManager(file).SaveSetting();
             Assert.True(new ConnectionManager(file).LoadSetting());
             connected = true;
+        }
+
+        /// <summary>
+        /// The school as a registered one has it (GUIDE: tried behind the certificate check): the org row
+        /// of currentOrgId 4001, fiscal year 30 holding today and its orgFiscalYear row. Made once a run.
+        /// </summary>
+        public static void School()
+        {
+            Connect();
+            Settings.Default.currentOrgId = 4001;
+            Settings.Default.currentFiscalYearId = 30;
+            Settings.Default.currentOrgTitle = "دبيرستان نمونه";
+            DBAccess db = commonFunction.getDB("Org");
+            db.SetCondition("ID=4001");
+            bool exist = db.GetCount() > 0;
+            db.Clear();
+            if (exist) return;
+            long year = DateTimeManager.GetNowDateLong() / 10000;
+            db.AddLong("ID", 4001);
+            db.AddString("Name", "دبيرستان نمونه");
+            db.Insert();
+            db.SetTableName("FiscalYear");
+            db.ResetFieldCount();
+            db.AddInteger("ID", 30);
+            db.AddString("Title", year.ToString());
+            db.AddLong("StartDate", year * 10000 + 101);
+            db.AddLong("EndDate", year * 10000 + 1229);
+            db.Insert();
+            db.Clear();
+            AccountingEngin.FiscalYears.createFiscalYearForOrg(4001, 30);
         }
     }
 }

@@ -46,6 +46,21 @@ namespace SchoolAccounting
             mnuSystem.DropDownItems.Add(MenuItem("Exit", "خروج", new EventHandler(mnuExit_Click)));
             this.menuStrip1.Items.Add(mnuSystem);
 
+            ToolStripMenuItem mnuSchool = new ToolStripMenuItem("آموزشگاه");
+            this.menuStrip1.Items.Add(mnuSchool);
+
+            ToolStripMenuItem mnuAccounting = new ToolStripMenuItem("حسابداري");
+            this.menuStrip1.Items.Add(mnuAccounting);
+
+            ToolStripMenuItem mnuReports = new ToolStripMenuItem("گزارشات");
+            this.menuStrip1.Items.Add(mnuReports);
+
+            ToolStripMenuItem mnuStudents = new ToolStripMenuItem("دانش آموزان");
+            this.menuStrip1.Items.Add(mnuStudents);
+
+            ToolStripMenuItem mnuStaff = new ToolStripMenuItem("کارکنان");
+            this.menuStrip1.Items.Add(mnuStaff);
+
             this.lblSchool.Spring = true;
             this.lblSchool.TextAlign = ContentAlignment.MiddleRight;
             this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.lblSchool, this.lblFiscalYear, this.lblUser });
