@@ -558,7 +558,7 @@ INNER JOIN BackupTables ON sys.tables.name = BackupTables.tableName
 
             db.RemoveCondition();
             db.RemoveOrderBy();
-            string sql = "DELETE * FROM Account WHERE ([Code]=1000)AND(IsBankAccount=1)AND(ID NOT IN(SELECT accountId FROM docRows)) ";
+            string sql = "DELETE FROM Account WHERE ([Code]=1000)AND(IsBankAccount=1)AND(ID NOT IN(SELECT accountId FROM docRows)) ";
             db.ExecuteSQL(sql);
             Accounts.loadAccounts(orgId);
 			return true;

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Net;
+using System.Windows.Forms;
 using System.Web.Services.Protocols;
 using SchoolAccounting.Properties;
 
@@ -49,6 +51,145 @@ namespace AccountingEngin
             {
                 errorTitle = "خطا در ارتباط با پايگاه اينترنتي\n" + ex.Message;
             }
+        }
+
+        /// <summary>
+        /// پيام خطاي ارتباط با پايگاه اينترنتي (خطاي وب سرويس متن پيام آن را دارد)
+        /// </summary>
+        private string ConnectionError(Exception ex)
+        {
+            return "خطا در ارتباط با پايگاه اينترنتي\n" + ex.Message;
+        }
+
+        /// <summary>
+        /// نشاني فايل جداول پايه (SchoolAccountingBasicTables.zip) در پايگاه اينترنتي؛ در صورت خطا null
+        /// </summary>
+        public string GetBasicTableFileName(string orgCode, string password)
+        {
+            errorTitle = "";
+            try
+            {
+                return CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetSettingUrl(Convert.ToInt64(orgCode), password);
+            }
+            catch (Exception ex)
+            {
+                errorTitle = ConnectionError(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// نشاني فايل مجوز آموزشگاه (کد آموزشگاه.crt) در پايگاه اينترنتي؛ در صورت خطا null
+        /// </summary>
+        public string GeOrgCertificateFileName(string orgCode, string password)
+        {
+            errorTitle = "";
+            try
+            {
+                return CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetOrgCertificateUrl(Convert.ToInt64(orgCode), password);
+            }
+            catch (Exception ex)
+            {
+                errorTitle = ConnectionError(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// کد امنيتي مجوز آموزشگاه که پايگاه اداره براي مشخصات مجوز مي دهد؛ در صورت خطا متن خطا برمي گردد
+        /// (هرگز null نيست)
+        /// </summary>
+        public string GetSchoolCertificateFromServer(string recipe, string orgCode, string password)
+        {
+            errorTitle = "";
+            try
+            {
+                string code = CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetSchoolCertificate(recipe, Convert.ToInt64(orgCode), password);
+                if (code != null)
+                    return code;
+                errorTitle = "پايگاه اينترنتي کد مجوز را برنگرداند";
+            }
+            catch (Exception ex)
+            {
+                errorTitle = ConnectionError(ex);
+            }
+            return errorTitle;
+        }
+
+        /// <summary>
+        /// نشاني فايلهاي اسناد آموزشگاه در سال مالي (SchAccDocs-کد آموزشگاه-*.zip)؛ null با errorTitle خالي يعني
+        /// فايلي در پايگاه نيست و با errorTitle پر يعني خطا
+        /// </summary>
+        public string[] GetDocsFilesName(string orgCode, string password, int fiscalYearId)
+        {
+            errorTitle = "";
+            try
+            {
+                string[] urls = CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetDocsUrls(Convert.ToInt64(orgCode), password, fiscalYearId);
+                return (urls == null || urls.Length == 0) ? null : urls;
+            }
+            catch (Exception ex)
+            {
+                errorTitle = ConnectionError(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// نشاني فايل اموال آموزشگاه در پايگاه اينترنتي؛ null با errorTitle خالي يعني فايلي براي دريافت نيست
+        /// </summary>
+        public string GetPropertiesFileName(string orgCode, string password)
+        {
+            errorTitle = "";
+            try
+            {
+                string url = CreateService(new SchoolAccounting.obrenoProperty.PropertyWebService()).GetSchoolPropertiesUrl(Convert.ToInt64(orgCode), password);
+                return (url == null || url.Equals("")) ? null : url;
+            }
+            catch (Exception ex)
+            {
+                errorTitle = ConnectionError(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// دريافت فايل با نام داده شده در شاخه download برنامه؛ مسير فايل و در صورت خطا null
+        /// </summary>
+        public string DownloadFile(string url, string localName)
+        {
+            return Download(url, localName, null);
+        }
+
+        /// <summary>
+        /// دريافت فايل با نمايش پيشرفت در progressBar؛ نام فايل از نشاني گرفته مي شود
+        /// </summary>
+        public string DownloadFile(string url, ProgressBar progressBar)
+        {
+            if (url == null)
+                return null;
+            return Download(url, url.Substring(url.LastIndexOf("/") + 1), progressBar);
+        }
+
+        private string Download(string url, string localName, ProgressBar progressBar)
+        {
+            string dir = common.commonFunction.getInstallPath() + "\\download";
+            Directory.CreateDirectory(dir);
+            string fileName = dir + "\\" + localName;
+            InternetManager.DownLoader loader = new InternetManager.DownLoader();
+            loader.ProgressBar1 = progressBar;
+            loader.StartDownload(url, fileName);
+            while (!loader.IsFinished)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            if (loader.HasError)
+            {
+                errorTitle = loader.errorText;
+                return null;
+            }
+            return fileName;
         }
     }
 }

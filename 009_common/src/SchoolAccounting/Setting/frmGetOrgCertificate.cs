@@ -531,8 +531,9 @@ namespace SchoolAccounting.Setting
 
             common.DBAccess db = common.commonFunction.getDB("org");
 
-            // Runs on every save. It sets Name to text(100) NOT NULL before the row is written.
-            db.ExecuteSQL("ALTER TABLE org ALTER COLUMN [Name] text(100) NOT NULL");
+            // Runs on every save on Access (text(100) is Access's type). It sets Name to text(100) NOT NULL before the row is written.
+            if (common.ConnectionSetting.CurrentDatabaseType == common.DatabaseType.Access)
+                db.ExecuteSQL("ALTER TABLE org ALTER COLUMN [Name] text(100) NOT NULL");
             db.SetCondition("ID=" + dr[0].ToString());
             bool isInsert = false;
             // With no existing row, the condition is removed so that Insert runs without it. The

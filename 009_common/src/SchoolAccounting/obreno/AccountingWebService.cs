@@ -19,5 +19,29 @@ namespace SchoolAccounting.obreno
         {
             this.Invoke("SetDocsAsDeliverd", new object[] { orgId, fiscalYearId, docNos });
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSettingUrl", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
+        public string GetSettingUrl(long orgId, string password)
+        {
+            return (string)this.Invoke("GetSettingUrl", new object[] { orgId, password })[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetOrgCertificateUrl", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
+        public string GetOrgCertificateUrl(long orgId, string password)
+        {
+            return (string)this.Invoke("GetOrgCertificateUrl", new object[] { orgId, password })[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSchoolCertificate", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
+        public string GetSchoolCertificate(string recipe, long orgId, string password)
+        {
+            return (string)this.Invoke("GetSchoolCertificate", new object[] { recipe, orgId, password })[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetDocsUrls", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
+        public string[] GetDocsUrls(long orgId, string password, int fiscalYearId)
+        {
+            return (string[])this.Invoke("GetDocsUrls", new object[] { orgId, password, fiscalYearId })[0];
+        }
     }
 }

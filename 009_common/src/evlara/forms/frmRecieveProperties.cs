@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using bratatroCommonDll;
 using WeifenLuo.WinFormsUI.Docking;
 using AccountingEngin;
 
