@@ -1164,3 +1164,96 @@ INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4],
 INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4], [mustBeSend], [sendCondition], [deleteState], [isDependedWithFiscalYear], [colName1], [colName2], [tableName1], [tableName2], [tableColName1], [tableColName2]) VALUES ('Vams', 91, 'ID', NULL, NULL, NULL, 0, NULL, 0, 0, NULL, NULL, NULL, NULL, NULL, NULL);
 INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4], [mustBeSend], [sendCondition], [deleteState], [isDependedWithFiscalYear], [colName1], [colName2], [tableName1], [tableName2], [tableColName1], [tableColName2]) VALUES ('VamGhest', 92, 'ID', NULL, NULL, NULL, 0, NULL, 0, 0, NULL, NULL, NULL, NULL, NULL, NULL);
 INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4], [mustBeSend], [sendCondition], [deleteState], [isDependedWithFiscalYear], [colName1], [colName2], [tableName1], [tableName2], [tableColName1], [tableColName2]) VALUES ('EventsLog', 93, 'ID', NULL, NULL, NULL, 0, NULL, 0, 0, NULL, NULL, NULL, NULL, NULL, NULL);
+
+-- ============================================================================================
+-- School setup and basic tables (issue 8: BasicTablesManager loaders of BasicTables.cs,
+-- FrmOtherPropertyEdit.cs field lists)
+-- ============================================================================================
+
+-- Workshops, clients, product types and products (BasicTablesManager.getWorkShopes, getClients,
+-- getProductTypes, getProducts); WorkShopes and Products already hold orgId / docId above.
+ALTER TABLE [WorkShopes] ADD [ID] bigint NULL;
+ALTER TABLE [WorkShopes] ADD [title] nvarchar(100) NULL;
+ALTER TABLE [WorkShopes] ADD [itemCode] nvarchar(50) NULL;
+
+CREATE TABLE [Clients] (
+    [ID] bigint NOT NULL,
+    [title] nvarchar(100) NULL,
+    [itemCode] nvarchar(50) NULL,
+    [phone] nvarchar(50) NULL,
+    [address] nvarchar(255) NULL,
+    PRIMARY KEY ([ID])
+);
+
+CREATE TABLE [ProductTypes] (
+    [ID] bigint NOT NULL,
+    [title] nvarchar(100) NULL,
+    [itemCode] nvarchar(50) NULL,
+    [scaleId] bigint NULL,
+    [accountId] bigint NULL,
+    PRIMARY KEY ([ID])
+);
+
+ALTER TABLE [Products] ADD [productId] bigint NULL;
+ALTER TABLE [Products] ADD [ProductTypeId] bigint NULL;
+ALTER TABLE [Products] ADD [amount] float NULL;
+ALTER TABLE [Products] ADD [outputAmount] float NULL;
+ALTER TABLE [Products] ADD [price] decimal(18,0) NULL;
+ALTER TABLE [Products] ADD [scaleId] bigint NULL;
+ALTER TABLE [Products] ADD [WorkShopeId] bigint NULL;
+ALTER TABLE [Products] ADD [BuildDate] bigint NULL;
+
+-- The asset editor's inputs, one row per column of each table it serves, in their plainest form:
+-- the captions are the column names; lookup ids are combos of their lists, dates date boxes.
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'title', 'title', 'text', 'string', '', 0, 0, 1);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'address', 'address', 'text', 'string', '', 0, 0, 2);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'estateFunctionalTypeId', 'estateFunctionalTypeId', 'combo1', 'long', 'EstateFunctionalTypes', 0, 0, 3);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'estateLicenceTypeId', 'estateLicenceTypeId', 'combo1', 'long', 'EstateLicenceTypes', 0, 0, 4);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'estatePositionId', 'estatePositionId', 'combo1', 'long', 'EstatePositions', 0, 0, 5);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'estateLordTypeId', 'estateLordTypeId', 'combo1', 'long', 'EstateLordTypes', 0, 0, 6);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'estateLicenceStateId', 'estateLicenceStateId', 'combo1', 'long', 'EstateLicenceStates', 0, 0, 7);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'bakhshSabti', 'bakhshSabti', 'text', 'string', '', 0, 0, 8);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'bakshAsli', 'bakshAsli', 'text', 'string', '', 0, 0, 9);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'bakhshFari', 'bakhshFari', 'text', 'string', '', 0, 0, 10);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'archivePosition', 'archivePosition', 'text', 'string', '', 0, 0, 11);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'lordDate', 'lordDate', 'fadate', 'long', '', 0, 0, 12);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'bulidDate', 'bulidDate', 'fadate', 'long', '', 0, 0, 13);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'arenaArea', 'arenaArea', 'text', 'long', '', 0, 1, 14);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'ayanArea', 'ayanArea', 'text', 'long', '', 0, 1, 15);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('estates', 'lordName', 'lordName', 'text', 'string', '', 0, 0, 16);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('waterGrants', 'commonNumber', 'commonNumber', 'text', 'string', '', 0, 0, 1);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('waterGrants', 'tariffTypeId', 'tariffTypeId', 'combo1', 'long', 'TariffTypes', 0, 0, 2);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('waterGrants', 'unitsNo', 'unitsNo', 'text', 'long', '', 0, 1, 3);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('waterGrants', 'pelaksabti', 'pelaksabti', 'text', 'string', '', 0, 0, 4);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('waterGrants', 'pipeSizeId', 'pipeSizeId', 'combo1', 'long', 'PipeSizes', 0, 0, 5);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('waterGrants', 'branchNo', 'branchNo', 'text', 'long', '', 0, 1, 6);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('waterGrants', 'takingDate', 'takingDate', 'fadate', 'long', '', 0, 0, 7);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('waterGrants', 'price', 'price', 'text', 'long', '', 0, 1, 8);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('waterGrants', 'comment', 'comment', 'text', 'string', '', 0, 0, 9);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('electricityGrants', 'commonNumber', 'commonNumber', 'text', 'string', '', 0, 0, 1);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('electricityGrants', 'tariffTypeId', 'tariffTypeId', 'combo1', 'long', 'TariffTypes', 0, 0, 2);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('electricityGrants', 'pelaksabti', 'pelaksabti', 'text', 'string', '', 0, 0, 3);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('electricityGrants', 'bodyNumber', 'bodyNumber', 'text', 'string', '', 0, 0, 4);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('electricityGrants', 'fazAmper', 'fazAmper', 'text', 'string', '', 0, 0, 5);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('electricityGrants', 'takingDate', 'takingDate', 'fadate', 'long', '', 0, 0, 6);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('electricityGrants', 'price', 'price', 'text', 'long', '', 0, 1, 7);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('electricityGrants', 'comment', 'comment', 'text', 'string', '', 0, 0, 8);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('gasGrants', 'commonNumber', 'commonNumber', 'text', 'string', '', 0, 0, 1);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('gasGrants', 'tariffTypeId', 'tariffTypeId', 'combo1', 'long', 'TariffTypes', 0, 0, 2);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('gasGrants', 'unitsNo', 'unitsNo', 'text', 'long', '', 0, 1, 3);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('gasGrants', 'pelaksabti', 'pelaksabti', 'text', 'string', '', 0, 0, 4);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('gasGrants', 'bodyNumber', 'bodyNumber', 'text', 'string', '', 0, 0, 5);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('gasGrants', 'capacity', 'capacity', 'text', 'string', '', 0, 0, 6);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('gasGrants', 'takingDate', 'takingDate', 'fadate', 'long', '', 0, 0, 7);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('gasGrants', 'price', 'price', 'text', 'long', '', 0, 1, 8);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('gasGrants', 'comment', 'comment', 'text', 'string', '', 0, 0, 9);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('phoneGrants', 'phoneNo', 'phoneNo', 'text', 'string', '', 0, 0, 1);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('phoneGrants', 'preCode', 'preCode', 'text', 'string', '', 0, 0, 2);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('phoneGrants', 'pelaksabti', 'pelaksabti', 'text', 'string', '', 0, 0, 3);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('phoneGrants', 'takingDate', 'takingDate', 'fadate', 'long', '', 0, 0, 4);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('phoneGrants', 'price', 'price', 'text', 'long', '', 0, 1, 5);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('phoneGrants', 'comment', 'comment', 'text', 'string', '', 0, 0, 6);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('mobileGrants', 'phoneNo', 'phoneNo', 'text', 'string', '', 0, 0, 1);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('mobileGrants', 'takingDate', 'takingDate', 'fadate', 'long', '', 0, 0, 2);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('mobileGrants', 'price', 'price', 'text', 'long', '', 0, 1, 3);
+INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('mobileGrants', 'comment', 'comment', 'text', 'string', '', 0, 0, 4);

@@ -47,6 +47,16 @@ namespace SchoolAccounting
             this.menuStrip1.Items.Add(mnuSystem);
 
             ToolStripMenuItem mnuSchool = new ToolStripMenuItem("آموزشگاه");
+            mnuSchool.DropDownItems.Add(MenuItem("GetOrgCertificate", "ثبت مجوز آموزشگاه", new EventHandler(mnuGetOrgCertificate_Click)));
+            mnuSchool.DropDownItems.Add(MenuItem("GetBasicTables", "دريافت جداول پايه و تنظيمات", new EventHandler(mnuGetBasicTables_Click)));
+            mnuSchool.DropDownItems.Add(MenuItem("GetDocs", "دريافت اسناد حسابداري", new EventHandler(mnuGetDocs_Click)));
+            mnuSchool.DropDownItems.Add(MenuItem("RecieveProperties", "دريافت ليست اموال از پايگاه", new EventHandler(mnuRecieveProperties_Click)));
+            ToolStripMenuItem mnuOtherProperty = new ToolStripMenuItem("مشخصات املاک و امتيازات");
+            foreach (string[] t in new string[][] { new string[] { "estates", "ملک" }, new string[] { "waterGrants", "امتياز آب" },
+                new string[] { "electricityGrants", "امتياز برق" }, new string[] { "gasGrants", "امتياز گاز" },
+                new string[] { "phoneGrants", "امتياز تلفن" }, new string[] { "mobileGrants", "امتياز موبايل" } })
+                mnuOtherProperty.DropDownItems.Add(MenuItem("OtherProperty_" + t[0], t[1], new EventHandler(mnuOtherProperty_Click)));
+            mnuSchool.DropDownItems.Add(mnuOtherProperty);
             this.menuStrip1.Items.Add(mnuSchool);
 
             ToolStripMenuItem mnuAccounting = new ToolStripMenuItem("حسابداري");
@@ -237,6 +247,63 @@ namespace SchoolAccounting
                 return;
             }
             winState = (int)(Properties.Settings.Default.CreateBackupAfterExit ? Common.ExitStates.OkWithBackup : Common.ExitStates.OkOnly);
+        }
+
+        private void mnuGetOrgCertificate_Click(object sender, EventArgs e)
+        {
+            new Setting.frmGetOrgCertificate(this).Show(dockPanel);
+        }
+
+        private void mnuGetBasicTables_Click(object sender, EventArgs e)
+        {
+            new Setting.frmGetBasicTables(this).Show(dockPanel);
+        }
+
+        private void mnuGetDocs_Click(object sender, EventArgs e)
+        {
+            new Setting.frmGetDocs().Show(dockPanel);
+        }
+
+        private void mnuRecieveProperties_Click(object sender, EventArgs e)
+        {
+            new evlara.forms.frmRecieveProperties().Show(dockPanel);
+        }
+
+        /// <summary>
+        /// ويرايش يک رديف از جدول املاک يا امتيازات آموزشگاه جاري (يا رديف جديد) با frmOtherPropertyEdit
+        /// </summary>
+        private void mnuOtherProperty_Click(object sender, EventArgs e)
+        {
+            string table = ((ToolStripMenuItem)sender).Name.Substring("OtherProperty_".Length);
+            DBAccess db = commonFunction.getDB(table);
+            db.SetCondition("SchoolId=" + Properties.Settings.Default.currentOrgId);
+            db.SetOrderBy("ID");
+            long[] ids = db.GetLongArray("ID") ?? new long[0];
+            db.Clear();
+            using (Form pick = new Form())
+            {
+                ListBox list = new ListBox();
+                list.Dock = DockStyle.Fill;
+                list.Items.Add("رديف جديد");
+                foreach (long id in ids)
+                    list.Items.Add(id);
+                list.SelectedIndex = 0;
+                list.DoubleClick += delegate { pick.DialogResult = DialogResult.OK; };
+                Button ok = new Button();
+                ok.Text = "تائيد";
+                ok.Dock = DockStyle.Bottom;
+                ok.DialogResult = DialogResult.OK;
+                pick.Controls.Add(list);
+                pick.Controls.Add(ok);
+                pick.AcceptButton = ok;
+                pick.Text = ((ToolStripMenuItem)sender).Text;
+                pick.RightToLeft = RightToLeft.Yes;
+                pick.StartPosition = FormStartPosition.CenterParent;
+                pick.ClientSize = new Size(260, 240);
+                if (pick.ShowDialog(this) != DialogResult.OK)
+                    return;
+                new frmOtherPropertyEdit(table, list.SelectedIndex == 0 ? -1 : (long)list.SelectedItem).ShowDialog(this);
+            }
         }
     }
 }

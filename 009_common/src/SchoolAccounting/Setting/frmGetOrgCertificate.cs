@@ -257,10 +257,10 @@ namespace SchoolAccounting.Setting
         /// </summary>
         private void SearchInInstallCD()
         {
-            // Drive names end in a backslash, so "D:\" becomes "D:\certificats". The index
-            // alignment with GetDrives is the same as in IsValidDataEntry.
-            string searchDirectory = System.IO.DriveInfo.GetDrives()[cmbDrives.SelectedIndex].Name +
-                "certificats";
+            // Path.Combine: "D:\" becomes "D:\certificats", a mount point "/media/cd" "/media/cd/certificats".
+            // The index alignment with GetDrives is the same as in IsValidDataEntry.
+            string searchDirectory = System.IO.Path.Combine(System.IO.DriveInfo.GetDrives()[cmbDrives.SelectedIndex].Name,
+                "certificats");
             if (!System.IO.Directory.Exists(searchDirectory))
             {
                 common.FarsiMSGBox.Show("درايو انتخاب شده حاوی مجوزهاي مدارس نمي باشد");
@@ -279,8 +279,8 @@ namespace SchoolAccounting.Setting
             // بازیابی مجوز و کپی آن به پوشه موقت
             if (!CheckCertificateFile(certificatePath + "\\" + txtOrgCode.Text.Trim() + ".crt"))
                 return;
-            string basicTableFile = System.IO.DriveInfo.GetDrives()[cmbDrives.SelectedIndex].Name + "BasicTables\\" +
-                 BasicTablesFileName;
+            string basicTableFile = System.IO.Path.Combine(System.IO.DriveInfo.GetDrives()[cmbDrives.SelectedIndex].Name, "BasicTables\\" +
+                 BasicTablesFileName);
             if (!System.IO.File.Exists(basicTableFile))
             {
                 common.FarsiMSGBox.Show("فايل جداول پايه (تنظيمات) یافت نشد\n"+BasicTablesFileName);
@@ -305,7 +305,7 @@ namespace SchoolAccounting.Setting
                 if (!CheckCertificateFile(op.FileName))
                     return;
                 // خواندن محتوی فایل جداول پایه
-                string basicTablesFile = op.FileName.Substring(0, op.FileName.LastIndexOf("\\")+1) + BasicTablesFileName;
+                string basicTablesFile = op.FileName.Substring(0, op.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) + BasicTablesFileName;
                 if (!System.IO.File.Exists(basicTablesFile))
                 {
                     common.FarsiMSGBox.Show("فايل جداول پايه (تنظيمات) یافت نشد\n" + BasicTablesFileName);
@@ -623,6 +623,9 @@ namespace SchoolAccounting.Setting
                 callerForm.CheckFiscalYear();
             }
             db.Clear();
+            // One Access file per school; a SQL Server database holds every school already.
+            if (common.ConnectionSetting.CurrentDatabaseType == common.DatabaseType.Access)
+            {
             common.DatabaseFileManager DFMan = new common.DatabaseFileManager();
             DFMan.SplitDatabasePerSchools(-1);
             common.ConnectionManager ConMan = new common.ConnectionManager(Common.Functions.filename);
@@ -631,6 +634,7 @@ namespace SchoolAccounting.Setting
             common.ConnectionSetting.AccessFileName = common.commonFunction.getInstallPath() + "\\Data\\" +
                 txtOrgCode.Text.Trim() + ".mdb";
             ConMan.SaveSetting ();
+            }
             common.FarsiMSGBox.Show("مجوز آموزشگاه و تنظيمات با موفقيت ثبت گرديدند");
             // The form closes before callerForm is told to close all forms and show the next step.
             // callerForm is still held in the field.
