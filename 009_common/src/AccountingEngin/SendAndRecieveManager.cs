@@ -54,11 +54,20 @@ namespace AccountingEngin
         }
 
         /// <summary>
-        /// پيام خطاي ارتباط با پايگاه اينترنتي (خطاي وب سرويس متن پيام آن را دارد)
+        /// يک فراخواني وب سرويس؛ خطاي ارتباط يا پاسخ خطاي پايگاه در errorTitle مي ماند و مقدار پيش فرض برمي گردد
         /// </summary>
-        private string ConnectionError(Exception ex)
+        private T Call<T>(Func<T> call)
         {
-            return "خطا در ارتباط با پايگاه اينترنتي\n" + ex.Message;
+            errorTitle = "";
+            try
+            {
+                return call();
+            }
+            catch (Exception ex)
+            {
+                errorTitle = "خطا در ارتباط با پايگاه اينترنتي\n" + ex.Message;
+                return default(T);
+            }
         }
 
         /// <summary>
@@ -66,16 +75,7 @@ namespace AccountingEngin
         /// </summary>
         public string GetBasicTableFileName(string orgCode, string password)
         {
-            errorTitle = "";
-            try
-            {
-                return CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetSettingUrl(Convert.ToInt64(orgCode), password);
-            }
-            catch (Exception ex)
-            {
-                errorTitle = ConnectionError(ex);
-                return null;
-            }
+            return Call(() => CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetSettingUrl(Convert.ToInt64(orgCode), password));
         }
 
         /// <summary>
@@ -83,16 +83,7 @@ namespace AccountingEngin
         /// </summary>
         public string GeOrgCertificateFileName(string orgCode, string password)
         {
-            errorTitle = "";
-            try
-            {
-                return CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetOrgCertificateUrl(Convert.ToInt64(orgCode), password);
-            }
-            catch (Exception ex)
-            {
-                errorTitle = ConnectionError(ex);
-                return null;
-            }
+            return Call(() => CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetOrgCertificateUrl(Convert.ToInt64(orgCode), password));
         }
 
         /// <summary>
@@ -101,19 +92,10 @@ namespace AccountingEngin
         /// </summary>
         public string GetSchoolCertificateFromServer(string recipe, string orgCode, string password)
         {
-            errorTitle = "";
-            try
-            {
-                string code = CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetSchoolCertificate(recipe, Convert.ToInt64(orgCode), password);
-                if (code != null)
-                    return code;
+            string code = Call(() => CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetSchoolCertificate(recipe, Convert.ToInt64(orgCode), password));
+            if (code == null && errorTitle.Equals(""))
                 errorTitle = "پايگاه اينترنتي کد مجوز را برنگرداند";
-            }
-            catch (Exception ex)
-            {
-                errorTitle = ConnectionError(ex);
-            }
-            return errorTitle;
+            return code ?? errorTitle;
         }
 
         /// <summary>
@@ -122,17 +104,8 @@ namespace AccountingEngin
         /// </summary>
         public string[] GetDocsFilesName(string orgCode, string password, int fiscalYearId)
         {
-            errorTitle = "";
-            try
-            {
-                string[] urls = CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetDocsUrls(Convert.ToInt64(orgCode), password, fiscalYearId);
-                return (urls == null || urls.Length == 0) ? null : urls;
-            }
-            catch (Exception ex)
-            {
-                errorTitle = ConnectionError(ex);
-                return null;
-            }
+            string[] urls = Call(() => CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetDocsUrls(Convert.ToInt64(orgCode), password, fiscalYearId));
+            return (urls == null || urls.Length == 0) ? null : urls;
         }
 
         /// <summary>
@@ -140,17 +113,8 @@ namespace AccountingEngin
         /// </summary>
         public string GetPropertiesFileName(string orgCode, string password)
         {
-            errorTitle = "";
-            try
-            {
-                string url = CreateService(new SchoolAccounting.obrenoProperty.PropertyWebService()).GetSchoolPropertiesUrl(Convert.ToInt64(orgCode), password);
-                return (url == null || url.Equals("")) ? null : url;
-            }
-            catch (Exception ex)
-            {
-                errorTitle = ConnectionError(ex);
-                return null;
-            }
+            string url = Call(() => CreateService(new SchoolAccounting.obrenoProperty.PropertyWebService()).GetSchoolPropertiesUrl(Convert.ToInt64(orgCode), password));
+            return (url == null || url.Equals("")) ? null : url;
         }
 
         /// <summary>

@@ -45,9 +45,9 @@ namespace SchoolAccounting
         }
 
         /// <summary>
-        /// رديفهاي يک جدول پايه با شرط داده شده (بدون شرط: همه)
+        /// رديفهاي يک جدول پايه با شرط داده شده (بدون شرط: همه)، هر رديف با map به شيء خود؛ بدون رديف null
         /// </summary>
-        private DataRowCollection LoadRows(string sql, string cond, string orderBy)
+        private T[] Load<T>(string sql, string cond, string orderBy, Func<DataRow, T> map)
         {
             DBAccess db = commonFunction.getDB();
             db.SelectSql = sql;
@@ -57,7 +57,10 @@ namespace SchoolAccounting
             db.Clear();
             if (commonFunction.isDataSetEmpty(ds))
                 return null;
-            return ds.Tables[0].Rows;
+            List<T> list = new List<T>();
+            foreach (DataRow dr in ds.Tables[0].Rows)
+                list.Add(map(dr));
+            return list.ToArray();
         }
 
         private static long ToLong(object value)
@@ -65,24 +68,20 @@ namespace SchoolAccounting
             return value.ToString().Equals("") ? 0 : Convert.ToInt64(value.ToString());
         }
 
+        private static double ToDouble(object value)
+        {
+            return value.ToString().Equals("") ? 0 : Convert.ToDouble(value.ToString());
+        }
+
         /// <summary>
         /// واحدهاي اندازه گيري (جدول Scale)؛ کد هر واحد شناسه آن است
         /// </summary>
         public ScaleClass[] getScales(string cond)
         {
-            DataRowCollection rows = LoadRows("SELECT * FROM Scale", cond, "ID");
-            if (rows == null)
-                return null;
-            List<ScaleClass> list = new List<ScaleClass>();
-            foreach (DataRow dr in rows)
+            return Load("SELECT * FROM Scale", cond, "ID", dr => new ScaleClass
             {
-                ScaleClass s = new ScaleClass();
-                s.scaleId = ToLong(dr["ID"]);
-                s.title = dr["Title"].ToString();
-                s.itemCode = s.scaleId.ToString();
-                list.Add(s);
-            }
-            return list.ToArray();
+                scaleId = ToLong(dr["ID"]), title = dr["Title"].ToString(), itemCode = dr["ID"].ToString()
+            });
         }
 
         /// <summary>
@@ -90,20 +89,10 @@ namespace SchoolAccounting
         /// </summary>
         public WorkShopeClass[] getWorkShopes(string cond)
         {
-            DataRowCollection rows = LoadRows("SELECT * FROM WorkShopes", cond, "itemCode");
-            if (rows == null)
-                return null;
-            List<WorkShopeClass> list = new List<WorkShopeClass>();
-            foreach (DataRow dr in rows)
+            return Load("SELECT * FROM WorkShopes", cond, "itemCode", dr => new WorkShopeClass
             {
-                WorkShopeClass w = new WorkShopeClass();
-                w.WorkShopeId = ToLong(dr["ID"]);
-                w.orgId = ToLong(dr["orgId"]);
-                w.title = dr["title"].ToString();
-                w.itemCode = dr["itemCode"].ToString();
-                list.Add(w);
-            }
-            return list.ToArray();
+                WorkShopeId = ToLong(dr["ID"]), orgId = ToLong(dr["orgId"]), title = dr["title"].ToString(), itemCode = dr["itemCode"].ToString()
+            });
         }
 
         /// <summary>
@@ -111,46 +100,29 @@ namespace SchoolAccounting
         /// </summary>
         public ClientClass[] getClients(string cond)
         {
-            DataRowCollection rows = LoadRows("SELECT * FROM Clients", cond, "itemCode");
-            if (rows == null)
-                return null;
-            List<ClientClass> list = new List<ClientClass>();
-            foreach (DataRow dr in rows)
+            return Load("SELECT * FROM Clients", cond, "itemCode", dr => new ClientClass
             {
-                ClientClass c = new ClientClass();
-                c.ClientId = ToLong(dr["ID"]);
-                c.title = dr["title"].ToString();
-                c.itemCode = dr["itemCode"].ToString();
-                c.phone = dr["phone"].ToString();
-                c.address = dr["address"].ToString();
-                list.Add(c);
-            }
-            return list.ToArray();
+                ClientId = ToLong(dr["ID"]), title = dr["title"].ToString(), itemCode = dr["itemCode"].ToString(),
+                phone = dr["phone"].ToString(), address = dr["address"].ToString()
+            });
         }
 
         /// <summary>
-        /// انواع محصولات (جدول ProductTypes) با کد حساب آنها؛ کد هر نوع به همان ترتيب به codes افزوده مي شود
+        /// انواع محصولات (جدول ProductTypes) با کد حساب آنها؛ کد هر نوع به همان ترتيب در codes مي آيد
         /// </summary>
         public ProductTypeClass[] getProductTypes(string cond, List<string> codes)
         {
-            DataRowCollection rows = LoadRows("SELECT ProductTypes.*, Account.Code AS accountCode FROM ProductTypes LEFT OUTER JOIN Account ON ProductTypes.accountId = Account.ID", cond, "ProductTypes.itemCode");
+            ProductTypeClass[] types = Load("SELECT ProductTypes.*, Account.Code AS accountCode FROM ProductTypes LEFT OUTER JOIN Account ON ProductTypes.accountId = Account.ID",
+                cond, "ProductTypes.itemCode", dr => new ProductTypeClass
+                {
+                    ProductTypeId = ToLong(dr["ID"]), title = dr["title"].ToString(), itemCode = dr["itemCode"].ToString(),
+                    scaleId = ToLong(dr["scaleId"]), accountId = ToLong(dr["accountId"]), accountCode = ToLong(dr["accountCode"])
+                });
             codes.Clear();
-            if (rows == null)
-                return null;
-            List<ProductTypeClass> list = new List<ProductTypeClass>();
-            foreach (DataRow dr in rows)
-            {
-                ProductTypeClass p = new ProductTypeClass();
-                p.ProductTypeId = ToLong(dr["ID"]);
-                p.title = dr["title"].ToString();
-                p.itemCode = dr["itemCode"].ToString();
-                p.scaleId = ToLong(dr["scaleId"]);
-                p.accountId = ToLong(dr["accountId"]);
-                p.accountCode = ToLong(dr["accountCode"]);
-                list.Add(p);
-                codes.Add(p.itemCode);
-            }
-            return list.ToArray();
+            if (types != null)
+                foreach (ProductTypeClass p in types)
+                    codes.Add(p.itemCode);
+            return types;
         }
 
         /// <summary>
@@ -158,32 +130,17 @@ namespace SchoolAccounting
         /// </summary>
         public ProductClass[] getProducts(string cond)
         {
-            DataRowCollection rows = LoadRows("SELECT Products.*, ProductTypes.title AS ProductTypeTitle, ProductTypes.itemCode, Scale.Title AS scaleTitle, WorkShopes.title AS WorkShopeTitle, docs.docNo" +
+            return Load("SELECT Products.*, ProductTypes.title AS ProductTypeTitle, ProductTypes.itemCode, Scale.Title AS scaleTitle, WorkShopes.title AS WorkShopeTitle, docs.docNo" +
                 " FROM ((((Products LEFT OUTER JOIN ProductTypes ON Products.ProductTypeId = ProductTypes.ID) LEFT OUTER JOIN Scale ON Products.scaleId = Scale.ID)" +
-                " LEFT OUTER JOIN WorkShopes ON Products.WorkShopeId = WorkShopes.ID) LEFT OUTER JOIN docs ON Products.docId = docs.docId)", cond, "Products.productId");
-            if (rows == null)
-                return null;
-            List<ProductClass> list = new List<ProductClass>();
-            foreach (DataRow dr in rows)
-            {
-                ProductClass p = new ProductClass();
-                p.productId = ToLong(dr["productId"]);
-                p.ProductTypeId = ToLong(dr["ProductTypeId"]);
-                p.ProductTypeTitle = dr["ProductTypeTitle"].ToString();
-                p.itemCode = dr["itemCode"].ToString();
-                p.amount = dr["amount"].ToString().Equals("") ? 0 : Convert.ToDouble(dr["amount"].ToString());
-                p.outputAmount = dr["outputAmount"].ToString().Equals("") ? 0 : Convert.ToDouble(dr["outputAmount"].ToString());
-                p.price = ToLong(dr["price"]);
-                p.scaleId = ToLong(dr["scaleId"]);
-                p.scaleTitle = dr["scaleTitle"].ToString();
-                p.WorkShopeId = ToLong(dr["WorkShopeId"]);
-                p.WorkShopeTitle = dr["WorkShopeTitle"].ToString();
-                p.BuildDate = ToLong(dr["BuildDate"]);
-                p.docId = ToLong(dr["docId"]);
-                p.docNo = (int)ToLong(dr["docNo"]);
-                list.Add(p);
-            }
-            return list.ToArray();
+                " LEFT OUTER JOIN WorkShopes ON Products.WorkShopeId = WorkShopes.ID) LEFT OUTER JOIN docs ON Products.docId = docs.docId)", cond, "Products.productId",
+                dr => new ProductClass
+                {
+                    productId = ToLong(dr["productId"]), ProductTypeId = ToLong(dr["ProductTypeId"]), ProductTypeTitle = dr["ProductTypeTitle"].ToString(),
+                    itemCode = dr["itemCode"].ToString(), amount = ToDouble(dr["amount"]), outputAmount = ToDouble(dr["outputAmount"]),
+                    price = ToLong(dr["price"]), scaleId = ToLong(dr["scaleId"]), scaleTitle = dr["scaleTitle"].ToString(),
+                    WorkShopeId = ToLong(dr["WorkShopeId"]), WorkShopeTitle = dr["WorkShopeTitle"].ToString(), BuildDate = ToLong(dr["BuildDate"]),
+                    docId = ToLong(dr["docId"]), docNo = (int)ToLong(dr["docNo"])
+                });
         }
 
         /// <summary>
