@@ -1,3 +1,4 @@
+using DataPackerPrint = common.DataPacker; // the same packer under the name 007 uses
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -11,7 +12,6 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
-using AssembliesPart;
 using System.Drawing.Drawing2D;
 using PrintingManager.Properties;
 

@@ -27,9 +27,7 @@ namespace common
 			{
 				frmGetPrintOption frm = new frmGetPrintOption(callerForm, this.dgv1);
 				frm.ShowDialog();
-				// A Normal window state after the dialog closes means no options were accepted, so
-				// nothing is printed.
-				if (frm.winState== System.Windows.Forms.FormWindowState.Normal)
+				if (frm.winState == frmGetPrintOption.WindowsState.Canceled)
 					return;
 
 				option = frm.getPrintedOptions();

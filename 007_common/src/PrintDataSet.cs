@@ -36,8 +36,7 @@ namespace common
             }
             frmGetPrintOption pOption = new frmGetPrintOption(callerForm,ds,option);
             pOption.ShowDialog();
-            // DialogResult.None from the dialog means the user cancelled, so nothing is printed.
-            if (pOption.winState == DialogResult.None)
+            if (pOption.winState == frmGetPrintOption.WindowsState.Canceled)
             {
                 return;
             }
@@ -351,6 +350,8 @@ namespace common
                     // H goes back to one list-text line, so the footer text below advances by a
                     // normal line height.
                     H /= 2;
+                    X = F_X;
+                    W = paperType.Width;
                 }
             }
 
@@ -643,6 +644,8 @@ namespace common
 
                     Y += H;
                     H /= 2;
+                    X = F_X;
+                    W = paperType.Width;
                 }
             }
 

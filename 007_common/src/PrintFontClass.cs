@@ -1,3 +1,4 @@
+using DataPackerPrint = common.DataPacker; // the same packer under the name 007 uses
 using System;
 using System.Data;
 using System.Drawing;
@@ -136,6 +137,7 @@ namespace common
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
                 ds.Tables.Add(dt2);
+                Directory.CreateDirectory(PrintManagment.GetPrintFontsFileName().Substring(0, PrintManagment.GetPrintFontsFileName().LastIndexOf("\\")));
                 File.WriteAllBytes(PrintManagment.GetPrintFontsFileName(), DataPackerPrint.PackDataSet(ds));
             }
             try

@@ -11,8 +11,8 @@ namespace common
     abstract public class PrintManager
    {
        /// <summary>
-       /// Fixed page height used by the page-break test in subclasses. It is not taken from
-       /// paperType, so landscape or other sizes still break at this height.
+       /// Page height used by the page-break test in subclasses: the printable height of paperType
+       /// (set in the constructor; 1069 for A4 portrait with 50 margins).
        /// </summary>
        protected int paperHeight = 1069;
         protected int F_X = 50, F_Y = 60;
@@ -46,6 +46,7 @@ namespace common
             }
             // The drawing origin is the top-left margin, so every x and y later is an absolute
             // page coordinate.
+            paperHeight = this.paperType.Height;
             F_X = this.paperType.MarginLeft;
             F_Y = this.paperType.MarginTop;
             pen = Pens.Black;
@@ -291,6 +292,10 @@ namespace common
                 border = PrintTextBorders.All;
             PrintText(st, font, x, y, w, h, border, align);
         }
+
+        protected void printCenter(String st, Font font, int x, int y, int w, int h) { printCenter(st, font, x, y, w, h, false); }
+        protected void printRight(String st, Font font, int x, int y, int w, int h) { printRight(st, font, x, y, w, h, false); }
+        protected void printLeft(String st, Font font, int x, int y, int w, int h) { printLeft(st, font, x, y, w, h, false); }
 
         protected void printRight2(String st, Font font, int x, int y, int w, int h, bool hasBorder)
         {

@@ -1,3 +1,4 @@
+using DataPackerPrint = common.DataPacker; // the same packer under the name 007 uses
 using System;
 using System.Data;
 using System.Collections.Generic;
@@ -400,8 +401,8 @@ namespace common
         o.width = Convert.ToInt32(dr["colWidth"].ToString());
         try
         {
-          // Files written by SavePrintedOptions have no HasSum column. The lookup throws in that
-          // case and HasSum becomes false.
+          // Older files have no HasSum column. The lookup throws in that case and HasSum becomes
+          // false.
           o.HasSum = dr["HasSum"].ToString().Equals("1");
         }
         catch
@@ -440,6 +441,7 @@ namespace common
       dt.Columns.Add("colTitle");
       dt.Columns.Add("colName");
       dt.Columns.Add("colIndex");
+      dt.Columns.Add("HasSum");
       if (option.listOptions != null)
       {
         foreach (PrintedListOption o in option.listOptions)
@@ -451,6 +453,7 @@ namespace common
           newRow["colTitle"] = o.title;
           newRow["colName"] = o.colName;
           newRow["colIndex"] = o.colIndex.ToString();
+          newRow["HasSum"] = o.HasSum ? "1" : "0";
           dt.Rows.Add(newRow);
         }
       }

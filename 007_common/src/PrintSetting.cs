@@ -5,7 +5,7 @@ namespace common
     /// </summary>
     public class PrintSetting
     {
-        public static string PrinterName = "";
+        public static string PrinterName { get { return vars.PRINTER_NAME; } set { vars.PRINTER_NAME = value; } }
         /// <summary>
         /// Set once when the class is first used, from whatever the working directory is at that
         /// moment.

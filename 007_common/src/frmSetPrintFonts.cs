@@ -1,3 +1,4 @@
+using DataPackerPrint = common.DataPacker; // the same packer under the name 007 uses
 namespace common
 {
     using System;
@@ -1131,9 +1132,12 @@ namespace common
 
         private void button3_Click(object sender, EventArgs e)
         {
-            // Reopens the same paper form each time, so edits made there persist until saveOptions
-            // reads them.
+            // Reopens the same paper form each time, so confirmed edits persist until saveOptions
+            // reads them; Cancel reloads the form from the file, dropping its edits.
+            this.frmPaper.winState = WinStates.Cancel;
             this.frmPaper.ShowDialog();
+            if (this.frmPaper.winState == WinStates.Cancel)
+                this.frmPaper = new frmSetPaperSize(this.PaperSizeFileName);
         }
     }
 }

@@ -215,6 +215,8 @@ namespace common
                     // H goes back to one text line so the footers that follow use single-line
                     // spacing.
                     H /= 2;
+                    X = F_X;
+                    W = paperType.Width;
                 }
             }
             Y += H;
