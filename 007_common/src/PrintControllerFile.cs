@@ -42,9 +42,37 @@ namespace common
 
         public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
         {
-            // اندازه کاغذ به صدم اينچ؛ در حالت افقي طول و عرض جابجا مي شوند
-            int w = e.PageSettings.PaperSize.Width, h = e.PageSettings.PaperSize.Height;
-            if (e.PageSettings.Landscape)
+            return StartPage(e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height, e.PageSettings.Landscape);
+        }
+
+        public override void OnEndPage(PrintDocument document, PrintPageEventArgs e)
+        {
+            EndPage();
+        }
+
+        /// <summary>
+        /// صفحات را بدون چاپگر مي سازد (PrintDocument.Print چاپگر نصب شده مي خواهد): رويداد PrintPage
+        /// سند براي هر صفحه با کاغذ paper فراخواني مي شود تا HasMorePages نادرست شود
+        /// </summary>
+        public void Print(PrintDocument document, PaperTypeClass paper)
+        {
+            System.Reflection.MethodInfo onPrintPage = typeof(PrintDocument).GetMethod("OnPrintPage",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Rectangle bounds = paper.IsLandscape ? new Rectangle(0, 0, paper.Height, paper.Width) : new Rectangle(0, 0, paper.Width, paper.Height);
+            OnStartPrint(document, new PrintEventArgs());
+            PrintPageEventArgs e;
+            do
+            {
+                e = new PrintPageEventArgs(StartPage(paper.Width, paper.Height, paper.IsLandscape), bounds, bounds, document.DefaultPageSettings);
+                onPrintPage.Invoke(document, new object[] { e });
+                EndPage();
+            } while (e.HasMorePages && !e.Cancel);
+        }
+
+        /// <summary>w و h کاغذ به صدم اينچ؛ در حالت افقي جابجا مي شوند</summary>
+        private Graphics StartPage(int w, int h, bool landscape)
+        {
+            if (landscape)
             {
                 int t = w; w = h; h = t;
             }
@@ -59,7 +87,7 @@ namespace common
             return graphics;
         }
 
-        public override void OnEndPage(PrintDocument document, PrintPageEventArgs e)
+        private void EndPage()
         {
             pageNo++;
             graphics.Dispose();

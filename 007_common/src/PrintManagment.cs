@@ -361,8 +361,12 @@ namespace common
       PrintController printCon = new PrintControllerFile(fileType, PrintQuality, jpgcompress2, PrintedPageFileName);
       // Wraps the file controller so a progress dialog shows while pages are generated.
       pd.PrintController = new PrintControllerWithStatusDialog(printCon, "...کمي صبر کنيد:در حال ايجاد صفحات چاپي");
-      // Print runs synchronously, so all page files exist before the preview form opens.
-      pd.Print();
+      // Print runs synchronously, so all page files exist before the preview form opens. Without
+      // an installed printer the page files are made by the file controller itself.
+      if (pd.PrinterSettings.IsValid)
+        pd.Print();
+      else
+        ((PrintControllerFile)printCon).Print(pd, paper);
      
       frmPrintDocument frm = new frmPrintDocument(PrintedFilDir,paper);
       if (PaperIndex >= 0)

@@ -1133,11 +1133,24 @@ namespace common
         private void button3_Click(object sender, EventArgs e)
         {
             // Reopens the same paper form each time, so confirmed edits persist until saveOptions
-            // reads them; Cancel reloads the form from the file, dropping its edits.
-            this.frmPaper.winState = WinStates.Cancel;
-            this.frmPaper.ShowDialog();
-            if (this.frmPaper.winState == WinStates.Cancel)
-                this.frmPaper = new frmSetPaperSize(this.PaperSizeFileName);
+            // reads them; Cancel puts back the values the form had when it opened.
+            frmSetPaperSize p = this.frmPaper;
+            int size = p.cmbPaperSize.SelectedIndex;
+            long w = p.paperWidth.Value, h = p.paperHeight.Value, top = p.marginTop.Value, bottom = p.marginBottom.Value, left = p.marginLeft.Value, right = p.marginRight.Value;
+            bool landscape = p.rdoLandscape.Checked;
+            p.winState = WinStates.Cancel;
+            p.ShowDialog();
+            if (p.winState == WinStates.Next)
+                return;
+            p.cmbPaperSize.SelectedIndex = size;
+            p.paperWidth.Value = w;
+            p.paperHeight.Value = h;
+            p.rdoLandscape.Checked = landscape;
+            p.rdoPortrate.Checked = !landscape;
+            p.marginTop.Value = top;
+            p.marginBottom.Value = bottom;
+            p.marginLeft.Value = left;
+            p.marginRight.Value = right;
         }
     }
 }

@@ -17,6 +17,7 @@ namespace SchoolAccounting
             Application.SetCompatibleTextRenderingDefault(false);
             ProjectVariabless.setInitialVariables();
             new ConnectionManager(Common.Functions.filename).LoadSetting();
+            PrintFontClass.LoadFonts();
 
             MainPage mainPage = new frmInterface();
             mainPage.ShowMainPage();

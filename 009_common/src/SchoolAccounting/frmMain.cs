@@ -42,6 +42,7 @@ namespace SchoolAccounting
 
             ToolStripMenuItem mnuSystem = new ToolStripMenuItem("سيستم");
             mnuSystem.DropDownItems.Add(MenuItem("ViewEvents", "مشاهده وقايع صورت گرفته", new EventHandler(mnuViewEvents_Click)));
+            mnuSystem.DropDownItems.Add(MenuItem("PrintFonts", "قلمها و کاغذ چاپ", new EventHandler(mnuPrintFonts_Click)));
             mnuSystem.DropDownItems.Add(new ToolStripSeparator());
             mnuSystem.DropDownItems.Add(MenuItem("Exit", "خروج", new EventHandler(mnuExit_Click)));
             this.menuStrip1.Items.Add(mnuSystem);
@@ -237,6 +238,11 @@ namespace SchoolAccounting
                 return;
             }
             winState = (int)(Properties.Settings.Default.CreateBackupAfterExit ? Common.ExitStates.OkWithBackup : Common.ExitStates.OkOnly);
+        }
+
+        private void mnuPrintFonts_Click(object sender, EventArgs e)
+        {
+            new frmSetPrintFonts(PrintManagment.GetPrintFontsFileName()).ShowDialog();
         }
     }
 }
