@@ -131,10 +131,19 @@ namespace SchoolAccounting.Tests
                     TestUtil.Find<TextBox>(f, "txtPageTitle").Text = "گزارش";
                     TestUtil.Find<Button>(f, "btnOK").PerformClick();
                 });
-                TestUtil.OnForm<frmPrintDocument>(f => { shown = f.PageCount; f.Close(); });
+                string noPrinter = null;
+                TestUtil.OnForm<frmPrintDocument>(f =>
+                {
+                    shown = f.PageCount;
+                    // this machine has no printer: the print button ends in the code's message
+                    TestUtil.OnForm<FarsiMSGBoxForm>(m => { noPrinter = TestUtil.Find<Label>(m, "label1").Text; m.Close(); });
+                    TestUtil.Find<Button>(f, "btnPrint").PerformClick();
+                    f.Close();
+                });
                 new PrintDataSet().print(ds, host, null);
 
                 Assert.Equal(1, shown);
+                Assert.StartsWith("هيچ چاپگري", noPrinter);
                 Assert.Single(PageFiles());
                 PrintedOption saved = PrintManagment.GetPrintedOptions(PrintManagment.GetPrintOptionFileName(host, null, null));
                 Assert.Equal("گزارش", saved.pageTitle);
@@ -224,6 +233,38 @@ namespace SchoolAccounting.Tests
             Assert.Equal(PageSizes.A5, paper.size);
             Assert.True(paper.IsLandscape);
             Assert.Equal(30, paper.MarginTop);
+        }
+
+        [Fact]
+        public void ColumnWidthsThatScaleToNothingEndInTheCodesMessageAndPrintNothing()
+        {
+            using (Form host = new Form { Name = "frmNarrow" })
+            {
+                GridEX grid = new GridEX { Name = "dgvNarrow" };
+                host.Controls.Add(grid);
+                grid.SetDataBinding(Payments(3), "");
+                PrintedOption po = Options(false, 0);
+                po.listOptions[0].width = 0;
+                po.listOptions[2].width = 0;
+                Form shown = null;
+                string message = null;
+                EventHandler handler = null;
+                handler = delegate
+                {
+                    shown = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+                    if (shown == null) return;
+                    Application.Idle -= handler;
+                    // Mono's message box keeps its text in this field
+                    message = (string)shown.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(shown);
+                    shown.Close();
+                };
+                Application.Idle += handler;
+                new PrintDataGridEX().print(grid, host, po, false);
+
+                Assert.IsNotType<frmPrintDocument>(shown);
+                Assert.Equal(new DivideByZeroException().Message, message);
+                Assert.Empty(PageFiles());
+            }
         }
     }
 }

@@ -64,7 +64,16 @@ namespace common
             do
             {
                 e = new PrintPageEventArgs(StartPage(paper.Width, paper.Height, paper.IsLandscape), bounds, bounds, document.DefaultPageSettings);
-                onPrintPage.Invoke(document, new object[] { e });
+                try
+                {
+                    onPrintPage.Invoke(document, new object[] { e });
+                }
+                catch (System.Reflection.TargetInvocationException ex)
+                {
+                    graphics.Dispose();
+                    page.Dispose();
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                }
                 EndPage();
             } while (e.HasMorePages && !e.Cancel);
         }
