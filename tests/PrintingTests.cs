@@ -202,7 +202,7 @@ namespace SchoolAccounting.Tests
             frmSetPrintFonts f = new frmSetPrintFonts(fontsFile);
             f.Show();
             ComboBox listText = TestUtil.Find<ComboBox>(f, "cmbFontListText");
-            string family = listText.Items.Cast<string>().First(n => n.StartsWith("DejaVu Sans"));
+            string family = listText.Items.Cast<string>().First();
             foreach (string name in new[] { "MainTitle", "ListTitle", "ListText", "Date", "Price", "Signer", "AllText" })
                 TestUtil.Find<ComboBox>(f, "cmbFont" + name).SelectedItem = family;
             TestUtil.Find<NumberBox>(f, "fSizeListText").Value = 9;
