@@ -1,3 +1,4 @@
+using DataPackerPrint = common.DataPacker; // the same packer under the name 007 uses
 using System;
 using System.Data;
 using System.Collections.Generic;
@@ -360,8 +361,12 @@ namespace common
       PrintController printCon = new PrintControllerFile(fileType, PrintQuality, jpgcompress2, PrintedPageFileName);
       // Wraps the file controller so a progress dialog shows while pages are generated.
       pd.PrintController = new PrintControllerWithStatusDialog(printCon, "...کمي صبر کنيد:در حال ايجاد صفحات چاپي");
-      // Print runs synchronously, so all page files exist before the preview form opens.
-      pd.Print();
+      // Print runs synchronously, so all page files exist before the preview form opens. Without
+      // an installed printer the page files are made by the file controller itself.
+      if (pd.PrinterSettings.IsValid)
+        pd.Print();
+      else
+        ((PrintControllerFile)printCon).Print(pd, paper);
      
       frmPrintDocument frm = new frmPrintDocument(PrintedFilDir,paper);
       if (PaperIndex >= 0)
@@ -400,8 +405,8 @@ namespace common
         o.width = Convert.ToInt32(dr["colWidth"].ToString());
         try
         {
-          // Files written by SavePrintedOptions have no HasSum column. The lookup throws in that
-          // case and HasSum becomes false.
+          // Older files have no HasSum column. The lookup throws in that case and HasSum becomes
+          // false.
           o.HasSum = dr["HasSum"].ToString().Equals("1");
         }
         catch
@@ -440,6 +445,7 @@ namespace common
       dt.Columns.Add("colTitle");
       dt.Columns.Add("colName");
       dt.Columns.Add("colIndex");
+      dt.Columns.Add("HasSum");
       if (option.listOptions != null)
       {
         foreach (PrintedListOption o in option.listOptions)
@@ -451,6 +457,7 @@ namespace common
           newRow["colTitle"] = o.title;
           newRow["colName"] = o.colName;
           newRow["colIndex"] = o.colIndex.ToString();
+          newRow["HasSum"] = o.HasSum ? "1" : "0";
           dt.Rows.Add(newRow);
         }
       }

@@ -42,6 +42,7 @@ namespace SchoolAccounting
 
             ToolStripMenuItem mnuSystem = new ToolStripMenuItem("سيستم");
             mnuSystem.DropDownItems.Add(MenuItem("ViewEvents", "مشاهده وقايع صورت گرفته", new EventHandler(mnuViewEvents_Click)));
+            mnuSystem.DropDownItems.Add(MenuItem("PrintFonts", "قلمها و کاغذ چاپ", new EventHandler(mnuPrintFonts_Click)));
             mnuSystem.DropDownItems.Add(new ToolStripSeparator());
             mnuSystem.DropDownItems.Add(MenuItem("Exit", "خروج", new EventHandler(mnuExit_Click)));
             this.menuStrip1.Items.Add(mnuSystem);
@@ -304,6 +305,11 @@ namespace SchoolAccounting
                     return;
                 new frmOtherPropertyEdit(table, list.SelectedIndex == 0 ? -1 : (long)list.SelectedItem).ShowDialog(this);
             }
+        }
+
+        private void mnuPrintFonts_Click(object sender, EventArgs e)
+        {
+            new frmSetPrintFonts(PrintManagment.GetPrintFontsFileName()).ShowDialog();
         }
     }
 }
