@@ -11,5 +11,6 @@ dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port 14330 --data dat
     --schema bin/Release/net48/Database/SchoolAccounting.sql --user sa --password StandIn-1 &
 trap 'kill $!' EXIT
 for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/14330) 2>/dev/null && break; sleep 0.2; done
+export PATH="$PWD/stubs/explorer:$PATH"
 cd bin/Release/net48
 MONO_IOMAP=all mono SchoolAccounting.exe

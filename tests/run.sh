@@ -5,6 +5,7 @@ set -e
 cd "$(dirname "$0")/.."
 dotnet build -v q -nologo tests/SchoolAccounting.Tests.csproj
 dotnet build -c Release -v q -nologo stubs/SqlServer/SqlServer.csproj
+export PATH="$PWD/stubs/explorer:$PATH"
 export SQLSERVER_PORT=${SQLSERVER_PORT:-14331} SQLSERVER_PASSWORD=StandIn-1 MONO_IOMAP=all
 DATA=$(mktemp -d)
 dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port $SQLSERVER_PORT --data "$DATA" \

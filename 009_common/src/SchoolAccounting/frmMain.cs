@@ -53,6 +53,7 @@ namespace SchoolAccounting
             this.menuStrip1.Items.Add(mnuAccounting);
 
             ToolStripMenuItem mnuReports = new ToolStripMenuItem("گزارشات");
+            mnuReports.DropDownItems.Add(MenuItem("DesignReaport", "طراحي گزارش", new EventHandler(mnuDesignReaport_Click)));
             this.menuStrip1.Items.Add(mnuReports);
 
             ToolStripMenuItem mnuStudents = new ToolStripMenuItem("دانش آموزان");
@@ -237,6 +238,11 @@ namespace SchoolAccounting
                 return;
             }
             winState = (int)(Properties.Settings.Default.CreateBackupAfterExit ? Common.ExitStates.OkWithBackup : Common.ExitStates.OkOnly);
+        }
+
+        private void mnuDesignReaport_Click(object sender, EventArgs e)
+        {
+            new ReaportGenerator.frmDesignReaport().Show();
         }
     }
 }
