@@ -719,7 +719,9 @@ namespace ReaportGenerator
 
         private void dgv2_UserAddedRow(object sender, System.Windows.Forms.DataGridViewRowEventArgs e)
         {
-            if (IsFirstTime)
+            // Mono's grid raises UserAddedRow already when its new row becomes current, e.g. when
+            // dgv2 is first shown while dgv1 has no current row (no tables yet); no field is added then.
+            if (IsFirstTime || dgv1.CurrentRow == null)
                 return;
             // Flags default to false, so a field never leaves a flag undefined.
             FieldClass f=new FieldClass();

@@ -1102,6 +1102,13 @@ namespace ReaportGenerator
                 common.FarsiMSGBox.Show("فايل انتخاب شده معتبر نمي باشد");
                 return;
             }
+            string missing = MissingInCatalog(ds);
+            if (!missing.Equals(""))
+            {
+                CurrentFileName = FormerFilName;
+                common.FarsiMSGBox.Show("اين گزارش قابل باز شدن نمي باشد" + "\n" + missing + " در اطلاعات پايه گزارش ساز وجود ندارد");
+                return;
+            }
             dgvTables.Rows.Clear();
             dgvCondition.Rows.Clear();
             dgvFields.Rows.Clear();
@@ -1197,6 +1204,21 @@ namespace ReaportGenerator
             dgvFields.Enabled = !IsUnChangeAbleReaport;
             dgvCondition.Enabled = !IsUnChangeAbleReaport;
             chkRowIndex.Enabled = !IsUnChangeAbleReaport;
+        }
+        private string MissingInCatalog(DataSet ds)
+        {
+            foreach (string name in new string[] { "Tables", "Fields", "Conditions" })
+            {
+                foreach (System.Data.DataRow dr in ds.Tables[name].Rows)
+                {
+                    TableClass t = FindTable(dr["TableName"].ToString());
+                    if (t == null)
+                        return "جدول " + dr["TableName"].ToString();
+                    if (!name.Equals("Tables") && FindField(t, dr["FieldName"].ToString()) == null)
+                        return "فيلد " + dr["FieldName"].ToString() + " از جدول " + t.FarsiName;
+                }
+            }
+            return "";
         }
         private void btnOpen_Click(object sender, EventArgs e)
         {

@@ -242,7 +242,7 @@ namespace SchoolAccounting
 
         private void mnuDesignReaport_Click(object sender, EventArgs e)
         {
-            new ReaportGenerator.frmDesignReaport().Show();
+            new ReaportGenerator.frmDesignReaport().ShowDialog();
         }
     }
 }
