@@ -67,7 +67,7 @@ namespace SchoolAccounting.Tests
 
         /// <summary>
         /// The catalog, typed into the catalog editor and saved with its button: accounts (ID, title) and
-        /// voucher rows (accountId, debtor as an amount, docId unless left out).
+        /// voucher rows (accountId picked from the accounts, debtor as an amount, docId unless left out).
         /// </summary>
         static void MakeCatalog(bool withDocId)
         {
@@ -81,7 +81,7 @@ namespace SchoolAccounting.Tests
                 string[][] catalog =
                 {
                     new[] { "Account", "حساب", "ID", "شناسه حساب", "n", "title", "عنوان حساب", "" },
-                    new[] { "docRows", "رديف سند", "accountId", "حساب", "n", "debtor", "بدهکار", "nc", "docId", "شماره سند", "n" },
+                    new[] { "docRows", "رديف سند", "accountId", "حساب", "nl", "debtor", "بدهکار", "nc", "docId", "شماره سند", "n" },
                 };
                 for (int t = 0; t < catalog.Length; t++)
                 {
@@ -97,6 +97,12 @@ namespace SchoolAccounting.Tests
                         Type(fields, row, "FarsiFieldName", catalog[t][i + 1]);
                         if (catalog[t][i + 2].Contains("n")) ClickCell(fields, row, "IsNumeric");
                         if (catalog[t][i + 2].Contains("c")) ClickCell(fields, row, "IsCurrency");
+                        if (catalog[t][i + 2].Contains("l"))   // its condition value is picked from the accounts
+                        {
+                            Type(fields, row, "SelectionTable", "Account");
+                            Type(fields, row, "SelectionId", "ID");
+                            Type(fields, row, "SelectionTitle1", "title");
+                        }
                     }
                 }
                 TestUtil.Find<Button>(f, "button1").PerformClick();
@@ -191,6 +197,8 @@ namespace SchoolAccounting.Tests
             Assert.Equal(new[] { "accountId:حساب:10", "debtor:بدهکار:11", "docId:شماره سند:10" },
                 tables[1].Fields.Select(f => f.Name + ":" + f.FarsiName + ":" + (f.IsNumeric ? 1 : 0) + (f.IsCurrency ? 1 : 0)));
             Assert.Equal(new[] { "ID", "title" }, tables[0].Fields.Select(f => f.Name));
+            FieldClass account = tables[1].Fields[0];
+            Assert.Equal("Account ID title ", account.SelectionTable + " " + account.SelectionId + " " + account.SelectionTitle1 + " " + account.SelectionTitle2);
         }
 
         [Fact]
@@ -231,6 +239,68 @@ namespace SchoolAccounting.Tests
                 GridEX grid = TestUtil.Find<GridEX>(opened, "dgvData");
                 Assert.Equal(new[] { "Accounttitle" }, grid.RootTable.Groups.Cast<GridEXGroup>().Select(g => g.Column.Key));
                 Assert.Equal(2, grid.RowCount);
+            }
+        }
+
+        [Fact]
+        public void ConditionValueIsPickedFromTheFieldsLookupTable()
+        {
+            using (frmDesignReaport designer = BuildReport())
+            {
+                Press(designer, "btnAddCondition");
+                frmSelectFields fields = Application.OpenForms.OfType<frmSelectFields>().Last();
+                TestUtil.Find<ListView>(fields, "lvFields").Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "حساب").Selected = true;
+                TestUtil.Find<Button>(fields, "btnAdd").PerformClick();
+                fields.Close();
+                TestUtil.OnForm<basicTable.frmSelectItemFromDB>(f =>
+                {
+                    TestUtil.Find<TextBox>(f, "txtSearch").Text = "صندوق";
+                    ListView items = TestUtil.Find<ListView>(f, "lvItems");
+                    Assert.Single(items.Items);
+                    items.Items[0].Selected = true;
+                    TestUtil.Find<Button>(f, "btnOk").PerformClick();
+                });
+                ClickCell(designer.dgvCondition, 1, "btnSelectData");
+                Assert.Equal("911002", designer.dgvCondition.Rows[1].Cells["ConditionValue"].Value);
+                Press(designer, "btnRun");
+                Assert.Equal(new[] { new[] { "1", "صندوق", "300" } }, Rows(designer));
+            }
+        }
+
+        [Fact]
+        public void SettingsKeepOnlyTheFirstRows()
+        {
+            using (frmDesignReaport designer = BuildReport())
+            {
+                TestUtil.OnForm<frmReaportSetting>(f =>
+                {
+                    f.rdoCount.Checked = true;
+                    f.numCount.Value = 1;
+                    TestUtil.Find<Button>(f, "btnOk").PerformClick();
+                });
+                Press(designer, "btnSetting");
+                Assert.StartsWith(" SELECT  TOP 1 ", designer.GetSql());
+                Press(designer, "btnRun");
+                Assert.Equal(new[] { new[] { "1", "صندوق", "300" } }, Rows(designer));
+            }
+        }
+
+        [Fact]
+        public void HiddenSqlConsoleRunsTheEditedStatement()
+        {
+            using (frmDesignReaport designer = BuildReport())
+            {
+                string shown = null;
+                TestUtil.OnForm<frmRunSQL>(f =>
+                {
+                    shown = f.txtSQL.Text;
+                    f.txtSQL.Text = "SELECT title FROM Account WHERE ID=911001";
+                    TestUtil.Find<Button>(f, "btnOk").PerformClick();
+                });
+                TestUtil.PressKey(designer, Keys.F10 | Keys.Control | Keys.Alt | Keys.Shift);
+                Assert.Equal(designer.GetSql(), shown);
+                GridEX grid = TestUtil.Find<GridEX>(designer, "dgvData");
+                Assert.Equal(new[] { "بانک" }, grid.GetRows().Select(r => r.Cells["title"].Text));
             }
         }
 
