@@ -116,12 +116,13 @@ namespace SchoolAccounting.Tests
             bool exist = db.GetCount() > 0;
             db.Clear();
             if (exist) return;
-            foreach (object[] a in new[] { new object[] { 911001L, "بانک" }, new object[] { 911002L, "صندوق" } })
+            foreach (object[] a in new[] { new object[] { 911001L, "حساب آزمون الف" }, new object[] { 911002L, "حساب آزمون ب" } })
             {
                 db.SetTableName("Account");
                 db.ResetFieldCount();
                 db.AddLong("ID", (long)a[0]);
                 db.AddLong("orgId", 4001);
+                db.AddLong("parentId", 0);
                 db.AddString("title", (string)a[1]);
                 db.Insert();
             }
@@ -210,7 +211,7 @@ namespace SchoolAccounting.Tests
                 Assert.Contains("INNER JOIN [docRows] ON [Account].[ID]=[docRows].[accountId]", sql);
                 Assert.Contains("WHERE ([docRows].[docId]=91100) GROUP BY [Account].[title] ORDER BY [Account].[title] DESC", sql);
                 Press(designer, "btnRun");
-                Assert.Equal(new[] { new[] { "1", "صندوق", "300" }, new[] { "2", "بانک", "150" } }, Rows(designer));
+                Assert.Equal(new[] { new[] { "1", "حساب آزمون ب", "300" }, new[] { "2", "حساب آزمون الف", "150" } }, Rows(designer));
             }
         }
 
@@ -254,7 +255,7 @@ namespace SchoolAccounting.Tests
                 fields.Close();
                 TestUtil.OnForm<basicTable.frmSelectItemFromDB>(f =>
                 {
-                    TestUtil.Find<TextBox>(f, "txtSearch").Text = "صندوق";
+                    TestUtil.Find<TextBox>(f, "txtSearch").Text = "آزمون ب";
                     ListView items = TestUtil.Find<ListView>(f, "lvItems");
                     Assert.Single(items.Items);
                     items.Items[0].Selected = true;
@@ -263,7 +264,7 @@ namespace SchoolAccounting.Tests
                 ClickCell(designer.dgvCondition, 1, "btnSelectData");
                 Assert.Equal("911002", designer.dgvCondition.Rows[1].Cells["ConditionValue"].Value);
                 Press(designer, "btnRun");
-                Assert.Equal(new[] { new[] { "1", "صندوق", "300" } }, Rows(designer));
+                Assert.Equal(new[] { new[] { "1", "حساب آزمون ب", "300" } }, Rows(designer));
             }
         }
 
@@ -281,7 +282,7 @@ namespace SchoolAccounting.Tests
                 Press(designer, "btnSetting");
                 Assert.StartsWith(" SELECT  TOP 1 ", designer.GetSql());
                 Press(designer, "btnRun");
-                Assert.Equal(new[] { new[] { "1", "صندوق", "300" } }, Rows(designer));
+                Assert.Equal(new[] { new[] { "1", "حساب آزمون ب", "300" } }, Rows(designer));
             }
         }
 
@@ -300,7 +301,7 @@ namespace SchoolAccounting.Tests
                 TestUtil.PressKey(designer, Keys.F10 | Keys.Control | Keys.Alt | Keys.Shift);
                 Assert.Equal(designer.GetSql(), shown);
                 GridEX grid = TestUtil.Find<GridEX>(designer, "dgvData");
-                Assert.Equal(new[] { "بانک" }, grid.GetRows().Select(r => r.Cells["title"].Text));
+                Assert.Equal(new[] { "حساب آزمون الف" }, grid.GetRows().Select(r => r.Cells["title"].Text));
             }
         }
 
@@ -318,9 +319,9 @@ namespace SchoolAccounting.Tests
             }
             byte[] xls = File.ReadAllBytes(Path.Combine(folder, "result.xls"));
             Assert.Equal(new byte[] { 0xFF, 0xFE }, xls.Take(2).ToArray());
-            Assert.Equal(new[] { "\"رديف\"\t\"عنوان حساب\"\t\"بدهکار\"", "\"1\"\t\"صندوق\"\t\"300\"", "\"2\"\t\"بانک\"\t\"150\"" },
+            Assert.Equal(new[] { "\"رديف\"\t\"عنوان حساب\"\t\"بدهکار\"", "\"1\"\t\"حساب آزمون ب\"\t\"300\"", "\"2\"\t\"حساب آزمون الف\"\t\"150\"" },
                 File.ReadAllLines(Path.Combine(folder, "result.xls"), Encoding.Unicode));
-            Assert.Equal(new[] { "رديف,عنوان حساب,بدهکار,", "1,صندوق,300,", "2,بانک,150," },
+            Assert.Equal(new[] { "رديف,عنوان حساب,بدهکار,", "1,حساب آزمون ب,300,", "2,حساب آزمون الف,150," },
                 File.ReadAllLines(Path.Combine(folder, "result.txt"), Encoding.UTF8));
         }
 
