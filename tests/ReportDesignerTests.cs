@@ -319,9 +319,9 @@ namespace SchoolAccounting.Tests
             }
             byte[] xls = File.ReadAllBytes(Path.Combine(folder, "result.xls"));
             Assert.Equal(new byte[] { 0xFF, 0xFE }, xls.Take(2).ToArray());
-            Assert.Equal(new[] { "\"رديف\"\t\"عنوان حساب\"\t\"بدهکار\"", "\"1\"\t\"حساب آزمون ب\"\t\"300\"", "\"2\"\t\"حساب آزمون الف\"\t\"150\"" },
+            Assert.Equal(new[] { "\"رديف\"\t\"عنوان حساب\"\t\"جمع بدهکار\"", "\"1\"\t\"حساب آزمون ب\"\t\"300\"", "\"2\"\t\"حساب آزمون الف\"\t\"150\"" },
                 File.ReadAllLines(Path.Combine(folder, "result.xls"), Encoding.Unicode));
-            Assert.Equal(new[] { "رديف,عنوان حساب,بدهکار,", "1,حساب آزمون ب,300,", "2,حساب آزمون الف,150," },
+            Assert.Equal(new[] { "رديف,عنوان حساب,جمع بدهکار,", "1,حساب آزمون ب,300,", "2,حساب آزمون الف,150," },
                 File.ReadAllLines(Path.Combine(folder, "result.txt"), Encoding.UTF8));
         }
 

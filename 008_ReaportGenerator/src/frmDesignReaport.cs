@@ -794,7 +794,7 @@ namespace ReaportGenerator
                  {
                      FieldClass f2 = FindField(FindTable(f1.Table), f1.Field);
                      GridEXColumn c = gt.Columns.Add(f1.gridName, ColumnType.Text, EditType.Default);
-                     c.Caption = f2.FarsiName;
+                     c.Caption = f1.gridTitle;
                      c.Width = 80;
                      c.Key = f1.gridName;
                      c.AllowRemove = InheritableBoolean.True;
