@@ -218,7 +218,7 @@ namespace SchoolAccounting.Tests
         [Fact]
         public void SavedReportOpensAgainWithItsTablesFieldsConditionsAndGrouping()
         {
-            string file = Path.Combine(TestUtil.TempFolder(), "حسابها.rep");
+            string file = Path.Combine(ReaportManager.ReportsDefaultPath, "حسابها.rep");
             string sql;
             using (frmDesignReaport designer = BuildReport())
             {
@@ -231,7 +231,13 @@ namespace SchoolAccounting.Tests
             }
             using (frmDesignReaport opened = new frmDesignReaport())
             {
-                opened.OpenReport(file);
+                TestUtil.OnForm<frmReaportList>(f =>
+                {
+                    ListBox reports = TestUtil.Find<ListBox>(f, "lstReports");
+                    reports.SelectedIndex = reports.Items.IndexOf("حسابها");
+                    TestUtil.Find<Button>(f, "btnOk").PerformClick();
+                });
+                Press(opened, "btnList");   // the list of the reports folder
                 Assert.Equal(sql, opened.GetSql());
                 Assert.Equal(new[] { "Account", "docRows" }, opened.dgvTables.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["TableName"].Value));
                 Assert.Equal(new object[] { "نزولي", null, null, "جمع" }, new[] { opened.dgvFields.Rows[0], opened.dgvFields.Rows[1] }.SelectMany(r => new[] { r.Cells["SortType"].Value, r.Cells["FunctionType"].Value }));

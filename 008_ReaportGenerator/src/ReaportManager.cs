@@ -12,11 +12,16 @@ namespace ReaportGenerator
     public class ReaportManager
     {
         /// <summary>
-        /// محل گزارشهاي ذخيره شده، در محل نصب برنامه
+        /// محل گزارشهاي ذخيره شده، در محل نصب برنامه (اگر نباشد ساخته مي شود، تا ذخيره و ليست گزارشها از آن باشد)
         /// </summary>
         public static string ReportsDefaultPath
         {
-            get { return commonFunction.getInstallPath() + "\\Reaports"; }
+            get
+            {
+                string path = commonFunction.getInstallPath() + "\\Reaports";
+                Directory.CreateDirectory(path);
+                return path;
+            }
         }
 
         /// <summary>
