@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -21,21 +20,17 @@ namespace SchoolAccounting.Tests
     {
         // ---------------------------------------------------------------- helpers
 
-        static object Call(object form, string method, params object[] args)
+        /// <summary>A click on one of the form's buttons, through its own handler.</summary>
+        static void Press(object form, string button)
         {
             try
             {
-                return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, args);
+                form.GetType().GetMethod(button + "_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             }
             catch (TargetInvocationException e)
             {
                 throw e.InnerException;
             }
-        }
-
-        static void Press(object form, string button)
-        {
-            Call(form, button + "_Click", null, EventArgs.Empty);
         }
 
         /// <summary>A click on a grid cell's content, as the grid raises it.</summary>
