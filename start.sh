@@ -18,5 +18,6 @@ trap 'kill $SQLSERVER_PID $WEBSERVICES_PID' EXIT
 for port in 14330 14360; do
     for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
 done
+export PATH="$PWD/stubs/explorer:$PATH"
 cd bin/Release/net48
 MONO_IOMAP=all mono SchoolAccounting.exe

@@ -61,6 +61,7 @@ namespace SchoolAccounting.Tests
     public class Database
     {
         static bool connected;
+        static string installPath;
 
         public static void Connect()
         {
@@ -72,7 +73,7 @@ namespace SchoolAccounting.Tests
             ConnectionSetting.SQLServerPassword = Environment.GetEnvironmentVariable("SQLSERVER_PASSWORD") ?? "StandIn-1";
             ConnectionSetting.CurrentDatabaseType = DatabaseType.SqlServer;
             // the program's own install folder for this run, holding its connection-settings file
-            vars.InstallPath = TestUtil.TempFolder();
+            vars.InstallPath = installPath = TestUtil.TempFolder();
             string file = Path.Combine(vars.InstallPath, "common.info");
             new ConnectionManager(file).SaveSetting();
             Assert.True(new ConnectionManager(file).LoadSetting());
@@ -86,6 +87,7 @@ namespace SchoolAccounting.Tests
         public static void School()
         {
             Connect();
+            vars.InstallPath = installPath;   // where the program's connection file is (a test may have moved it)
             Settings.Default.currentOrgId = 4001;
             Settings.Default.currentFiscalYearId = 30;
             Settings.Default.currentOrgTitle = "دبيرستان نمونه";

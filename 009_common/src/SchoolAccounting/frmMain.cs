@@ -64,6 +64,7 @@ namespace SchoolAccounting
             this.menuStrip1.Items.Add(mnuAccounting);
 
             ToolStripMenuItem mnuReports = new ToolStripMenuItem("گزارشات");
+            mnuReports.DropDownItems.Add(MenuItem("DesignReaport", "طراحي گزارش", new EventHandler(mnuDesignReaport_Click)));
             this.menuStrip1.Items.Add(mnuReports);
 
             ToolStripMenuItem mnuStudents = new ToolStripMenuItem("دانش آموزان");
@@ -310,6 +311,11 @@ namespace SchoolAccounting
         private void mnuPrintFonts_Click(object sender, EventArgs e)
         {
             new frmSetPrintFonts(PrintManagment.GetPrintFontsFileName()).ShowDialog();
+        }
+
+        private void mnuDesignReaport_Click(object sender, EventArgs e)
+        {
+            new ReaportGenerator.frmDesignReaport().ShowDialog();
         }
     }
 }
