@@ -160,7 +160,7 @@ namespace AccountingEngin
             db.AddLong("SandooghAccountId", cmbSandoogh.SelectedItem.ID);
             db.AddLong("TakhfifAccountId", cmbTakhfif.SelectedItem.ID);
             db.AddLong("AsnadDayaftaniAccountId", cmbAsnadDaryaftani.SelectedItem.ID);
-            db.AddLong("BedehkaranAccountId", cmbBedehkaran.SelectedItem.ID);
+            db.AddLong("DebtorsParentAccountId", cmbBedehkaran.SelectedItem.ID);
             db.AddLong("BestankaranAccountId", cmbBestankaran.SelectedItem.ID);
             db.AddLong("ProductSallDefaultBankAccountId", cmbBankAccount.SelectedItem.ID);
             db.AddLong("DaramadShahrieAccountId", cmbShahrie.SelectedItem.ID);
@@ -174,6 +174,7 @@ namespace AccountingEngin
             SchoolAccounting.Properties.Settings.Default.DailyBookMaxRow = Convert.ToInt32(DailyBookMaxRow.Text.Trim());
             SchoolAccounting.Properties.Settings.Default.GeneralBookMaxRow = Convert.ToInt32(GeneralBookMaxRow.Text.Trim());
             SchoolAccounting.Properties.Settings.Default.DocMaxRowsCount = Convert.ToInt32(DocMaxRowsCount.Text.Trim());
+            SchoolAccounting.Properties.Settings.Default.DocSortBase = cmbDocSort.SelectedIndex + 1;
             SchoolAccounting.Properties.Settings.Default.UseProxyServer = UseProxyServer.Checked  ;
             SchoolAccounting.Properties.Settings.Default.ProxyPassword = ProxyPassword.Text;
             SchoolAccounting.Properties.Settings.Default.ProxyUser = ProxyUser.Text;

@@ -17,6 +17,9 @@ namespace SchoolAccounting
             Application.SetCompatibleTextRenderingDefault(false);
             ProjectVariabless.setInitialVariables();
             new ConnectionManager(Common.Functions.filename).LoadSetting();
+            // تنظيمات حسابداري؛ خطاي اتصال به پايگاه داده را فرم اصلي (CheckSchool) گزارش مي کند
+            try { AccountingEngin.frmSetting.LoadSetting(); }
+            catch (Exception) { }
 
             MainPage mainPage = new frmInterface();
             mainPage.ShowMainPage();

@@ -42,6 +42,9 @@ namespace SchoolAccounting
 
             ToolStripMenuItem mnuSystem = new ToolStripMenuItem("سيستم");
             mnuSystem.DropDownItems.Add(MenuItem("ViewEvents", "مشاهده وقايع صورت گرفته", new EventHandler(mnuViewEvents_Click)));
+            mnuSystem.DropDownItems.Add(MenuItem("CreateBackup", "ايجاد نسخه پشتيبان", new EventHandler(mnuCreateBackup_Click)));
+            mnuSystem.DropDownItems.Add(MenuItem("RestoreBackup", "بازيابي نسخه پشتيبان", new EventHandler(mnuRestoreBackup_Click)));
+            mnuSystem.DropDownItems.Add(MenuItem("SetBackupPath", "تعيين مسير پيش فرض نسخه پشتيبان", new EventHandler(mnuSetBackupPath_Click)));
             mnuSystem.DropDownItems.Add(new ToolStripSeparator());
             mnuSystem.DropDownItems.Add(MenuItem("Exit", "خروج", new EventHandler(mnuExit_Click)));
             this.menuStrip1.Items.Add(mnuSystem);
@@ -50,6 +53,9 @@ namespace SchoolAccounting
             this.menuStrip1.Items.Add(mnuSchool);
 
             ToolStripMenuItem mnuAccounting = new ToolStripMenuItem("حسابداري");
+            mnuAccounting.DropDownItems.Add(MenuItem("AccountingSetting", "تنظيمات حسابداري", new EventHandler(mnuAccountingSetting_Click)));
+            mnuAccounting.DropDownItems.Add(MenuItem("Signers", "امضاء کنندگان", new EventHandler(mnuSigners_Click)));
+            mnuAccounting.DropDownItems.Add(MenuItem("AcountingDocsError", "اشکالات اسناد", new EventHandler(mnuAcountingDocsError_Click)));
             this.menuStrip1.Items.Add(mnuAccounting);
 
             ToolStripMenuItem mnuReports = new ToolStripMenuItem("گزارشات");
@@ -237,6 +243,97 @@ namespace SchoolAccounting
                 return;
             }
             winState = (int)(Properties.Settings.Default.CreateBackupAfterExit ? Common.ExitStates.OkWithBackup : Common.ExitStates.OkOnly);
+        }
+
+        private void mnuAccountingSetting_Click(object sender, EventArgs e)
+        {
+            new frmSetting().Show(this.dockPanel);
+        }
+
+        private void mnuSigners_Click(object sender, EventArgs e)
+        {
+            new frmSigners(Properties.Settings.Default.currentOrgId).Show(this.dockPanel);
+        }
+
+        private void mnuAcountingDocsError_Click(object sender, EventArgs e)
+        {
+            errorDetail[] errors = new CheckErrors().getErrors();
+            if (errors == null)
+                FarsiMSGBox.Show("در اسناد سال مالي جاري اشکالي يافت نشد");
+            else
+                new evlara.forms.frmCheckErrors(errors).ShowDialog();
+        }
+
+        private void mnuCreateBackup_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string backupFile = new frmInterface().CreateFullBackup();
+                if (!backupFile.Equals(""))
+                    FarsiMSGBox.Show("نسخه پشتيبان با موفقيت ايجاد گرديد\n" + backupFile);
+            }
+            catch (Exception ex)
+            {
+                FarsiMSGBox.Show(ex.Message);
+            }
+        }
+
+        private void mnuRestoreBackup_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = "*.zip|*.zip";
+            dlg.InitialDirectory = Properties.Settings.Default.BackupPath;
+            if (dlg.ShowDialog() == DialogResult.OK)
+                RestoreBackup(dlg.FileName);
+        }
+
+        /// <summary>
+        /// بازيابي يک فايل پشتيبان کامل: فايل بررسي مي شود، پس از تاييد کاربر اطلاعات آن جايگزين مي شود
+        /// و فرمهاي باز بسته و تنظيمات، سرفصلها و آموزشگاه دوباره خوانده مي شوند
+        /// </summary>
+        public void RestoreBackup(string fileName)
+        {
+            BackupManager backupManager = new BackupManager();
+            if (!backupManager.CheckFullBackupFile(fileName))
+            {
+                FarsiMSGBox.Show(backupManager.errorTitle);
+                return;
+            }
+            if (FarsiMSGBox.Show("اطلاعات سال مالي فايل پشتيبان جايگزين اطلاعات موجود مي شود\nآيا مطمئن هستيد؟", "بازيابي نسخه پشتيبان",
+                FarsiMSGBoxButtons.YES_NO, FarsiMSGBoxDefaultButtons.NO) != DialogResult.Yes)
+                return;
+            CloseAllForms();
+            try
+            {
+                if (!backupManager.RestorFullBackup(fileName))
+                {
+                    FarsiMSGBox.Show(backupManager.errorTitle);
+                    return;
+                }
+            }
+            catch (Exception ex)
+            {
+                FarsiMSGBox.Show("خطا در بازيابي نسخه پشتيبان\n" + ex.Message);
+                return;
+            }
+            Properties.Settings.Default.Save();
+            Accounts.loadAccounts(Properties.Settings.Default.currentOrgId);
+            frmSetting.LoadSetting();
+            if (CheckSchool())
+                CheckFiscalYear();
+            FarsiMSGBox.Show("نسخه پشتيبان با موفقيت بازيابي گرديد");
+        }
+
+        private void mnuSetBackupPath_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog dlg = new FolderBrowserDialog();
+            dlg.ShowNewFolderButton = true;
+            dlg.SelectedPath = Properties.Settings.Default.BackupPath;
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                Properties.Settings.Default.BackupPath = dlg.SelectedPath;
+                Properties.Settings.Default.Save();
+            }
         }
     }
 }
