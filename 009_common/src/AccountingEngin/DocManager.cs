@@ -222,6 +222,58 @@ namespace AccountingEngin
             return ToDecimal(credit.Tables[0].Rows[0]["result"]) - ToDecimal(used.Tables[0].Rows[0]["result"]);
         }
 
+        /// <summary>
+        /// بازسازي دفاتر سال مالي جاري آموزشگاه جاري پيش از چاپ: رونوشت رديفها براي دفتر معين (docRowsTemp)،
+        /// مانده هر سرفصل در تراز (balances)، جمعهاي سال مالي و علامت "بروز شده"
+        /// </summary>
+        public void restoring_books(System.Windows.Forms.ProgressBar progressBar, PaperTypeClass paper)
+        {
+            long orgId = SchoolAccounting.Properties.Settings.Default.currentOrgId;
+            int fiscalYearId = SchoolAccounting.Properties.Settings.Default.currentFiscalYearId;
+            string docs = "SELECT docId FROM docs WHERE (orgId=" + orgId + ")AND(fiscalYearId=" + fiscalYearId + ")";
+            progressBar.Maximum = 3;
+            progressBar.Value = 0;
+
+            DBAccess db = commonFunction.getDB("docRowsTemp");
+            db.KeepConnection = true;
+            db.SetCondition("docId IN (" + docs + ")");
+            db.Delete();
+            db.RemoveCondition();
+            db.ExecuteSQL("INSERT INTO docRowsTemp (docId, accountId, debtor, creditor, rowOrder) " +
+                "SELECT docId, accountId, debtor, creditor, rowOrder FROM docRows WHERE docId IN (" + docs + ")");
+            progressBar.Value = 1;
+
+            db.SetTableName("balances");
+            db.SetCondition("(orgId=" + orgId + ")AND(fiscalYearId=" + fiscalYearId + ")");
+            db.Delete();
+            db.SelectSql = "SELECT accountId, SUM(debtor) AS debtorSum, SUM(creditor) AS creditorSum FROM docRows";
+            db.SetCondition("docId IN (" + docs + ") GROUP BY accountId");
+            DataSet ds = db.GetDataSet();
+            db.SetTableName("balances");
+            db.RemoveCondition();
+            if (!commonFunction.isDataSetEmpty(ds))
+                foreach (DataRow r in ds.Tables[0].Rows)
+                {
+                    decimal debtor = ToDecimal(r["debtorSum"]), creditor = ToDecimal(r["creditorSum"]);
+                    db.ResetFieldCount();
+                    db.AddLong("orgId", orgId);
+                    db.AddInteger("fiscalYearId", fiscalYearId);
+                    db.AddDecimal("debtorSum", debtor);
+                    db.AddDecimal("creditorSum", creditor);
+                    db.AddDecimal("DebtorRemainder", debtor > creditor ? debtor - creditor : 0);
+                    db.AddDecimal("CreditorRemainder", creditor > debtor ? creditor - debtor : 0);
+                    db.Insert();
+                }
+            db.Clear();
+            progressBar.Value = 2;
+
+            if (!FiscalYears.existFiscalYear(orgId, fiscalYearId))
+                FiscalYears.createFiscalYearForOrg(orgId, fiscalYearId);
+            FiscalYears.setFiscalYearAmountSum(orgId, fiscalYearId);
+            FiscalYears.setFiscalYearUpdated(orgId, fiscalYearId, true);
+            progressBar.Value = 3;
+        }
+
         private static decimal ToDecimal(object value)
         {
             if (value == null || value.ToString().Equals(""))

@@ -55,6 +55,7 @@ namespace SchoolAccounting
             ToolStripMenuItem mnuAccounting = new ToolStripMenuItem("حسابداري");
             mnuAccounting.DropDownItems.Add(MenuItem("AccountingSetting", "تنظيمات حسابداري", new EventHandler(mnuAccountingSetting_Click)));
             mnuAccounting.DropDownItems.Add(MenuItem("Signers", "امضاء کنندگان", new EventHandler(mnuSigners_Click)));
+            mnuAccounting.DropDownItems.Add(MenuItem("AcountingDocsList", "ليست اسناد", new EventHandler(mnuAcountingDocsList_Click)));
             mnuAccounting.DropDownItems.Add(MenuItem("AcountingDocsError", "اشکالات اسناد", new EventHandler(mnuAcountingDocsError_Click)));
             this.menuStrip1.Items.Add(mnuAccounting);
 
@@ -253,6 +254,13 @@ namespace SchoolAccounting
         private void mnuSigners_Click(object sender, EventArgs e)
         {
             new frmSigners(Properties.Settings.Default.currentOrgId).Show(this.dockPanel);
+        }
+
+        private void mnuAcountingDocsList_Click(object sender, EventArgs e)
+        {
+            if (Accounts.accounts == null)
+                Accounts.loadAccounts(Properties.Settings.Default.currentOrgId);
+            new evlara.forms.frmSearchDoc().Show(this.dockPanel);
         }
 
         private void mnuAcountingDocsError_Click(object sender, EventArgs e)

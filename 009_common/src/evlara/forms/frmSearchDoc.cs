@@ -94,9 +94,9 @@ namespace evlara.forms
             progress.progressBar1.Value += 1;
             progress.progressBar1.Value += 1;
             progress.Close();
-            searchDocs();
             // From here on, field edits and combo changes are allowed to run searches.
             isFirstTime2 = false;
+            searchDocs();
 		}
 
 		void button2_Click(object sender, System.EventArgs e)
@@ -593,7 +593,7 @@ namespace evlara.forms
             ev.HasMorePages = cdoc.hasNextPage();
             if (!cdoc.hasNextPage())
             {
-                this.isFirstTime2 = true;
+                this.isFirstTime = true;
             }
 
         }

@@ -394,7 +394,9 @@ namespace evlara.forms
 
 			DataGridViewRow dgvr = dgv1.Rows[e.RowIndex];
 
-			// Writing the cell raises this event again from inside this handler.
+			// The writes below raise this event again (under Mono even for an equal value), so they are
+			// made under the load guard.
+			isFirstTime = true;
 			dgvr.Cells["amount"].Value = commonFunction.changeToCurencyText(commonFunction.removeNonNumericChar(dgvr.Cells["amount"].Value.ToString()));
 
 			decimal amount = 0;
@@ -423,7 +425,7 @@ namespace evlara.forms
 
 			}
             dgvr.Cells["amount"].Value = commonFunction.changeToCurencyText(costTotal.ToString());
-
+            isFirstTime = false;
 		}
 
 		private void frmSetAccountSource_Load(object sender, EventArgs e)
