@@ -20,6 +20,7 @@ namespace SchoolAccounting
             // تنظيمات حسابداري؛ خطاي اتصال به پايگاه داده را فرم اصلي (CheckSchool) گزارش مي کند
             try { AccountingEngin.frmSetting.LoadSetting(); }
             catch (Exception) { }
+            PrintFontClass.LoadFonts();
 
             MainPage mainPage = new frmInterface();
             mainPage.ShowMainPage();

@@ -45,6 +45,7 @@ namespace SchoolAccounting
             mnuSystem.DropDownItems.Add(MenuItem("CreateBackup", "ايجاد نسخه پشتيبان", new EventHandler(mnuCreateBackup_Click)));
             mnuSystem.DropDownItems.Add(MenuItem("RestoreBackup", "بازيابي نسخه پشتيبان", new EventHandler(mnuRestoreBackup_Click)));
             mnuSystem.DropDownItems.Add(MenuItem("SetBackupPath", "تعيين مسير پيش فرض نسخه پشتيبان", new EventHandler(mnuSetBackupPath_Click)));
+            mnuSystem.DropDownItems.Add(MenuItem("PrintFonts", "قلمها و کاغذ چاپ", new EventHandler(mnuPrintFonts_Click)));
             mnuSystem.DropDownItems.Add(new ToolStripSeparator());
             mnuSystem.DropDownItems.Add(MenuItem("Exit", "خروج", new EventHandler(mnuExit_Click)));
             this.menuStrip1.Items.Add(mnuSystem);
@@ -342,6 +343,11 @@ namespace SchoolAccounting
                 Properties.Settings.Default.BackupPath = dlg.SelectedPath;
                 Properties.Settings.Default.Save();
             }
+        }
+
+        private void mnuPrintFonts_Click(object sender, EventArgs e)
+        {
+            new frmSetPrintFonts(PrintManagment.GetPrintFontsFileName()).ShowDialog();
         }
     }
 }
