@@ -322,6 +322,66 @@ namespace SchoolAccounting.Tests
             Variables.HAS_ERROR = false;
         }
 
+        [Fact]
+        public void FullBackupIsRestoredIntoAnEmptiedCatalogAndAFileNotABackupIsRefused()
+        {
+            Database.Connect();
+            // a catalog of its own: the restore replaces rows that other test classes rely on
+            string shared = SQLDB.SQL_SERVER_CONNECTION, catalog = ConnectionSetting.SQLServerDatabaseName;
+            SQLDB.SQL_SERVER_CONNECTION = shared.Replace("Initial Catalog=" + catalog + ";", "Initial Catalog=" + catalog + "Backup;");
+            Assert.NotEqual(shared, SQLDB.SQL_SERVER_CONNECTION);
+            Accounts.accounts = null;
+            try
+            {
+                Vouchers();
+                Sql("DELETE FROM Signer WHERE ID=94001");
+                Sql("INSERT INTO Signer (ID, orgId, StartDate, Name1, Post1) VALUES (94001, 4001, 14050101, N'علي احمدي', N'مدير')");
+                Settings.Default.BackupPath = TestUtil.TempFolder();
+                using (frmMain main = ShowMain(94))
+                {
+                    Assert.Equal(94, Settings.Default.currentFiscalYearId);
+                    TestUtil.OnForm<FarsiMSGBoxForm>(ask =>
+                    {
+                        ask.Controls.OfType<Button>().Single(b => b.Visible && b.Text == "بله").PerformClick();
+                        CloseMessage();
+                    });
+                    main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                        .Single(i => i.Name == "CreateBackup").PerformClick();
+                    string backup = Directory.GetFiles(Settings.Default.BackupPath).Single();
+
+                    foreach (string table in new[] { "DocRowSources", "docRows", "docs", "AccountSource", "Account", "Signer", "OrgFiscalYear" })
+                        Sql("DELETE FROM " + table);
+                    TestUtil.OnForm<FarsiMSGBoxForm>(ask =>
+                    {
+                        ask.Controls.OfType<Button>().Single(b => b.Visible && b.Text == "بله").PerformClick();
+                        CloseMessage();
+                    });
+                    main.RestoreBackup(backup);
+                    docClass doc = new DocManager().getDoc(94102);
+                    Assert.Equal("هزينه کلاس", doc.title);
+                    Assert.Equal(new long[] { 94030, 94011 }, doc.docRows.Select(r => r.accountId).ToArray());
+                    Assert.Equal("بانک ملي", Accounts.getAccountById(4001, 94011).title);
+                    DBAccess db = commonFunction.getDB("Signer");
+                    db.SetCondition("ID=94001");
+                    Assert.Equal("علي احمدي", db.GetString("Name1"));
+                    db.Clear();
+                    Assert.True(FiscalYears.existFiscalYear(4001, 94));
+
+                    string notBackup = Path.Combine(Settings.Default.BackupPath, "notes.zip");
+                    File.WriteAllText(notBackup, "not a backup");
+                    Func<string> told = CloseMessage();
+                    main.RestoreBackup(notBackup);
+                    Assert.StartsWith("خطا در خواندن بسته فايل پشتيبان", told());
+                    Assert.Equal(3, new DocManager().DocCount(4001, 94));
+                }
+            }
+            finally
+            {
+                SQLDB.SQL_SERVER_CONNECTION = shared;
+                Accounts.accounts = null;
+            }
+        }
+
         /// <summary>
         /// Raises the grid's own CellContentClick as a click on the cell would.
         /// </summary>

@@ -149,7 +149,10 @@ namespace accounting.report
                 W = currentPrintFields[1].fieldPercent * paperType.Width / 100;
                 printRight(commonFunction.getFarsiText(commonFunction.changeToCurencyText(d.debtorSum.ToString())), PrintFontClass.fontPrice, X, Y, W, H, true);
                 X += W;
-                printRight("جمع", PrintFontClass.fontListTitle, X, Y, paperType.Width - (X - F_X), H, true);
+                W = 0;
+                for (int i = 2; i < currentPrintFields.Length; i++)
+                    W += currentPrintFields[i].fieldPercent * paperType.Width / 100;
+                printRight("جمع", PrintFontClass.fontListTitle, X, Y, W, H, true);
                 docIndex++;
                 rowIndex = 0;
             }
