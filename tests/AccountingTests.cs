@@ -60,6 +60,9 @@ namespace SchoolAccounting.Tests
             Sql("INSERT INTO Account (ID, parentId, orgId, Code, title, maxDebtor, maxCreditor, Properties, isActive, IsInBalance, " +
                 "AccountType, IsBankAccount, AccountBase, IsPermanent, IsCost, IsRevenue, IsRecieve) VALUES (" + id + ", " + parentId +
                 ", 4001, " + id + ", N'" + title + "', 0, 0, 0, 1, 1, " + flags + ")");
+            // shared accounts that other test classes add with only a few columns: the chart loader converts these
+            foreach (string column in new[] { "maxDebtor", "maxCreditor", "Properties", "AccountBase", "AccountType" })
+                Sql("UPDATE Account SET " + column + "=0 WHERE " + column + " IS NULL");
             Accounts.accounts = null;
         }
 
@@ -141,7 +144,8 @@ namespace SchoolAccounting.Tests
         }
 
         /// <summary>
-        /// The school in fiscal year 94 of these tests only (same dates as year 30), so no voucher of other test
+        /// The school in fiscal year 94 of these tests only (the year before year 30, so that the start picks
+        /// year 30 as the one holding today), so no voucher of other test
         /// classes enters the searches and error checks here; the chart and three vouchers made anew:
         /// 9401 (a month ago) bank 5000 debit from two sources 3000 and 2000; 9402 (today) office cost 1000;
         /// 9403 (today) teaching cost 4000, an account funded from the two sources.
@@ -154,14 +158,14 @@ namespace SchoolAccounting.Tests
             long start = db.GetLong("StartDate"), end = db.GetLong("EndDate");
             db.Clear();
             Sql("DELETE FROM FiscalYear WHERE ID=94");
-            Sql("INSERT INTO FiscalYear (ID, Title, StartDate, EndDate) VALUES (94, N'آزمون', " + start + ", " + end + ")");
+            Sql("INSERT INTO FiscalYear (ID, Title, StartDate, EndDate) VALUES (94, N'آزمون', " + (start - 10000) + ", " + (end - 10000) + ")");
             FiscalYears.loadFiscalYears();
             Sql("DELETE FROM OrgFiscalYear WHERE fiscalYearId=94");
             FiscalYears.createFiscalYearForOrg(4001, 94);
             Settings.Default.currentFiscalYearId = 94;
 
             AddAccount(94010, 0, "دارايي ها", "0, 0, 0, 1, 0, 0, 0");
-            AddAccount(94011, 94010, "بانک ملي", "0, 1, 0, 1, 0, 0, 0");
+            AddAccount(94011, 94010, "بانک ملي", "0, 0, 0, 1, 0, 0, 0");
             AddAccount(94020, 0, "هزينه ها", "0, 0, 0, 0, 1, 0, 0");
             AddAccount(94021, 94020, "هزينه اداري", "0, 0, 0, 0, 1, 0, 0");
             AddAccount(94030, 94020, "هزينه آموزشي", "0, 0, 0, 0, 1, 0, 0");

@@ -395,6 +395,8 @@ namespace AccountingEngin
 
         private void dgv1_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
             if (e.ColumnIndex == btnEdit.Index)
             {
                 DataGridViewRow row = dgv1.Rows[e.RowIndex];
