@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using common;
@@ -116,22 +115,30 @@ namespace evlara.forms
         }
 
         /// <summary>
-        /// سرفصلهاي بدون زير حساب (سطح ثبت سند) در فهرست سرفصل رديفها
+        /// سرفصلهاي بدون زير حساب (سطح ثبت سند) در فهرست سرفصل رديفها، به صورت "[کد]عنوان"
         /// </summary>
         private void loadAccounts()
         {
             if (AccountingEngin.Accounts.accounts == null)
                 AccountingEngin.Accounts.loadAccounts(doc.orgId);
-            DataTable table = new DataTable();
-            table.Columns.Add("ID", typeof(long));
-            table.Columns.Add("Title", typeof(string));
             if (AccountingEngin.Accounts.accounts != null)
                 foreach (AccountClass a in AccountingEngin.Accounts.accounts)
                     if (!a.hasChild)
-                        table.Rows.Add(a.accountId, "[" + a.accountCode + "]" + a.title);
-            accountId.DataSource = table;
-            accountId.ValueMember = "ID";
-            accountId.DisplayMember = "Title";
+                        AddAccountItem(a.accountId);
+        }
+
+        private Dictionary<string, long> accountIds = new Dictionary<string, long>();
+
+        private string AddAccountItem(long id)
+        {
+            AccountClass a = AccountingEngin.Accounts.getAccountById(doc.orgId, id);
+            string title = a == null ? id.ToString() : "[" + a.accountCode + "]" + a.title;
+            if (!accountIds.ContainsKey(title))
+            {
+                accountIds.Add(title, id);
+                accountId.Items.Add(title);
+            }
+            return title;
         }
 
         private void loadData()
@@ -142,7 +149,7 @@ namespace evlara.forms
             foreach (docRowClass row in doc.docRows)
             {
                 DataGridViewRow dgvr = dgvRows.Rows[dgvRows.Rows.Add()];
-                dgvr.Cells[accountId.Name].Value = row.accountId;
+                dgvr.Cells[accountId.Name].Value = AddAccountItem(row.accountId);
                 dgvr.Cells[debtor.Name].Value = commonFunction.changeToCurencyText(row.debtor.ToString());
                 dgvr.Cells[creditor.Name].Value = commonFunction.changeToCurencyText(row.creditor.ToString());
                 dgvr.Tag = row;
@@ -168,7 +175,7 @@ namespace evlara.forms
                 if (dgvr.IsNewRow || dgvr.Cells[accountId.Name].Value == null)
                     continue;
                 docRowClass row = dgvr.Tag as docRowClass ?? new docRowClass();
-                long id = Convert.ToInt64(dgvr.Cells[accountId.Name].Value);
+                long id = accountIds[dgvr.Cells[accountId.Name].Value.ToString()];
                 if (row.accountId != id)
                     row.docRowAccountSources = null;
                 row.accountId = id;
