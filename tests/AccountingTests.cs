@@ -72,6 +72,7 @@ namespace SchoolAccounting.Tests
             using (frmMain main = ShowMain())
             {
                 AddAccount(94001, 0, "بدهکاران", "0, 0, 0, 1, 0, 0, 0");
+                DataRow before = commonFunction.getDB("Setting").GetDataSet().Tables[0].Rows[0];   // put back at the end for the other classes
                 frmSetting form = OpenFromMenu<frmSetting>(main, "AccountingSetting");
                 TestUtil.Find<SearchBox>(form, "cmbBedehkaran").SelectedValue = 94001;
                 TestUtil.Find<TextBox>(form, "DailyBookMaxRow").Text = "25";
@@ -92,6 +93,8 @@ namespace SchoolAccounting.Tests
                 Assert.Equal(25, Settings.Default.DailyBookMaxRow);
                 Settings.Default.DocSortBase = 1;
                 Settings.Default.Save();
+                Sql("UPDATE Setting SET " + string.Join(", ", before.Table.Columns.Cast<DataColumn>().Where(c => c.ColumnName.EndsWith("AccountId"))
+                    .Select(c => c.ColumnName + "=" + before[c])));
                 frmSetting.LoadSetting();
             }
         }
