@@ -184,13 +184,13 @@ CREATE TABLE [Account] (
     [orgId] bigint NULL,
     [Code] bigint NULL,
     [title] nvarchar(255) NULL,
-    [maxDebtor] decimal(18,0) NULL,
-    [maxCreditor] decimal(18,0) NULL,
+    [maxDebtor] decimal(18,0) NULL DEFAULT 0,
+    [maxCreditor] decimal(18,0) NULL DEFAULT 0,
     [IsInBalance] int NULL,
     [isBankAccount] int NULL,
     [isActive] int NULL,
-    [AccountBase] int NULL,
-    [AccountType] int NULL,
+    [AccountBase] int NULL DEFAULT 0,
+    [AccountType] int NULL DEFAULT 0,
     [IsCost] int NULL,
     [IsRevenue] int NULL,
     [IsRecieve] int NULL,
@@ -198,7 +198,7 @@ CREATE TABLE [Account] (
     [IsSubsidy] int NULL,
     [CreateMiddleForMojtama] int NULL,
     [HasMaliat] int NULL,
-    [Properties] bigint NULL,
+    [Properties] bigint NULL DEFAULT 0,
     PRIMARY KEY ([ID])
 );
 
