@@ -49,56 +49,87 @@ namespace StudentTeacherManagment
         /// empty. When both types are empty, no type filter is applied and the result equals the
         /// two-argument overload.
         /// </summary>
-        public AccountRemainClass GetAccountRemain(DBAccess db, long AccountId,
-            string DocType1, string DocType2)
+        public AccountRemainClass GetAccountRemain(DBAccess db, long AccountId, string DocType1, string DocType2)
+        {
+            List<string> doctypes = new List<string>();
+
+            if (DocType1 == null) DocType1 = "";
+            if (DocType2 == null) DocType2 = "";
+
+            if (!DocType1.Equals(""))
+            {
+                doctypes.Add(DocType1);
+            }
+
+            if (!DocType2.Equals(""))
+            {
+                doctypes.Add(DocType2);
+            }
+
+            return GetAccountRemain(db, AccountId, doctypes);
+
+        }
+
+        public AccountRemainClass GetAccountRemain(DBAccess db, long AccountId, List<string> DocTypes)
         {
             db.RemoveOrderBy();
             db.RemoveCondition();
-            string q = "";
-            q = "(docs.FiscalYearID=" + STVariables.FiscalYearId + ")" +
-                "AND(docrows.AccountID=" + AccountId + ")";
-            if (DocType1 == null)
+
+            string con = "(docs.FiscalYearID=" + STVariables.FiscalYearId + ")AND(docrows.AccountID=" + AccountId + ")";
+            if (DocTypes != null)
             {
-                DocType1 = "";
+                string dtc = "";
+                foreach (string s in DocTypes)
+                {
+                    // Single quotes are doubled so a type string cannot end the SQL literal early;
+                    // a null entry becomes an empty type.
+                    string safe = (s ?? "").Replace("'", "''");
+                    if (dtc.Equals(""))
+                    {
+                        dtc = "(DocType='" + safe + "')";
+                    }
+                    else
+                    {
+                        dtc = dtc + "OR(DocType='" + safe + "')";
+                    }
+                }
+
+                // An empty or null list leaves the doc type unfiltered, so every document type for
+                // the account is summed, same as the two-argument overload.
+                if (!dtc.Equals(""))
+                {
+                    con = con + "AND(" + dtc + ")";
+                }
+
             }
-            if (DocType2 == null)
-            {
-                DocType2 = "";
-            }
-            // With both types given, a row matching either one is counted.
-            if (DocType1.Equals("") == false && DocType2.Equals("") == false)
-            {
-                q = q + "AND((DocType='" + DocType1 + "')OR(DocType='" + DocType2 + "'))";
-            }
-            else if (DocType1.Equals("") == false)
-            {
-                q = q + "AND(DocType='" + DocType1 + "')";
-            }
-            else if (DocType2.Equals("") == false)
-            {
-                q = q + "AND(DocType='" + DocType2 + "')";
-            }
+
             string sql = "SELECT sum(docrows.debtor) as debtSum, sum(docrows.creditor) as creditSum " +
                 " FROM docs INNER JOIN docrows ON docs.docId = docrows.docId " +
-                " WHERE " + q;
+                " WHERE " + con;
+
             db.SelectSql = sql;
             DataSet ds = db.GetDataSet();
-            AccountRemainClass ret = new AccountRemainClass();
-            ret.Debtor = 0;
-            ret.Creditor = 0;
-            if (commonFunction.isDataSetEmpty(ds) == true)
+
+            AccountRemainClass a = new AccountRemainClass();
+            a.Debtor = 0;
+            a.Creditor = 0;
+
+            if (common.commonFunction.isDataSetEmpty(ds))
             {
-                return ret;
+                return a;
             }
-            if (ds.Tables[0].Rows[0]["debtSum"] != null && ds.Tables[0].Rows[0]["debtSum"].ToString().Equals("") == false)
+
+            if (ds.Tables[0].Rows[0]["debtSum"] != null && !ds.Tables[0].Rows[0]["debtSum"].ToString().Equals(""))
             {
-                ret.Debtor = Convert.ToInt64(ds.Tables[0].Rows[0]["debtSum"].ToString());
+                a.Debtor = Convert.ToInt64(ds.Tables[0].Rows[0]["debtSum"].ToString());
             }
-            if (ds.Tables[0].Rows[0]["creditSum"] != null && ds.Tables[0].Rows[0]["creditSum"].ToString().Equals("") == false)
+
+            if (ds.Tables[0].Rows[0]["creditSum"] != null && !ds.Tables[0].Rows[0]["creditSum"].ToString().Equals(""))
             {
-                ret.Creditor = Convert.ToInt64(ds.Tables[0].Rows[0]["creditSum"].ToString());
-            }           
-            return ret;
+                a.Creditor = Convert.ToInt64(ds.Tables[0].Rows[0]["creditSum"].ToString());
+            }
+
+            return a;
         }
 
         /// <summary>
@@ -119,9 +150,9 @@ namespace StudentTeacherManagment
         }
 
         /// <summary>
-        /// Builds one voucher that brings every active student's debtor account up to the charge
-        /// total returned by CF.GetStudentAllDebtor. Only the shortfall is posted, so running it
-        /// again with no new charges returns null instead of a duplicate voucher.
+        /// Builds the tuition charge voucher for active students: debits each student's outstanding
+        /// charge and credits the tuition income accounts for their outstanding share. Returns null
+        /// when no student owes anything new.
         /// </summary>
         public STDocClass GetStudentsDebtorDoc(DBAccess db, long IssueDate)
         {
@@ -129,54 +160,120 @@ namespace StudentTeacherManagment
             db.SetTableName("Student");
             db.SetCondition("(IsActive=1)");
             DataSet ds = db.GetDataSet();
-            if (commonFunction.isDataSetEmpty(ds) == true)
+
+            if (common.commonFunction.isDataSetEmpty(ds))
             {
                 return null;
             }
-            long Total = 0;
+
+            long sum = 0;
+            long debtId, studId, amount;
+            STDocRowClass row;
+            AccountRemainClass ar;
+
             List<STDocRowClass> rows = new List<STDocRowClass>();
-            // The student list is already loaded into ds, so the GetAccountRemain calls below can
-            // reset db's condition and SelectSql without affecting this loop.
-            foreach (DataRow r in ds.Tables[0].Rows)
+            List<STDocRowClass> groupRows = new List<STDocRowClass>();
+
+            // The first group row has OtherAccountId left at 0, so GetShahrieAmount is called with
+            // 0 for the main tuition income account.
+            row = new STDocRowClass();
+            row.AccountId = STVariables.DaramadShahrieAccountId;
+            row.BankAccountId = 0;
+            row.ChequeSerialNo = 0;
+            row.Creditor = 0;
+            row.Debtor = 0;
+            row.FishNo = "";
+            groupRows.Add(row);
+
+            // Reusing db here replaces the Student table setting; the student rows were already
+            // read into ds.
+            db.SetTableName("OtherShahrie");
+            db.RemoveCondition();
+            DataSet dsOt = db.GetDataSet();
+            if (!common.commonFunction.isDataSetEmpty(dsOt))
             {
-                long DebtorAccountId = Convert.ToInt64(r["DebtorAccountId"].ToString());
-                long StudentId = Convert.ToInt64(r["ID"].ToString());
-                AccountRemainClass remain = this.GetAccountRemain(db, DebtorAccountId);
-                long DocDebtorSum = CF.GetStudentAllDebtor(db, StudentId);
-                // Only the debit side of the ledger balance is compared here. Credits from
-                // payments or rebates do not reduce the gap. Example: a charge total of 1000
-                // against 700 already debited posts a debit of 300.
-                long DeltaDebtor = DocDebtorSum - remain.Debtor;
-                // A zero or negative gap adds no row. Over-posted charges are handled by
-                // GetStudentsDebtorDocEdit, not here.
-                if (DeltaDebtor > 0)
+                foreach (DataRow dr in dsOt.Tables[0].Rows)
                 {
-                    STDocRowClass row = new STDocRowClass();
-                    row.AccountId = DebtorAccountId;
+                    row = new STDocRowClass();
+                    row.AccountId = Convert.ToInt64(dr["AccountId"].ToString());
                     row.BankAccountId = 0;
                     row.ChequeSerialNo = 0;
                     row.Creditor = 0;
-                    row.Debtor = DeltaDebtor;
+                    row.Debtor = 0;
+                    row.OtherAccountId = Convert.ToInt64(dr["ID"].ToString());
                     row.FishNo = "";
-                    rows.Add(row);
-                    Total += row.Debtor + row.Creditor;
+                    groupRows.Add(row);
                 }
             }
-            // Returns null when no student needs a charge, so callers must treat null as "nothing
-            // to post", not as an error.
-            if (Total == 0)
+
+            foreach (DataRow dr in ds.Tables[0].Rows)
+            {
+                debtId = Convert.ToInt64(dr["DebtorAccountId"].ToString());
+                studId = Convert.ToInt64(dr["ID"].ToString());
+
+                // Both the original and edit document types count, so corrections already posted
+                // are part of the balance being compared.
+                ar = this.GetAccountRemain(db, debtId, StudentDocTypes.DocType_SaveStudentDebtor, StudentDocTypes.DocType_SaveStudentDebtorEdit);
+
+                amount = CF.GetStudentAllDebtor(db, studId);
+                // Outstanding charge is the student's full charge less what earlier charge and
+                // charge-edit documents have net-debited this fiscal year, so running this twice
+                // on the same data yields no new rows the second time.
+                amount = amount - ar.Debtor + ar.Creditor;
+
+                if (amount > 0)
+                {
+                    row = new STDocRowClass();
+                    row.AccountId = debtId;
+                    row.BankAccountId = 0;
+                    row.ChequeSerialNo = 0;
+                    row.Creditor = 0;
+                    row.Debtor = amount;
+                    row.FishNo = "";
+                    rows.Add(row);
+                    // Only student rows add to sum; the group credit rows added later are left
+                    // out, so doc.Amount is the student-side total.
+                    sum = sum + row.Debtor + row.Creditor;
+                }
+            }
+
+            // The null check comes before the group loop, so group credits are never produced
+            // without at least one positive student charge.
+            if (sum == 0)
             {
                 return null;
             }
-            
+
+            long groupAmount;
+            foreach (STDocRowClass gr in groupRows)
+            {
+                groupAmount = CF.GetShahrieAmount(db, gr.OtherAccountId);
+                ar = this.GetAccountRemain(db, gr.AccountId, StudentDocTypes.DocType_SaveStudentDebtor, StudentDocTypes.DocType_SaveStudentDebtorEdit);
+                // Group accounts are credited toward their target; for example a target of 1000
+                // with 600 already credited and 0 debited gives a new credit of 400.
+                amount = groupAmount - ar.Creditor + ar.Debtor;
+
+                if (amount > 0)
+                {
+                    row = new STDocRowClass();
+                    row.AccountId = gr.AccountId;
+                    row.BankAccountId = 0;
+                    row.ChequeSerialNo = 0;
+                    row.Creditor = amount;
+                    row.Debtor = 0;
+                    row.FishNo = "";
+                    rows.Add(row);
+                }
+            }
+
             STDocClass doc = new STDocClass();
-            doc.Amount = Total;
+            doc.Amount = sum;
             doc.Attachment = "";
             doc.DocType = StudentDocTypes.DocType_SaveStudentDebtor;
             doc.Title = StudentDocTypes.DocTitle_SaveStudentDebtor;
             doc.IssueDate = IssueDate;
-            // The voucher holds only debit rows. No balancing credit row is added in this method.
             doc.Rows = rows;
+
             return doc;
         }
         /// <summary>
@@ -380,6 +477,7 @@ namespace StudentTeacherManagment
         public STDocClass GetStudentChequeDos(DBAccess db, long ChequeId)
         {
             db.RemoveOrderBy();
+            db.RemoveCondition();
             db.SetTableName("StudentCheques");
             string q = "(StudentCheques.ID=" + ChequeId + ")";
             db.SelectSql = "SELECT Student.ID, Student.DebtorAccountId, " +
@@ -516,6 +614,7 @@ namespace StudentTeacherManagment
         public STDocClass GetStudentChequeReturnBackDoc(DBAccess db, long ChequeId)
         {
             db.RemoveOrderBy();
+            db.RemoveCondition();
             db.SetTableName("StudentCheques");
             string q = "(StudentCheques.ID=" + ChequeId + ")";
             db.SelectSql = "SELECT Student.ID, Student.DebtorAccountId, " +
@@ -568,9 +667,10 @@ namespace StudentTeacherManagment
             
             return doc;
         }
+
         /// <summary>
-        /// The reverse of GetStudentsDebtorDoc. It posts a credit for each active student whose
-        /// ledger holds more than the current charge total.
+        /// Builds the correction voucher for tuition charges that were recorded above their current
+        /// target, reversing only the excess. Group corrections are applied first, then students.
         /// </summary>
         public STDocClass GetStudentsDebtorDocEdit(DBAccess db, long IssueDate)
         {
@@ -578,50 +678,122 @@ namespace StudentTeacherManagment
             db.SetTableName("Student");
             db.SetCondition("(IsActive=1)");
             DataSet ds = db.GetDataSet();
-            if (commonFunction.isDataSetEmpty(ds) == true)
+
+            if (common.commonFunction.isDataSetEmpty(ds))
             {
                 return null;
             }
-            long Total = 0;
+
+            long sum = 0;
+            long debtId, studId, amount;
+            STDocRowClass row;
+            AccountRemainClass ar;
+
             List<STDocRowClass> rows = new List<STDocRowClass>();
-            foreach (DataRow r in ds.Tables[0].Rows)
+            List<STDocRowClass> groupRows = new List<STDocRowClass>();
+
+            row = new STDocRowClass();
+            row.AccountId = STVariables.DaramadShahrieAccountId;
+            row.BankAccountId = 0;
+            row.ChequeSerialNo = 0;
+            row.Creditor = 0;
+            row.Debtor = 0;
+            row.FishNo = "";
+            groupRows.Add(row);
+
+
+            db.SetTableName("OtherShahrie");
+            db.RemoveCondition();
+            DataSet dsOt = db.GetDataSet();
+            if (!common.commonFunction.isDataSetEmpty(dsOt))
             {
-                long DebtorAccountId = Convert.ToInt64(r["DebtorAccountId"].ToString());
-                long StudentId = Convert.ToInt64(r["ID"].ToString());
-                AccountRemainClass remain = this.GetAccountRemain(db, DebtorAccountId);
-                long DocDebtorSum = CF.GetStudentAllDebtor(db, StudentId);
-                // Unlike the non-edit version, credits on the account are counted here. Example: a
-                // charge total of 1000 against a debit of 1200 and a credit of 0 gives -200. That
-                // is negated to 200 and posted as a credit.
-                long DeltaDebtor = DocDebtorSum - remain.Debtor + remain.Creditor;
-                // The sign is flipped so that only an over-posted account (negative gap) passes
-                // the > 0 test below.
-                DeltaDebtor *= -1;
-                if (DeltaDebtor > 0)
+                foreach (DataRow dr in dsOt.Tables[0].Rows)
                 {
-                    STDocRowClass row = new STDocRowClass();
-                    row.AccountId = DebtorAccountId;
+                    row = new STDocRowClass();
+                    row.AccountId = Convert.ToInt64(dr["AccountId"].ToString());
                     row.BankAccountId = 0;
                     row.ChequeSerialNo = 0;
-                    row.Creditor = DeltaDebtor;
+                    row.Creditor = 0;
+                    row.Debtor = 0;
+                    row.OtherAccountId = Convert.ToInt64(dr["ID"].ToString());
+                    row.FishNo = "";
+                    groupRows.Add(row);
+                }
+            }
+
+            long groupAmount;
+            foreach (STDocRowClass gr in groupRows)
+            {
+                groupAmount = CF.GetShahrieAmount(db, gr.OtherAccountId);
+                ar = this.GetAccountRemain(db, gr.AccountId, StudentDocTypes.DocType_SaveStudentDebtor, StudentDocTypes.DocType_SaveStudentDebtorEdit);
+                // The group balance is taken as target minus credit plus debit, while students use
+                // target minus debit plus credit, because the group accounts carry their side as
+                // creditor and the student accounts as debtor.
+                amount = groupAmount - ar.Creditor + ar.Debtor;
+                // Negating keeps only the over-recorded part: if the target is 800 and 1000 is
+                // already credited, amount becomes -200, flips to 200, and a debit of 200 reverses
+                // the excess. Under-recorded accounts go negative here and are skipped.
+                amount = amount * (-1);
+
+                if (amount > 0)
+                {
+                    row = new STDocRowClass();
+                    row.AccountId = gr.AccountId;
+                    row.BankAccountId = 0;
+                    row.ChequeSerialNo = 0;
+                    row.Creditor = 0;
+                    row.Debtor = amount;
+                    row.FishNo = "";
+                    rows.Add(row);
+                }
+            }
+
+            foreach (DataRow dr in ds.Tables[0].Rows)
+            {
+                debtId = Convert.ToInt64(dr["DebtorAccountId"].ToString());
+                studId = Convert.ToInt64(dr["ID"].ToString());
+
+                ar = this.GetAccountRemain(db, debtId, StudentDocTypes.DocType_SaveStudentDebtor, StudentDocTypes.DocType_SaveStudentDebtorEdit);
+
+                amount = CF.GetStudentAllDebtor(db, studId);
+                amount = amount - ar.Debtor + ar.Creditor;
+                // Same flip as above for each student: a target of 500 against 700 already debited
+                // gives -200, then 200, written as a credit that reduces the student's recorded
+                // charge.
+                amount = amount * (-1);
+
+                if (amount > 0)
+                {
+                    row = new STDocRowClass();
+                    row.AccountId = debtId;
+                    row.BankAccountId = 0;
+                    row.ChequeSerialNo = 0;
+                    row.Creditor = amount;
                     row.Debtor = 0;
                     row.FishNo = "";
                     rows.Add(row);
-                    Total += row.Debtor + row.Creditor;
+                    // Only student rows feed sum, so an edit document whose only corrections fall
+                    // on group accounts returns null and those group rows are dropped.
+                    sum = sum + row.Debtor + row.Creditor;
                 }
             }
-            if (Total == 0)
+
+
+            // Null means there is no student correction to record; callers must handle null as
+            // nothing to post.
+            if (sum == 0)
             {
                 return null;
             }
-            
+
             STDocClass doc = new STDocClass();
-            doc.Amount = Total;
+            doc.Amount = sum;
             doc.Attachment = "";
             doc.DocType = StudentDocTypes.DocType_SaveStudentDebtorEdit;
             doc.Title = StudentDocTypes.DocTitle_SaveStudentDebtorEdit;
             doc.IssueDate = IssueDate;
             doc.Rows = rows;
+
             return doc;
         }
         /// <summary>

@@ -6,14 +6,29 @@ namespace StudentTeacherManagment
     /// </summary>
     public static class STVariables
     {
-        public static long FiscalYearId;
-        public static long CurrentOrgId;
+        /// <summary>
+        /// سال مالي و آموزشگاه جاري همان مقادير تنظيمات برنامه است
+        /// </summary>
+        public static long FiscalYearId
+        {
+            get { return SchoolAccounting.Properties.Settings.Default.currentFiscalYearId; }
+        }
+        public static long CurrentOrgId
+        {
+            get { return SchoolAccounting.Properties.Settings.Default.currentOrgId; }
+        }
+        /// <summary>
+        /// سازنده و حذف کننده اسناد دانش آموزان و کارکنان؛ در شروع برنامه ساخته مي شود
+        /// </summary>
+        public static common.SEDocWorker docWorker;
         public static long SpecificShahrire;
         public static bool AccountsChanged;
         public static bool IsInHiddenMode;
         public static long BedehkaranAccountId;
         public static long DaramadShahrieAccountId;
         public static long SandooghAccountId;
+        public static long TakhfifAccountId;
+        public static long AsnadDayaftaniAccountId;
         public static long TankhahAccountId;
         public static long HoghoghAccountId;
         public static long InsuranceAccountId;

@@ -39,6 +39,7 @@ namespace StudentTeacherManagment
         public long ShahrieForTerm2;
         public long ShahrieForTerm3;
         public long HiddenAmount;
+        public long Paymented;
 
         public List<StudentOtherShahrieClass> Others;
     }
@@ -46,6 +47,8 @@ namespace StudentTeacherManagment
     {
         public long ID;
         public long Amount;
+        public long AccountId;
+        public long Paymented;
         public string Title;
     }
     /// <summary>

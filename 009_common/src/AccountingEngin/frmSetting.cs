@@ -260,6 +260,9 @@ namespace AccountingEngin
                 // above. It is not updated if those Accounts fields change later.
                 StudentTeacherManagment.STVariables.BedehkaranAccountId = Accounts.BedehkaranAccountId;
                 StudentTeacherManagment.STVariables.DaramadShahrieAccountId = Accounts.DaramadShahrieAccountId;
+                StudentTeacherManagment.STVariables.SandooghAccountId = Accounts.SandooghAccountId;
+                StudentTeacherManagment.STVariables.TakhfifAccountId = Accounts.TakhfifAccountId;
+                StudentTeacherManagment.STVariables.AsnadDayaftaniAccountId = Accounts.AsnadDayaftaniAccountId;
 
                 // Only an existing account without children is kept as the default bank account.
                 // Otherwise the id becomes -1, and LoadAcconts then leaves cmbBankAccount

@@ -17,6 +17,7 @@ namespace SchoolAccounting
             Application.SetCompatibleTextRenderingDefault(false);
             ProjectVariabless.setInitialVariables();
             new ConnectionManager(Common.Functions.filename).LoadSetting();
+            StudentTeacherManagment.STVariables.docWorker = new StudentTeacherManagment.SchoolDocWorker();
 
             MainPage mainPage = new frmInterface();
             mainPage.ShowMainPage();

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace StudentTeacherManagment
 {
-    public class CF
+    public partial class CF
     {
         private static bool checkCurency = true;
         /// <summary>

@@ -7,6 +7,10 @@ namespace common
     public abstract class SEDocWorker
     {
         public abstract void DeleteDoc(long docId);
+        /// <summary>
+        /// Reloads the accounts that the student and staff forms keep in memory.
+        /// </summary>
+        public abstract void LoadAccounts();
         #region StudentDocs
         public abstract void CreateStudentPaymentDoc(long PayDate);
         public abstract void CreateStudentSpecificPaymentDoc(long PayDate);
