@@ -1164,3 +1164,19 @@ INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4],
 INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4], [mustBeSend], [sendCondition], [deleteState], [isDependedWithFiscalYear], [colName1], [colName2], [tableName1], [tableName2], [tableColName1], [tableColName2]) VALUES ('Vams', 91, 'ID', NULL, NULL, NULL, 0, NULL, 0, 0, NULL, NULL, NULL, NULL, NULL, NULL);
 INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4], [mustBeSend], [sendCondition], [deleteState], [isDependedWithFiscalYear], [colName1], [colName2], [tableName1], [tableName2], [tableColName1], [tableColName2]) VALUES ('VamGhest', 92, 'ID', NULL, NULL, NULL, 0, NULL, 0, 0, NULL, NULL, NULL, NULL, NULL, NULL);
 INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4], [mustBeSend], [sendCondition], [deleteState], [isDependedWithFiscalYear], [colName1], [colName2], [tableName1], [tableName2], [tableColName1], [tableColName2]) VALUES ('EventsLog', 93, 'ID', NULL, NULL, NULL, 0, NULL, 0, 0, NULL, NULL, NULL, NULL, NULL, NULL);
+
+-- ============================================================================================
+-- Staff (issue 13): columns the staff forms and CF's staff members read and write
+-- (frmEmployeeHokms.cs, CFStaff.cs CalculateInturanceRelated, frmInsuranceVariz.cs, SEDocWorker's
+-- staff vouchers). InsuranceKind of an OtherPayment: 1 insurable (base salary), 3 overtime,
+-- 4 morbidity, 5 curable disease, other free. docId: the voucher saved for the row.
+-- ============================================================================================
+
+ALTER TABLE [EmployeeHokms] ADD [HoursPerWeek] bigint NULL;
+ALTER TABLE [EmployeeHokms] ADD [PricePerHour] bigint NULL;
+ALTER TABLE [EmployeeHokmOtherPayments] ADD [OtherPaymentId] bigint NULL;
+ALTER TABLE [EmployeeHokmOtherPayments] ADD [Amount] bigint NULL;
+ALTER TABLE [OtherPayment] ADD [InsuranceKind] int NULL;
+ALTER TABLE [InsuranceVariz] ADD [FiscalYearId] int NULL;
+ALTER TABLE [InsuranceVariz] ADD [docId] bigint NULL;
+ALTER TABLE [EmployeeSalaryPaymented] ADD [docId] bigint NULL;

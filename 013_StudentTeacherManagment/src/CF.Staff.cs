@@ -27,6 +27,7 @@ namespace StudentTeacherManagment
                 + " ON InsurancePaymented.ID=InsurancePaymentedEmployees.InsurancePaymentedId"
                 + " WHERE (InsurancePaymentedEmployees.EmployeeId=" + EmployeeId + ")AND(InsurancePaymented.FiscalYearId=" + STVariables.FiscalYearId
                 + ")AND(InsurancePaymented.MonthNo=" + MonthNo + ")");
+            mali.GhestAmount = GetEmployeeGhestAmount(db, MonthNo, EmployeeId);
             return mali;
         }
 

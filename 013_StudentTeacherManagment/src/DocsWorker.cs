@@ -1199,7 +1199,7 @@ namespace StudentTeacherManagment
             // The credit account follows PayType. For a pay type not listed here, the credit row
             // keeps the employee's DebtorAccountId from above, so both rows land on the same
             // account.
-            if (PayType == PaymentTypes.Cheque)
+            if (PayType == PaymentTypes.Cheque || PayType == PaymentTypes.VarizBeHesab)
             {
                 DebtorAccountId = Convert.ToInt64(ds.Tables[0].Rows[0]["BankAccountId"].ToString());
                 r.BankAccountId = DebtorAccountId;
@@ -1313,7 +1313,7 @@ namespace StudentTeacherManagment
             r.ChequeSerialNo = 0;
             // As in GetEmployeePaymentDoc, an unlisted pay type leaves AccountId at the employee's
             // CreditorAccountId.
-            if (PayType == PaymentTypes.Cheque)
+            if (PayType == PaymentTypes.Cheque || PayType == PaymentTypes.VarizBeHesab)
             {
                 AccountId = Convert.ToInt64(ds.Tables[0].Rows[0]["BankAccountId"].ToString());
                 r.BankAccountId = AccountId;
@@ -1338,15 +1338,15 @@ namespace StudentTeacherManagment
             return doc;
         }
         /// <summary>
-        /// Reads insurance remittances in PayDate order but builds the voucher only from the first
-        /// row returned. It posts a single credit row on the payment source.
+        /// Reads the insurance remittance VarizId and posts a single credit row on the payment
+        /// source.
         /// </summary>
         public STDocClass GetInsuranceVarizDoc(DBAccess db, long VarizId)
         {
             db.RemoveCondition();
             db.RemoveOrderBy();
             db.SetTableName("InsuranceVariz");
-            string q = "(InsuranceVariz.ID>=" + VarizId + ")";
+            string q = "(InsuranceVariz.ID=" + VarizId + ")";
             db.SelectSql = "SELECT * FROM InsuranceVariz " +
                 " WHERE " + q
                 + " ORDER BY PayDate";
@@ -1375,7 +1375,7 @@ namespace StudentTeacherManagment
             PaymentTypes P = (PaymentTypes)Convert.ToInt32(r["PayType"].ToString());
             // Despite its name, Amount holds the account id for the credit row. It stays 0 for an
             // unlisted pay type.
-            if (P == PaymentTypes.Cheque)
+            if (P == PaymentTypes.Cheque || P == PaymentTypes.VarizBeHesab)
             {
                 Amount = Convert.ToInt64(r["BankAccountId"].ToString());
             }
@@ -1589,7 +1589,7 @@ namespace StudentTeacherManagment
             r = new STDocRowClass();
             r.BankAccountId = 0;
             r.ChequeSerialNo = 0;
-            if (PayType == PaymentTypes.Cheque)
+            if (PayType == PaymentTypes.Cheque || PayType == PaymentTypes.VarizBeHesab)
             {
                 DebtorAccountId = Convert.ToInt64(ds.Tables[0].Rows[0]["BankAccountId"].ToString());
                 r.BankAccountId = DebtorAccountId;

@@ -26,6 +26,7 @@ namespace StudentTeacherManagment
     /// </summary>
     public enum GhestPayTypes
     {
+        KasrAzHoghogh = 1,      // کسر از حقوق ماه (CF.GetEmployeeGhestAmount)
         VarizBeHesab = 2,
         NaghdiSandoogh = 3,
         NaghdiTankhah = 4
@@ -36,7 +37,9 @@ namespace StudentTeacherManagment
     /// </summary>
     public enum HokmTypes
     {
-        WorkFinish = 2
+        Employment = 1,
+        WorkFinish = 2,
+        Change = 3
     }
 
     /// <summary>

@@ -103,7 +103,7 @@ namespace StudentTeacherManagment
 
         public override void CreateSchoolInsuranceDoc(int MonthNo, long SetDate)
         {
-            Save(delegate(DBAccess db) { return builder.GetSchoolInsuranceDoc(db, MonthNo, SetDate); });
+            Save(delegate(DBAccess db) { return InsuranceDoc(builder.GetSchoolInsuranceDoc(db, MonthNo, SetDate)); });
         }
 
         public override void CreateEmployeePaymentDoc(long PaymentId)
@@ -118,12 +118,12 @@ namespace StudentTeacherManagment
 
         public override void CreateInsuranceVarizDoc(long VarizId)
         {
-            Save(delegate(DBAccess db) { return builder.GetInsuranceVarizDoc(db, VarizId); });
+            SetDocId("InsuranceVariz", VarizId, Save(delegate(DBAccess db) { return InsuranceDoc(builder.GetInsuranceVarizDoc(db, VarizId)); }));
         }
 
         public override void CreateEmployeeSalaryPaymentDoc(long PaymentId)
         {
-            Save(delegate(DBAccess db) { return builder.GetEmployeeSalaryPaymentedDoc(db, PaymentId); });
+            SetDocId("EmployeeSalaryPaymented", PaymentId, Save(delegate(DBAccess db) { return builder.GetEmployeeSalaryPaymentedDoc(db, PaymentId); }));
         }
 
         public override void CreateEmployeeVamDoc(long VamId)
@@ -134,6 +134,37 @@ namespace StudentTeacherManagment
         public override void CreateEmployeeGhestDoc(long GhestId)
         {
             Save(delegate(DBAccess db) { return builder.GetEmployeeGhestDoc(db, GhestId); });
+        }
+
+        /// <summary>
+        /// دو سند بيمه يک رديفي اند: طرف مقابل رديف حساب بيمه پرداختني است و رديف بي حساب (سهم مدرسه)
+        /// هزينه بيمه (InsuranceAccountId)
+        /// </summary>
+        private STDocClass InsuranceDoc(STDocClass doc)
+        {
+            if (doc == null)
+                return null;
+            STDocRowClass row = doc.Rows[0];
+            if (row.AccountId <= 0)
+                row.AccountId = STVariables.InsuranceAccountId;
+            STDocRowClass other = new STDocRowClass();
+            other.AccountId = STVariables.InsurancePardakhtaniAccountId;
+            other.Debtor = row.Creditor;
+            other.Creditor = row.Debtor;
+            doc.Rows.Add(other);
+            return doc;
+        }
+
+        /// <summary>
+        /// شماره سند ثبت شده را در سطر منبع آن (ستون docId) مي نويسد تا با آن حذف شود
+        /// </summary>
+        private void SetDocId(string table, long id, long docId)
+        {
+            DBAccess db = commonFunction.getDB(table);
+            db.SetCondition("ID=" + id);
+            db.AddLong("docId", docId);
+            db.Update();
+            db.Clear();
         }
         #endregion
 

@@ -230,7 +230,7 @@ namespace StudentTeacherManagment
             "آذر",
             "دی",
             "بهمن",
-            "اسفتد"});
+            "اسفند"});
             this.cmbMonth.Location = new System.Drawing.Point(387, 20);
             this.cmbMonth.Name = "cmbMonth";
             this.cmbMonth.Size = new System.Drawing.Size(116, 21);

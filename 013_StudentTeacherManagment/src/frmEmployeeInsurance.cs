@@ -337,7 +337,7 @@ namespace StudentTeacherManagment
             }
             common.frmProgress prog = common.frmProgress.ShowProgress("در حال بازسازي ليست بيمه...", dss.Tables[0].Rows.Count);
             int monthnumber = cmbMonth.SelectedIndex + 1;
-            CF.GetMonthEndDate(monthnumber);
+            long monthEndDate = CF.GetMonthEndDate(monthnumber);
             db.SetTableName("InsurancePaymentedEmployees");
             db.SetCondition("(InsurancePaymentedId=" + InsurancePaymentedId + ")");
             // All of this month's rows are deleted before rebuilding. Only active employees whose
@@ -348,7 +348,7 @@ namespace StudentTeacherManagment
             foreach (DataRow dr in dss.Tables[0].Rows)
             {
                 prog.Increase();
-                EmployeeClass emp = CF.GetEmployee(db, Convert.ToInt64(dr["ID"].ToString()));
+                EmployeeClass emp = CF.GetEmployee(db, Convert.ToInt64(dr["ID"].ToString()), monthEndDate);
                 if ((emp.LastHokm != null) && ((emp.LastHokm.InsuranceAmount + emp.LastHokm.InsuranceSchoolAmount) > 0))
                 {
                     long InsuranceAmount = emp.LastHokm.InsuranceAmount;
@@ -558,7 +558,15 @@ namespace StudentTeacherManagment
             bytes = encoding.GetBytes(s);
             fs.Write(bytes, 0, bytes.Length);
             fs.Close();
-            Process.Start("Explorer", path);
+            // Where there is no Explorer (Mono on Linux) the user is told the folder instead.
+            try
+            {
+                Process.Start("Explorer", path);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                FarsiMSGBox.Show("فايل هاي بيمه در اين مسير ايجاد گرديد :\n" + path);
+            }
         }
 
         private void btnVariz_Click(object sender, EventArgs e)

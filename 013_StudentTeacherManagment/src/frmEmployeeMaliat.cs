@@ -91,7 +91,7 @@ namespace StudentTeacherManagment
             DialogResult res;
             
            
-            res = FarsiMSGBox.Show("آيا از حذف بيمه مطمئن هستيد؟", "",
+            res = FarsiMSGBox.Show("آيا از حذف ماليات مطمئن هستيد؟", "",
                 FarsiMSGBoxButtons.YES_NO, FarsiMSGBoxDefaultButtons.NO);
             if (res != DialogResult.Yes) { return; }
             
@@ -315,7 +315,7 @@ namespace StudentTeacherManagment
             frmProgress progress = frmProgress.ShowProgress("در حال بازسازي ليست ماليات...",ds.Tables[0].Rows.Count);
 
             int monthNo = this.cmbMonth.SelectedIndex + 1;
-            DateTime monthEndDate = CF.GetMonthEndDate(monthNo);
+            long monthEndDate = CF.GetMonthEndDate(monthNo);
 
 
             db.SetTableName("EmployeeMaliat");
@@ -332,7 +332,7 @@ namespace StudentTeacherManagment
             {
                 progress.Increase();
 
-                empl = CF.GetEmployee(db,System.Convert.ToInt64(row["ID"].ToString()));
+                empl = CF.GetEmployee(db,System.Convert.ToInt64(row["ID"].ToString()), monthEndDate);
 
                 // Only positive amounts get a row here, unlike the manual add, which inserts 0
                 // when there is no last pay order.
@@ -571,7 +571,7 @@ namespace StudentTeacherManagment
             "آذر",
             "دی",
             "بهمن",
-            "اسفتد"});
+            "اسفند"});
             this.cmbMonth.Location = new System.Drawing.Point(387, 42);
             this.cmbMonth.Name = "cmbMonth";
             this.cmbMonth.Size = new System.Drawing.Size(116, 21);

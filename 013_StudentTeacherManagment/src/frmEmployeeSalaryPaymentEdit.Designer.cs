@@ -257,7 +257,7 @@ namespace StudentTeacherManagment
             "آذر",
             "دی",
             "بهمن",
-            "اسفتد"});
+            "اسفند"});
             this.cmbMonth.Location = new System.Drawing.Point(419, 30);
             this.cmbMonth.Name = "cmbMonth";
             this.cmbMonth.Size = new System.Drawing.Size(116, 21);

@@ -95,7 +95,10 @@ namespace StudentTeacherManagment
             
 
             // The header columns repeat on every joined row, so the first row supplies them.
+            // The handler is detached meanwhile, so the change does not run LoadData a second time.
+            this.cmbMonth.SelectedIndexChanged -= this.cmbMonth_SelectedIndexChanged;
             this.cmbMonth.SelectedIndex = Convert.ToInt32(ds1.Tables[0].Rows[0]["MonthNo"].ToString()) - 1;
+            this.cmbMonth.SelectedIndexChanged += this.cmbMonth_SelectedIndexChanged;
             this.PayDate.SetDate(Convert.ToInt64(ds1.Tables[0].Rows[0]["PayDate"].ToString()));
 
             PaymentTypes PayType = (PaymentTypes)(Convert.ToInt32(ds1.Tables[0].Rows[0]["PayType"].ToString()));
@@ -545,6 +548,9 @@ namespace StudentTeacherManagment
             
             db.SetTableName("EmployeeSalaryPaymented");
             db.SetCondition("ID=" + this.EmployeeSalaryPaymentedId);
+            // The old header's voucher goes with it; a new one is made below.
+            if (db.GetCount() > 0 && !db.GetString("docId").Equals(""))
+                STVariables.docWorker.DeleteDoc(db.GetLong("docId"));
             db.Delete();
             db.RemoveCondition();
 

@@ -9,7 +9,6 @@ using common;
 using System.ComponentModel;
 using Janus.Windows.GridEX;
 using System.Data.SqlClient;
-using common.Reports;
 
 #endregion
 
@@ -252,7 +251,7 @@ namespace StudentTeacherManagment
 			cc = db.GetCount();
 			if (cc > 0)
 			{
-				str = str + "AND(docId IN(SELECT docId FROM docs))";
+				str = "(" + str + ")AND(docId IN(SELECT docId FROM docs))";
 				db.SetCondition(str);
 				cc = db.GetCount();
 				db.Clear();

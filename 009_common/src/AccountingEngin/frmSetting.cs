@@ -263,6 +263,12 @@ namespace AccountingEngin
                 StudentTeacherManagment.STVariables.SandooghAccountId = Accounts.SandooghAccountId;
                 StudentTeacherManagment.STVariables.TakhfifAccountId = Accounts.TakhfifAccountId;
                 StudentTeacherManagment.STVariables.AsnadDayaftaniAccountId = Accounts.AsnadDayaftaniAccountId;
+                StudentTeacherManagment.STVariables.TankhahAccountId = Accounts.TankhahAccountId;
+                StudentTeacherManagment.STVariables.HoghoghAccountId = Accounts.HoghoghAccountId;
+                StudentTeacherManagment.STVariables.InsuranceAccountId = Accounts.InsuranceAccountId;
+                StudentTeacherManagment.STVariables.InsurancePardakhtaniAccountId = Accounts.InsurancePardakhtaniAccountId;
+                StudentTeacherManagment.STVariables.MaliatAccountId = Accounts.MaliatAccountId;
+                StudentTeacherManagment.STVariables.MaliatPardakhtaniAccountId = Accounts.MaliatPardakhtaniAccountId;
 
                 // Only an existing account without children is kept as the default bank account.
                 // Otherwise the id becomes -1, and LoadAcconts then leaves cmbBankAccount
