@@ -18,11 +18,12 @@ namespace StudentTeacherManagment
         {
             // Adds a zero-amount row for this fiscal year for every level/grade pair in
             // StudentFiscalYears that has no LevelShahrie row, comparing pairs as "LevelId-Degree"
-            // text. Only positive LevelId and Degree are taken.
+            // text. Only positive LevelId and Degree of this fiscal year are taken.
             string SQL = "INSERT INTO LevelShahrie (LevelId, Degree, FiscalYearId, Amount) " +
 "SELECT Distinct LevelId, Degree, " + STVariables.FiscalYearId + " AS FiscalYearId, " +
 "0 AS Amount FROM StudentFiscalYears WHERE ( (str(LevelId) +'-' +str(Degree))  NOT IN" +
-"(select (str(LevelId) +'-' +str(Degree)) as xxx from LevelShahrie)) AND(LevelId>0)AND(Degree>0)";
+"(select (str(LevelId) +'-' +str(Degree)) as xxx from LevelShahrie WHERE FiscalYearId=" + STVariables.FiscalYearId + ")) AND(LevelId>0)AND(Degree>0)" +
+"AND(FiscalYearId=" + STVariables.FiscalYearId + ")";
             dgv2.SetDataBinding(null, "Data");  // Temporary disconnet for update.
             common.DBAccess db1 = common.commonFunction.getDB("Level");
             db1.ExecuteSQL(SQL);
@@ -125,6 +126,68 @@ namespace StudentTeacherManagment
                 }
                 else
                     frmShowShortMessage.ShowMessage(ShortMessageFormSize.Small1, btnSetStudentUnits, "هيچ دانش آموزي در اين مقطع و پايه نمي باشد", true);
+            }
+        }
+
+        /// <summary>
+        /// A value of -1 means no row is waiting to be selected. btnAdd_Click sets these, and
+        /// dgv2_RowCountChanged uses them and then resets them.
+        /// </summary>
+        long selectedLevel = -1;
+        long selectedDegree = -1;
+
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            frmSelectLevelDegree frmSel = new frmSelectLevelDegree();
+            frmSel.ShowDialog();
+            // The selection is cleared before the dialog result is checked, so a cancelled dialog
+            // leaves no row waiting to be selected.
+            selectedLevel = -1;
+            selectedDegree = -1;
+            if (frmSel.winState == common.vars.NEXT_STATE)
+            {
+                selectedLevel = frmSel.Levels.SelectedItem.ID;
+                selectedDegree = frmSel.Degree.Value;
+
+                common.DBAccess db = common.commonFunction.getDB("LevelShahrie");
+                string cond = "(LevelId=" + frmSel.Levels.SelectedItem.ID + ")" +
+                "  AND(Degree=" + frmSel.Degree.Value + ") " +
+                "AND(FiscalYearId=" + STVariables.FiscalYearId + ")";
+
+                db.SetCondition(cond);
+                // A row is inserted only when the pair is not already in this fiscal year, so no
+                // duplicates are added.
+                if (db.GetCount() == 0)
+                {
+                    db.RemoveCondition();
+                    string sql = "INSERT INTO LevelShahrie (LevelId, Degree, FiscalYearId, Amount) " +
+                    " VALUES(" + frmSel.Levels.SelectedItem.ID + ", " +
+                    frmSel.Degree.Value + ", " +
+                    STVariables.FiscalYearId + ", 0)";
+                    db.ExecuteSQL(sql);
+                    LoadData();
+                }
+            }
+
+        }
+
+        private void dgv2_RowCountChanged(object sender, EventArgs e)
+        {
+            // Runs only after a pair has been added, so an ordinary reload does not move the
+            // cursor.
+            if ((selectedLevel > 0) && (selectedDegree > 0))
+            {
+                foreach (Janus.Windows.GridEX.GridEXRow row in dgv2.GetRows())
+                {
+                    if (row.Cells["LevelId"].Value.ToString().Equals(selectedLevel.ToString())
+                        && row.Cells["Degree"].Value.ToString().Equals(selectedDegree.ToString()))
+                    {
+                        dgv2.MoveTo(row);
+                        break;
+                    }
+                }
+                selectedLevel = -1;
+                selectedDegree = -1;
             }
         }
     }

@@ -12,6 +12,7 @@ namespace StudentTeacherManagment
         private System.Windows.Forms.ImageList imageList1;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button btnSetStudentUnits;
+        private System.Windows.Forms.Button btnAdd;
 
 
         /// <summary>
@@ -44,6 +45,7 @@ namespace StudentTeacherManagment
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.button8 = new System.Windows.Forms.Button();
             this.btnSetStudentUnits = new System.Windows.Forms.Button();
+            this.btnAdd = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgv2)).BeginInit();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
@@ -86,20 +88,22 @@ namespace StudentTeacherManagment
             this.dgv2.GroupByBoxVisible = false;
             this.dgv2.HideSelection = Janus.Windows.GridEX.HideSelection.HighlightInactive;
             this.dgv2.ImageList = this.imageList1;
-            this.dgv2.Location = new System.Drawing.Point(5, 20);
+            this.dgv2.Location = new System.Drawing.Point(5, 34);
             this.dgv2.Name = "dgv2";
-            this.dgv2.Size = new System.Drawing.Size(460, 348);
+            this.dgv2.Size = new System.Drawing.Size(460, 334);
             this.dgv2.TabIndex = 4;
             this.dgv2.VisualStyle = Janus.Windows.GridEX.VisualStyle.Office2007;
             this.dgv2.CellEdited += new Janus.Windows.GridEX.ColumnActionEventHandler(this.dgv2_CellEdited);
             this.dgv2.LinkClicked += new Janus.Windows.GridEX.ColumnActionEventHandler(this.dgv2_LinkClicked);
             this.dgv2.FormattingRow += new Janus.Windows.GridEX.RowLoadEventHandler(this.dgv2_FormattingRow);
+            this.dgv2.RowCountChanged += new System.EventHandler(this.dgv2_RowCountChanged);
             // 
             // groupBox1
             // 
             this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBox1.Controls.Add(this.btnAdd);
             this.groupBox1.Controls.Add(this.dgv2);
             this.groupBox1.Location = new System.Drawing.Point(10, 12);
             this.groupBox1.Name = "groupBox1";
@@ -107,6 +111,19 @@ namespace StudentTeacherManagment
             this.groupBox1.TabIndex = 1;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "تنظيم شهريه ثابت براي مقطع و پايه هاي تحصيلي در سال مالي جاري";
+            // 
+            // btnAdd
+            // 
+            this.btnAdd.ImageKey = "plus_16.png";
+            this.btnAdd.ImageList = this.imageList1;
+            this.btnAdd.Location = new System.Drawing.Point(6, 0);
+            this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Size = new System.Drawing.Size(127, 28);
+            this.btnAdd.TabIndex = 5;
+            this.btnAdd.Text = "افزودن مقطع و پايه";
+            this.btnAdd.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnAdd.UseVisualStyleBackColor = true;
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
             // 
             // button8
             // 

@@ -1,6 +1,4 @@
-using CommonManager;
 using common;
-using spzDBCommon;
 using StudentTeacherManagment.Properties;
 using System;
 using System.ComponentModel;

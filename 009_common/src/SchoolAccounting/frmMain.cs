@@ -56,6 +56,11 @@ namespace SchoolAccounting
             this.menuStrip1.Items.Add(mnuReports);
 
             ToolStripMenuItem mnuStudents = new ToolStripMenuItem("دانش آموزان");
+            mnuStudents.DropDownItems.Add(MenuItem("Students", "ليست و ثبت نام دانش آموزان", new EventHandler(mnuStudentsList_Click)));
+            mnuStudents.DropDownItems.Add(MenuItem("LevelShahrie", "شهريه ثابت مقطع و پايه", new EventHandler(mnuLevelShahrie_Click)));
+            mnuStudents.DropDownItems.Add(MenuItem("StudentGroupSetting", "گروه بندي دانش آموزان", new EventHandler(mnuStudentGroupSetting_Click)));
+            mnuStudents.DropDownItems.Add(MenuItem("DebtorStudents", "دانش آموزان بدهکار", new EventHandler(mnuDebtorStudents_Click)));
+            mnuStudents.DropDownItems.Add(MenuItem("StudentsDebtorDocs", "ثبت سند شهريه و تخفيف دانش آموزان", new EventHandler(mnuStudentsDebtorDocs_Click)));
             this.menuStrip1.Items.Add(mnuStudents);
 
             ToolStripMenuItem mnuStaff = new ToolStripMenuItem("کارکنان");
@@ -237,6 +242,35 @@ namespace SchoolAccounting
                 return;
             }
             winState = (int)(Properties.Settings.Default.CreateBackupAfterExit ? Common.ExitStates.OkWithBackup : Common.ExitStates.OkOnly);
+        }
+
+        private void mnuStudentsList_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmStudents().Show(dockPanel);
+        }
+
+        private void mnuLevelShahrie_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmLevelShahrie().Show(dockPanel);
+        }
+
+        private void mnuStudentGroupSetting_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmStudentGroupSetting().Show(dockPanel);
+        }
+
+        private void mnuDebtorStudents_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmDebtorStudents().Show(dockPanel);
+        }
+
+        /// <summary>
+        /// سند شهريه و تخفيف دانش آموزان تا امروز (فقط تفاوت با اسناد قبلي ثبت مي شود)
+        /// </summary>
+        private void mnuStudentsDebtorDocs_Click(object sender, EventArgs e)
+        {
+            int count = ((StudentTeacherManagment.SchoolDocWorker)StudentTeacherManagment.STVariables.docWorker).CreateStudentsDebtorDocs(DateTimeManager.GetNowDateLong());
+            FarsiMSGBox.Show(count > 0 ? count + " سند ثبت گرديد" : "شهريه و تخفيف ثبت نشده اي وجود ندارد");
         }
     }
 }

@@ -1424,6 +1424,16 @@ namespace StudentTeacherManagment
         }
 
         /// <summary>
+        /// پرداخت های یک دانش آموز؛ PaymentCount تعداد پرداختهای بازه را برمی گرداند
+        /// </summary>
+        public static long GetStudentPaymentSum(common.DBAccess db, long StudentId, long StartDate, long EndDate, ref long PaymentCount)
+        {
+            List<StudentPaymentClass> payments = GetStudentPayments(db, StudentId, StartDate, EndDate);
+            PaymentCount = payments == null ? 0 : payments.Count;
+            return GetStudentPaymentSum(db, StudentId, StartDate, EndDate);
+        }
+
+        /// <summary>
         /// دخمع مبالغ دوره های آموزشگاه و یا مبالغ شهریه دیگر را بر می گرداند
         /// اگر شهریه دیگر باشد مبالغ فعلی را نشان می دهد
         /// </summary>
@@ -1782,7 +1792,7 @@ namespace StudentTeacherManagment
                 sqlCondition = "FieldId=" + FieldId;
             }
 
-            string strSql = "DELETE * FROM StudentCourses"
+            string strSql = "DELETE FROM StudentCourses"
                 + " WHERE (StudentCourses.StudentId In (SELECT studentid FROM StudentFiscalYears WHERE" +
                 "                   (FiscalYearId=" + STVariables.FiscalYearId + ") AND (" + sqlCondition + ")" +
                 "                  )" +
@@ -1840,7 +1850,7 @@ namespace StudentTeacherManagment
             common.frmProgress frmP = common.frmProgress.ShowProgress("در حال باز سازي اطلاعات دانش آموز...", 3);
             string sqlCondition = "FieldId=" + FieldId;
 
-            string strSql = "DELETE * FROM StudentCourses"
+            string strSql = "DELETE FROM StudentCourses"
                 + " WHERE (StudentCourses.StudentId In (SELECT studentid FROM StudentFiscalYears WHERE" +
                 "                   (FiscalYearId=" + STVariables.FiscalYearId + ") AND (" + sqlCondition + ")" +
                 "                  )" +

@@ -152,7 +152,7 @@ namespace StudentTeacherManagment
             // 
             // btnPrint
             // 
-            this.btnPrint.Image = global::StudentManager.Properties.Resources.print_16;
+            this.btnPrint.Image = global::StudentTeacherManagment.Properties.Resources.print_16;
             this.btnPrint.Location = new System.Drawing.Point(16, 0);
             this.btnPrint.Name = "btnPrint";
             this.btnPrint.Size = new System.Drawing.Size(25, 23);
@@ -162,7 +162,7 @@ namespace StudentTeacherManagment
             // 
             // btnPrintSetting
             // 
-            this.btnPrintSetting.Image = global::StudentManager.Properties.Resources.Change_16;
+            this.btnPrintSetting.Image = global::StudentTeacherManagment.Properties.Resources.Change_16;
             this.btnPrintSetting.Location = new System.Drawing.Point(47, 0);
             this.btnPrintSetting.Name = "btnPrintSetting";
             this.btnPrintSetting.Size = new System.Drawing.Size(25, 23);
@@ -172,7 +172,7 @@ namespace StudentTeacherManagment
             // 
             // btnExcelExport
             // 
-            this.btnExcelExport.Image = global::StudentManager.Properties.Resources.Excel2_16;
+            this.btnExcelExport.Image = global::StudentTeacherManagment.Properties.Resources.Excel2_16;
             this.btnExcelExport.Location = new System.Drawing.Point(78, 0);
             this.btnExcelExport.Name = "btnExcelExport";
             this.btnExcelExport.Size = new System.Drawing.Size(25, 23);
@@ -596,13 +596,13 @@ namespace StudentTeacherManagment
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = global::StudentManager.Properties.Settings.Default.FormBackColor;
+            this.BackColor = global::StudentTeacherManagment.Properties.Settings.Default.FormBackColor;
             this.CancelButton = this.button8;
             this.ClientSize = new System.Drawing.Size(755, 483);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.button8);
             this.Controls.Add(this.groupBox1);
-            this.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", global::StudentManager.Properties.Settings.Default, "FormBackColor", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", global::StudentTeacherManagment.Properties.Settings.Default, "FormBackColor", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
             this.KeyPreview = true;
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);

@@ -951,6 +951,7 @@ namespace StudentTeacherManagment
                     dt.Columns.Add("ID");
                     dt.Columns.Add("FirstName");
                     dt.Columns.Add("LastName");
+                    dt.Columns.Add("Father");
                     while (dtw.hasNextRecord())
                     {
                         fP.Increase();
@@ -1013,11 +1014,11 @@ namespace StudentTeacherManagment
                                 db.SetTableName("StudentFiscalYears");
                                 if (sc1.LevelId > 0)
                                 {
-                                    if (!f1.rdoFieldNone.Checked)
+                                    if (!f1.rdoLevelNone.Checked)
                                     {
                                         db.AddLong("StudentId", sc1.ID);
                                         db.AddLong("FiscalYearId", STVariables.FiscalYearId);
-                                        if (f1.rdoFieldNotChange.Checked)
+                                        if (f1.rdoLevelNotChange.Checked)
                                         {
                                             db.AddLong("LevelId", sc1.LevelId);
                                             db.AddLong("Degree", sc1.Degree);

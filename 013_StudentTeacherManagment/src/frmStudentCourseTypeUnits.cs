@@ -1,0 +1,89 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using common;
+using Common;
+
+namespace StudentTeacherManagment
+{
+    /// <summary>
+    /// واحدهاي درسي يک دانش آموز رشته اي در سال مالي جاري (StudentCourses) با بهاي هر واحد (CourceTypePrices)؛
+    /// پس از ثبت، شهريه واحدهاي او دوباره محاسبه مي شود
+    /// </summary>
+    public class frmStudentCourseTypeUnits : Form
+    {
+        public int winState = vars.CANCEL_STATE;
+        private StudentClass Student;
+        private DataGridView dgvUnits;
+        private Button btnOk = new Button(), btnCancel = new Button(), btnRestore = new Button();
+
+        public frmStudentCourseTypeUnits(StudentClass student)
+        {
+            this.Student = student;
+            this.Text = "واحدهاي درسي " + student.FirstName + " " + student.LastName;
+            dgvUnits = STForms.Grid("dgvUnits", false);
+            dgvUnits.Height = 200;
+            int y = STForms.AddRow(this, "واحدها", dgvUnits, 12);
+            btnRestore.Name = "btnRestore";
+            btnRestore.Text = "واحدهاي رشته";
+            btnRestore.Size = new Size(110, 28);
+            btnRestore.Location = new Point(12, y + 4);
+            btnRestore.Click += new EventHandler(btnRestore_Click);
+            this.Controls.Add(btnRestore);
+            STForms.AddButtons(this, btnOk, btnCancel, y);
+            btnOk.Click += new EventHandler(btnOk_Click);
+            LoadData();
+        }
+
+        private void LoadData()
+        {
+            DBAccess db = commonFunction.getDB();
+            db.SelectSql = "SELECT StudentCourses.CourseTypeId, StudentCourses.Term1UnitsCount, StudentCourses.Term2UnitsCount, StudentCourses.Term3UnitsCount, "
+                + " (SELECT Price FROM CourceTypePrices WHERE (CourceTypePrices.CourseTypeId=StudentCourses.CourseTypeId)AND(CourceTypePrices.FiscalYearId=" + STVariables.FiscalYearId + ")) AS Price "
+                + " FROM StudentCourses WHERE (StudentId=" + Student.ID + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ") ORDER BY CourseTypeId";
+            DataTable dt = db.GetDataSet().Tables[0];
+            db.Clear();
+            dgvUnits.DataSource = dt;
+            string[] titles = { "CourseTypeId", "نوع درس", "Term1UnitsCount", "واحد نوبت 1", "Term2UnitsCount", "واحد نوبت 2", "Term3UnitsCount", "واحد نوبت 3", "Price", "بهاي واحد" };
+            for (int i = 0; i < titles.Length; i += 2)
+                dgvUnits.Columns[titles[i]].HeaderText = titles[i + 1];
+            dgvUnits.Columns["CourseTypeId"].ReadOnly = true;
+            dgvUnits.Columns["Price"].ReadOnly = true;
+        }
+
+        private void btnRestore_Click(object sender, EventArgs e)
+        {
+            if (Student.FieldId <= 0)
+            {
+                frmShowShortMessage.ShowMessage(ShortMessageFormSize.SMALL, btnRestore, "رشته تحصيلي دانش آموز مشخص نيست", true);
+                return;
+            }
+            CF.RestoreStudentUnits(Student.FieldId, Student.ID);
+            LoadData();
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            dgvUnits.EndEdit();
+            DBAccess db = commonFunction.getDB("StudentCourses");
+            foreach (DataRow r in ((DataTable)dgvUnits.DataSource).Rows)
+            {
+                db.ResetFieldCount();
+                db.SetCondition("(StudentId=" + Student.ID + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ")AND(CourseTypeId=" + r["CourseTypeId"] + ")");
+                for (int t = 1; t <= 3; t++)
+                {
+                    string col = "Term" + t + "UnitsCount";
+                    db.AddInteger(col, r[col] == DBNull.Value ? 0 : Math.Max(0, Convert.ToInt32(r[col])));
+                }
+                db.Update();
+            }
+            db.Clear();
+            db = commonFunction.getDB();
+            CF.RepairStudentShahrie(db, CF.GetStudent(db, Student.ID, STVariables.FiscalYearId));
+            db.Clear();
+            winState = vars.NEXT_STATE;
+            Close();
+        }
+    }
+}
