@@ -203,6 +203,31 @@ namespace StudentTeacherManagment
             }
         }
 
+        /// <summary>
+        /// جدول فرم با ستونهاي چيدمان آن در resx فرم (name_DesignTimeLayout.LayoutString)
+        /// </summary>
+        public static Janus.Windows.GridEX.GridEX NewGrid(System.ComponentModel.ComponentResourceManager resources, string name, int x, int y, int width, int height)
+        {
+            Janus.Windows.GridEX.GridEX grid = new Janus.Windows.GridEX.GridEX();
+            Janus.Windows.GridEX.GridEXLayout layout = new Janus.Windows.GridEX.GridEXLayout();
+            layout.LayoutString = resources.GetString(name + "_DesignTimeLayout.LayoutString");
+            grid.DesignTimeLayout = layout;
+            grid.Name = name;
+            grid.SetBounds(x, y, width, height);
+            return grid;
+        }
+
+        public static System.Windows.Forms.Button NewButton(System.Windows.Forms.Control parent, string name, string text, int x, int y, EventHandler click)
+        {
+            System.Windows.Forms.Button btn = new System.Windows.Forms.Button();
+            btn.Name = name;
+            btn.Text = text;
+            btn.SetBounds(x, y, 80, 28);
+            btn.Click += click;
+            parent.Controls.Add(btn);
+            return btn;
+        }
+
         static long ToLong(object value)
         {
             long result;

@@ -25,7 +25,6 @@ namespace StudentTeacherManagment
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmEmployeeBill));
-            GridEXLayout dgv2_DesignTimeLayout = new GridEXLayout();
             Label lbl = new Label();
             lbl.Text = "کارمند : ";
             lbl.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -36,20 +35,13 @@ namespace StudentTeacherManagment
             Employee.SetBounds(350, 12, 250, 24);
             Employee.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             Employee.ItemSelected += delegate { LoadData(); };
-            dgv2 = new GridEX();
-            dgv2.Name = "dgv2";
-            dgv2_DesignTimeLayout.LayoutString = resources.GetString("dgv2_DesignTimeLayout.LayoutString");
-            dgv2.DesignTimeLayout = dgv2_DesignTimeLayout;
+            dgv2 = CF.NewGrid(resources, "dgv2", 10, 46, 680, 330);
             dgv2.AllowEdit = InheritableBoolean.False;
             dgv2.TotalRow = InheritableBoolean.True;
             dgv2.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            dgv2.SetBounds(10, 46, 680, 330);
-            button8 = new Button();
-            button8.Text = "بستن";
-            button8.SetBounds(612, 386, 78, 28);
+            button8 = CF.NewButton(this, "button8", "بستن", 610, 386, delegate { Close(); });
             button8.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            button8.DialogResult = DialogResult.Cancel;
-            Controls.AddRange(new Control[] { lbl, Employee, dgv2, button8 });
+            Controls.AddRange(new Control[] { lbl, Employee, dgv2 });
             CancelButton = button8;
             ClientSize = new System.Drawing.Size(700, 424);
             Font = new System.Drawing.Font("Tahoma", 8.25F);

@@ -55,7 +55,7 @@ namespace StudentTeacherManagment
             IDNumber = AddField(new NumberBox(), "IDNumber", "شماره شناسنامه : ");
             IDNumber.UseAsCurrency = false;
             IssuePosition = AddField(new TextBox(), "IssuePosition", "محل صدور : ");
-            IssueDate = AddField(new System.FaDate(), "IssueDate", "تاريخ تولد : ");
+            IssueDate = AddField(new System.FaDate(), "IssueDate", "تاريخ صدور : ");
             IsMen = AddField(new CheckBox(), "IsMen", "جنسيت مرد : ");
             Country = AddField(new TextBox(), "Country", "مليت : ");
             Post = AddField(new TextBox(), "Post", "سمت : ");

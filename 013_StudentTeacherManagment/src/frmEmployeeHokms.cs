@@ -38,7 +38,8 @@ namespace StudentTeacherManagment
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmEmployeeHokms));
-            dgvHokms = NewGrid(resources, "dgvHokms", 10, 10, 760, 200);
+            dgvHokms = CF.NewGrid(resources, "dgvHokms", 10, 10, 760, 200);
+            dgvHokms.AllowEdit = InheritableBoolean.False;
             dgvHokms.LinkClicked += new ColumnActionEventHandler(dgvHokms_LinkClicked);
             grpHokm = new GroupBox();
             grpHokm.Text = "حکم";
@@ -53,8 +54,8 @@ namespace StudentTeacherManagment
             InsuranceAmount = AddField(grpHokm, new NumberBox(), "InsuranceAmount", "بيمه سهم کارمند : ", 4);
             InsuranceSchoolAmount = AddField(grpHokm, new NumberBox(), "InsuranceSchoolAmount", "بيمه سهم مدرسه : ", 5);
             MaliatAmount = AddField(grpHokm, new NumberBox(), "MaliatAmount", "ماليات : ", 6);
-            btnSave = NewButton(grpHokm, "btnSave", "ثبت حکم", 10, 214, btnSave_Click);
-            btnNew = NewButton(grpHokm, "btnNew", "حکم جديد", 96, 214, delegate { EditHokm(-1); });
+            btnSave = CF.NewButton(grpHokm, "btnSave", "ثبت حکم", 10, 214, btnSave_Click);
+            btnNew = CF.NewButton(grpHokm, "btnNew", "حکم جديد", 96, 214, delegate { EditHokm(-1); });
             grpItems = new GroupBox();
             grpItems.Text = "اقلام پرداختي حکم";
             grpItems.SetBounds(10, 216, 370, 250);
@@ -64,12 +65,13 @@ namespace StudentTeacherManagment
             ItemAmount = new NumberBox();
             ItemAmount.Name = "ItemAmount";
             ItemAmount.SetBounds(50, 20, 94, 22);
-            btnAddItem = NewButton(grpItems, "btnAddItem", "+", 10, 18, btnAddItem_Click);
+            btnAddItem = CF.NewButton(grpItems, "btnAddItem", "+", 10, 18, btnAddItem_Click);
             btnAddItem.Width = 34;
-            dgvItems = NewGrid(resources, "dgvItems", 10, 50, 350, 190);
+            dgvItems = CF.NewGrid(resources, "dgvItems", 10, 50, 350, 190);
+            dgvItems.AllowEdit = InheritableBoolean.False;
             dgvItems.LinkClicked += new ColumnActionEventHandler(dgvItems_LinkClicked);
             grpItems.Controls.AddRange(new Control[] { OtherPaymentId, ItemAmount, dgvItems });
-            button8 = NewButton(this, "button8", "بستن", 692, 474, delegate { Close(); });
+            button8 = CF.NewButton(this, "button8", "بستن", 692, 474, delegate { Close(); });
             Controls.AddRange(new Control[] { dgvHokms, grpHokm, grpItems });
             CancelButton = button8;
             ClientSize = new System.Drawing.Size(780, 512);
@@ -80,29 +82,6 @@ namespace StudentTeacherManagment
             RightToLeft = RightToLeft.Yes;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
-        }
-
-        private static GridEX NewGrid(System.ComponentModel.ComponentResourceManager resources, string name, int x, int y, int w, int h)
-        {
-            GridEX grid = new GridEX();
-            GridEXLayout layout = new GridEXLayout();
-            layout.LayoutString = resources.GetString(name + "_DesignTimeLayout.LayoutString");
-            grid.DesignTimeLayout = layout;
-            grid.Name = name;
-            grid.AllowEdit = InheritableBoolean.False;
-            grid.SetBounds(x, y, w, h);
-            return grid;
-        }
-
-        private static Button NewButton(Control parent, string name, string text, int x, int y, EventHandler click)
-        {
-            Button btn = new Button();
-            btn.Name = name;
-            btn.Text = text;
-            btn.SetBounds(x, y, 80, 28);
-            btn.Click += click;
-            parent.Controls.Add(btn);
-            return btn;
         }
 
         private static T AddField<T>(Control parent, T ctrl, string name, string title, int row) where T : Control

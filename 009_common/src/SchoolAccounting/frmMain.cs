@@ -64,6 +64,10 @@ namespace SchoolAccounting
             this.menuStrip1.Items.Add(mnuStudents);
 
             ToolStripMenuItem mnuStaff = new ToolStripMenuItem("کارکنان");
+            mnuStaff.DropDownItems.Add(MenuItem("Employees", "ليست پرسنل", new EventHandler(mnuEmployees_Click)));
+            mnuStaff.DropDownItems.Add(MenuItem("EmployeeInsurance", "ليست بيمه ماهانه", new EventHandler(mnuEmployeeInsurance_Click)));
+            mnuStaff.DropDownItems.Add(MenuItem("EmployeeMaliat", "ليست ماليات ماهانه", new EventHandler(mnuEmployeeMaliat_Click)));
+            mnuStaff.DropDownItems.Add(MenuItem("EmployeeSalaryPayment", "پرداخت حقوق", new EventHandler(mnuEmployeeSalaryPayment_Click)));
             this.menuStrip1.Items.Add(mnuStaff);
 
             this.lblSchool.Spring = true;
@@ -271,6 +275,26 @@ namespace SchoolAccounting
         {
             int count = ((StudentTeacherManagment.SchoolDocWorker)StudentTeacherManagment.STVariables.docWorker).CreateStudentsDebtorDocs(DateTimeManager.GetNowDateLong());
             FarsiMSGBox.Show(count > 0 ? count + " سند ثبت گرديد" : "شهريه و تخفيف ثبت نشده اي وجود ندارد");
+        }
+
+        private void mnuEmployees_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmEmployees().Show(dockPanel);
+        }
+
+        private void mnuEmployeeInsurance_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmEmployeeInsurance().Show(dockPanel);
+        }
+
+        private void mnuEmployeeMaliat_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmEmployeeMaliat().Show(dockPanel);
+        }
+
+        private void mnuEmployeeSalaryPayment_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmEmployeeSalaryPaymentEdit(-1).Show(dockPanel);
         }
     }
 }
