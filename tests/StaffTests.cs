@@ -56,6 +56,8 @@ namespace SchoolAccounting.Tests
                     TestUtil.Find<TextBox>(f, "FirstName").Text = "مريم";
                     TestUtil.Find<TextBox>(f, "LastName").Text = "احمدي";
                     TestUtil.Find<TextBox>(f, "InsuranceNumber").Text = "1234567";
+                    TestUtil.Find<System.FaDate>(f, "IssueDate").SetDate(13650212);
+                    TestUtil.Find<System.FaDate>(f, "EmployeeDate").SetDate(13950701);
                     TestUtil.Find<Button>(f, "btnOk").PerformClick();
                 });
                 TestUtil.Find<Button>(list, "btnAdd").PerformClick();
@@ -64,6 +66,7 @@ namespace SchoolAccounting.Tests
                 EmployeeClass emp = CF.GetEmployee(id);
                 Assert.Equal("احمدي", emp.LastName);
                 Assert.Equal(1234567, emp.InsuranceNumber);
+                Assert.Equal(13650212, emp.IssueDate);
                 Assert.True(emp.IsActive);
                 DataRow debtor = Account(emp.DebtorAccountId), creditor = Account(emp.CreditorAccountId);
                 Assert.Equal(STVariables.BedehkaranAccountId.ToString(), debtor["parentId"].ToString());

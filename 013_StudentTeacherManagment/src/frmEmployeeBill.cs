@@ -24,6 +24,8 @@ namespace StudentTeacherManagment
 
         private void InitializeComponent()
         {
+            // the size first: anchored controls keep their distances to the edges of this size
+            ClientSize = new System.Drawing.Size(700, 424);
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmEmployeeBill));
             Label lbl = new Label();
             lbl.Text = "کارمند : ";
@@ -43,7 +45,6 @@ namespace StudentTeacherManagment
             button8.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             Controls.AddRange(new Control[] { lbl, Employee, dgv2 });
             CancelButton = button8;
-            ClientSize = new System.Drawing.Size(700, 424);
             Font = new System.Drawing.Font("Tahoma", 8.25F);
             RightToLeft = RightToLeft.Yes;
             ShowInTaskbar = false;

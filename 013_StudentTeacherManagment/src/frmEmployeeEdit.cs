@@ -115,6 +115,12 @@ namespace StudentTeacherManagment
                 Common.frmShowShortMessage.ShowMessage(Common.ShortMessageFormSize.Small, btnOk, "نام و نام خانوادگي را وارد نمائيد", true);
                 return;
             }
+            // the insurance disk file writes both dates (frmEmployeeInsurance.CreateFiles)
+            if (!IssueDate.IsValidDate() || !EmployeeDate.IsValidDate())
+            {
+                Common.frmShowShortMessage.ShowMessage(Common.ShortMessageFormSize.Small, btnOk, "تاريخ صدور و تاريخ استخدام را وارد نمائيد", true);
+                return;
+            }
             long insuranceNumber;
             if (!InsuranceNumber.Text.Trim().Equals("") && !long.TryParse(InsuranceNumber.Text.Trim(), out insuranceNumber))
             {
@@ -149,10 +155,10 @@ namespace StudentTeacherManagment
             db.AddString("InsuranceNumber", InsuranceNumber.Text.Trim());
             db.AddLong("IDNumber", IDNumber.Value);
             db.AddString("IssuePosition", IssuePosition.Text.Trim());
-            db.AddLong("IssueDate", IssueDate.IsValidDate() ? IssueDate.GetDateLong() : 0);
+            db.AddLong("IssueDate", IssueDate.GetDateLong());
             db.AddBoolean("IsMen", IsMen.Checked);
             db.AddString("Country", Country.Text.Trim());
-            db.AddLong("EmployeeDate", EmployeeDate.IsValidDate() ? EmployeeDate.GetDateLong() : 0);
+            db.AddLong("EmployeeDate", EmployeeDate.GetDateLong());
             db.AddString("BankName", BankName.Text.Trim());
             db.AddString("BankBranch", BankBranch.Text.Trim());
             db.AddString("BankAccountNo", BankAccountNo.Text.Trim());

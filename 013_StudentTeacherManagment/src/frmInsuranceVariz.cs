@@ -34,6 +34,8 @@ namespace StudentTeacherManagment
 
         private void InitializeComponent()
         {
+            // the size first: anchored controls keep their distances to the edges of this size
+            ClientSize = new System.Drawing.Size(620, 450);
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmInsuranceVariz));
             GroupBox grp = new GroupBox();
             grp.Text = "واريز جديد";
@@ -63,7 +65,6 @@ namespace StudentTeacherManagment
             button8 = CF.NewButton(this, "button8", "بستن", 530, 414, delegate { Close(); });
             button8.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             Controls.AddRange(new Control[] { grp, dgv2 });
-            ClientSize = new System.Drawing.Size(620, 450);
             Font = new System.Drawing.Font("Tahoma", 8.25F);
             RightToLeft = RightToLeft.Yes;
             Text = "واريز به حساب بيمه";

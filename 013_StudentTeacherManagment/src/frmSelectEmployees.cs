@@ -30,6 +30,8 @@ namespace StudentTeacherManagment
 
         private void InitializeComponent()
         {
+            // the size first: anchored controls keep their distances to the edges of this size
+            ClientSize = new System.Drawing.Size(580, 448);
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmSelectEmployees));
             dgv2 = CF.NewGrid(resources, "dgv2", 10, 40, 560, 360);
             dgv2.FilterMode = FilterMode.Automatic;
@@ -46,7 +48,6 @@ namespace StudentTeacherManagment
             btnOK.Anchor = button8.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             Controls.AddRange(new Control[] { dgv2, chkAll });
             CancelButton = button8;
-            ClientSize = new System.Drawing.Size(580, 448);
             Font = new System.Drawing.Font("Tahoma", 8.25F);
             RightToLeft = RightToLeft.Yes;
             StartPosition = FormStartPosition.CenterScreen;
