@@ -24,11 +24,12 @@ namespace StudentTeacherManagment
         public static long SpecificShahrire;
         public static bool AccountsChanged;
         public static bool IsInHiddenMode;
-        public static long BedehkaranAccountId;
-        public static long DaramadShahrieAccountId;
-        public static long SandooghAccountId;
-        public static long TakhfifAccountId;
-        public static long AsnadDayaftaniAccountId;
+        // حسابهاي دانش آموزان تا پيش از خواندن تنظيمات، مقادير پيش فرض همان حسابها در AccountingEngin.Accounts را دارند
+        public static long BedehkaranAccountId = AccountingEngin.Accounts.BedehkaranAccountId;
+        public static long DaramadShahrieAccountId = AccountingEngin.Accounts.DaramadShahrieAccountId;
+        public static long SandooghAccountId = AccountingEngin.Accounts.SandooghAccountId;
+        public static long TakhfifAccountId = AccountingEngin.Accounts.TakhfifAccountId;
+        public static long AsnadDayaftaniAccountId = AccountingEngin.Accounts.AsnadDayaftaniAccountId;
         public static long TankhahAccountId;
         public static long HoghoghAccountId;
         public static long InsuranceAccountId;

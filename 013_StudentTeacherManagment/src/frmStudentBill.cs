@@ -24,8 +24,18 @@ namespace StudentTeacherManagment
             Student.Size = new Size(this.ClientSize.Width - 140, 24);
             Student.Location = new Point(12, 12);
             this.Controls[0].Location = new Point(this.ClientSize.Width - 122, 12);
+            Button btnClose = new Button();
+            btnClose.Name = "btnClose";
+            btnClose.Text = "بستن";
+            btnClose.Size = new Size(80, 28);
+            btnClose.Location = new Point(12, this.ClientSize.Height - 40);
+            btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            btnClose.Click += delegate { Close(); };
+            this.Controls.Add(btnClose);
+            this.CancelButton = btnClose;
             dgvBill.Location = new Point(12, y);
-            dgvBill.Size = new Size(this.ClientSize.Width - 24, this.ClientSize.Height - y - 12);
+            dgvBill.Size = new Size(this.ClientSize.Width - 24, this.ClientSize.Height - y - 52);
+            dgvBill.DataBindingComplete += delegate { SetTitles(); };
             dgvBill.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Controls.Add(dgvBill);
             this.FormBorderStyle = FormBorderStyle.Sizable;
@@ -43,6 +53,11 @@ namespace StudentTeacherManagment
             DBAccess db = commonFunction.getDB();
             dgvBill.DataSource = CF.GetStudentBill(db, Student.SelectedItem.ID);
             db.Clear();
+            SetTitles();
+        }
+
+        private void SetTitles()
+        {
             string[] titles = { "StudentId", "", "DocNo", "شماره", "IssueDate", "تاريخ", "DocTitle", "شرح", "Debtor", "بدهکار", "Creditor", "بستانکار", "Remain", "مانده", "State", "وضعيت" };
             for (int i = 0; i < titles.Length; i += 2)
                 if (dgvBill.Columns.Contains(titles[i]))
