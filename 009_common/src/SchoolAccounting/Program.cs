@@ -21,6 +21,7 @@ namespace SchoolAccounting
             try { AccountingEngin.frmSetting.LoadSetting(); }
             catch (Exception) { }
             PrintFontClass.LoadFonts();
+            StudentTeacherManagment.STVariables.docWorker = new StudentTeacherManagment.SchoolDocWorker();
 
             MainPage mainPage = new frmInterface();
             mainPage.ShowMainPage();
