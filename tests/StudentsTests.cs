@@ -65,6 +65,11 @@ namespace SchoolAccounting.Tests
             Assert.Equal("علي اکبر", Text("SELECT FirstName FROM Student WHERE ID=71001"));
             Assert.Equal("علي اکبر احمدي", Text("SELECT title FROM Account WHERE ID=" + account));
 
+            string sheet = Path.Combine(TestUtil.TempFolder(), "list.xls");   // the list exported for Excel
+            PickFile(sheet);
+            TestUtil.Find<Button>(form, "btnExcelExport").PerformClick();
+            Assert.Contains("\"علي اکبر\"\t\"احمدي\"", File.ReadAllText(sheet, Encoding.Unicode));
+
             Exec("INSERT INTO docs (docId, orgId, fiscalYearId, DocType) VALUES (9710001, 4001, 30, 'x')");
             Exec("INSERT INTO docRows (docRowId, docId, accountId, debtor, creditor) VALUES (9710001, 9710001, " + account + ", 10, 0)");
             string refused = null;

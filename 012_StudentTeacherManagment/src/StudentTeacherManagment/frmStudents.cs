@@ -1194,19 +1194,25 @@ namespace StudentTeacherManagment
             {
                 try
                 {
-                    // Any failure while creating the file, exporting or opening it with explorer
-                    // shows the same single error message.
+                    // Any failure while creating or exporting the file shows the same single error
+                    // message.
                     GridEXExporter ex = new GridEXExporter();
                     ex.GridEX = dgv2;
                     System.IO.FileStream fs = new System.IO.FileStream(f.FileName, FileMode.Create);
                     ex.Export(fs);
                     fs.Close();
-                    Process.Start("explorer.exe", f.FileName);
                 }
                 catch
                 {
                     FarsiMSGBox.Show("خطا در ايجاد فايل اکسل");
+                    return;
                 }
+                // the file is written; showing it needs Windows Explorer, which may be missing
+                try
+                {
+                    Process.Start("explorer.exe", f.FileName);
+                }
+                catch { }
             }
         }
 
