@@ -78,5 +78,50 @@ namespace StudentTeacherManagment
             dgv.BackgroundColor = Color.White;
             return dgv;
         }
+
+        /// <summary>
+        /// دکمه کناري (سمت چپ، هم رديف دکمه هاي تاييد و انصراف)
+        /// </summary>
+        public static void AddSideButton(Form form, Button button, string name, string text, int width, int y, EventHandler click)
+        {
+            button.Name = name;
+            button.Text = text;
+            button.Size = new Size(width, 28);
+            button.Location = new Point(12, y + 4);
+            button.Click += click;
+            form.Controls.Add(button);
+        }
+
+        /// <summary>
+        /// شهريه دانش آموز در سال مالي جاري از روي تعرفه ها (CF.RepairStudentShahrie)
+        /// </summary>
+        public static void RepairShahrie(long studentId)
+        {
+            common.DBAccess db = common.commonFunction.getDB();
+            CF.RepairStudentShahrie(db, CF.GetStudent(db, studentId, STVariables.FiscalYearId));
+            db.Clear();
+        }
+
+        /// <summary>
+        /// عنوان ستونهاي جدول ("کليد|عنوان|hidden,ro" در هر بند، جدا شده با ;)؛ پس از هر بار پر شدن جدول دوباره اعمال مي شود
+        /// </summary>
+        public static void Columns(DataGridView dgv, string spec)
+        {
+            EventHandler apply = delegate
+            {
+                foreach (string item in spec.Split(';'))
+                {
+                    string[] f = item.Split('|');
+                    if (!dgv.Columns.Contains(f[0])) continue;
+                    DataGridViewColumn c = dgv.Columns[f[0]];
+                    c.HeaderText = f[1];
+                    string flags = f.Length > 2 ? f[2] : "";
+                    c.Visible = !flags.Contains("hidden");
+                    c.ReadOnly = flags.Contains("ro");
+                }
+            };
+            apply(dgv, EventArgs.Empty);
+            dgv.DataBindingComplete += delegate { apply(dgv, EventArgs.Empty); };
+        }
     }
 }

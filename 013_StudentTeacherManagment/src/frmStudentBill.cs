@@ -35,7 +35,7 @@ namespace StudentTeacherManagment
             this.CancelButton = btnClose;
             dgvBill.Location = new Point(12, y);
             dgvBill.Size = new Size(this.ClientSize.Width - 24, this.ClientSize.Height - y - 52);
-            dgvBill.DataBindingComplete += delegate { SetTitles(); };
+            STForms.Columns(dgvBill, "StudentId||hidden;DocNo|شماره;IssueDate|تاريخ;DocTitle|شرح;Debtor|بدهکار;Creditor|بستانکار;Remain|مانده;State|وضعيت");
             dgvBill.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Controls.Add(dgvBill);
             this.FormBorderStyle = FormBorderStyle.Sizable;
@@ -53,18 +53,6 @@ namespace StudentTeacherManagment
             DBAccess db = commonFunction.getDB();
             dgvBill.DataSource = CF.GetStudentBill(db, Student.SelectedItem.ID);
             db.Clear();
-            SetTitles();
-        }
-
-        private void SetTitles()
-        {
-            string[] titles = { "StudentId", "", "DocNo", "شماره", "IssueDate", "تاريخ", "DocTitle", "شرح", "Debtor", "بدهکار", "Creditor", "بستانکار", "Remain", "مانده", "State", "وضعيت" };
-            for (int i = 0; i < titles.Length; i += 2)
-                if (dgvBill.Columns.Contains(titles[i]))
-                {
-                    dgvBill.Columns[titles[i]].HeaderText = titles[i + 1];
-                    dgvBill.Columns[titles[i]].Visible = titles[i + 1] != "";
-                }
         }
     }
 }

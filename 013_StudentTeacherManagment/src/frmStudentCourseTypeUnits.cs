@@ -24,13 +24,9 @@ namespace StudentTeacherManagment
             this.Text = "واحدهاي درسي " + student.FirstName + " " + student.LastName;
             dgvUnits = STForms.Grid("dgvUnits", false);
             dgvUnits.Height = 200;
+            STForms.Columns(dgvUnits, "CourseTypeId|نوع درس|ro;Term1UnitsCount|واحد نوبت 1;Term2UnitsCount|واحد نوبت 2;Term3UnitsCount|واحد نوبت 3;Price|بهاي واحد|ro");
             int y = STForms.AddRow(this, "واحدها", dgvUnits, 12);
-            btnRestore.Name = "btnRestore";
-            btnRestore.Text = "واحدهاي رشته";
-            btnRestore.Size = new Size(110, 28);
-            btnRestore.Location = new Point(12, y + 4);
-            btnRestore.Click += new EventHandler(btnRestore_Click);
-            this.Controls.Add(btnRestore);
+            STForms.AddSideButton(this, btnRestore, "btnRestore", "واحدهاي رشته", 110, y, new EventHandler(btnRestore_Click));
             STForms.AddButtons(this, btnOk, btnCancel, y);
             btnOk.Click += new EventHandler(btnOk_Click);
             LoadData();
@@ -45,11 +41,6 @@ namespace StudentTeacherManagment
             DataTable dt = db.GetDataSet().Tables[0];
             db.Clear();
             dgvUnits.DataSource = dt;
-            string[] titles = { "CourseTypeId", "نوع درس", "Term1UnitsCount", "واحد نوبت 1", "Term2UnitsCount", "واحد نوبت 2", "Term3UnitsCount", "واحد نوبت 3", "Price", "بهاي واحد" };
-            for (int i = 0; i < titles.Length; i += 2)
-                dgvUnits.Columns[titles[i]].HeaderText = titles[i + 1];
-            dgvUnits.Columns["CourseTypeId"].ReadOnly = true;
-            dgvUnits.Columns["Price"].ReadOnly = true;
         }
 
         private void btnRestore_Click(object sender, EventArgs e)
@@ -79,9 +70,7 @@ namespace StudentTeacherManagment
                 db.Update();
             }
             db.Clear();
-            db = commonFunction.getDB();
-            CF.RepairStudentShahrie(db, CF.GetStudent(db, Student.ID, STVariables.FiscalYearId));
-            db.Clear();
+            STForms.RepairShahrie(Student.ID);
             winState = vars.NEXT_STATE;
             Close();
         }

@@ -119,9 +119,7 @@ namespace StudentTeacherManagment
             db.Clear();
             if (rdoField.Checked)
                 CF.RestoreStudentUnits(Fields.SelectedItem.ID, StudentId);
-            db = commonFunction.getDB();
-            CF.RepairStudentShahrie(db, CF.GetStudent(db, StudentId, STVariables.FiscalYearId));
-            db.Clear();
+            STForms.RepairShahrie(StudentId);
             winState = vars.NEXT_STATE;
             Close();
         }

@@ -23,6 +23,7 @@ namespace StudentTeacherManagment
             this.Text = "تخفيفهاي " + stu.FirstName + " " + stu.LastName;
             dgvRebates = STForms.Grid("dgvRebates", false);
             dgvRebates.Height = 200;
+            STForms.Columns(dgvRebates, "ID||hidden;IsChecked|دارد;Title|عنوان|ro;RebatePercent|درصد;RebateAmount|مبلغ ثابت");
             int y = STForms.AddRow(this, "تخفيفها", dgvRebates, 12);
             STForms.AddButtons(this, btnOk, btnCancel, y);
             btnOk.Click += new EventHandler(btnOk_Click);
@@ -53,12 +54,6 @@ namespace StudentTeacherManagment
                     percent.Equals("") ? 0 : Convert.ToDouble(percent), amount.Equals("") ? 0 : Convert.ToInt64(amount));
             }
             dgvRebates.DataSource = rebates;
-            dgvRebates.Columns["ID"].Visible = false;
-            dgvRebates.Columns["IsChecked"].HeaderText = "دارد";
-            dgvRebates.Columns["Title"].HeaderText = "عنوان";
-            dgvRebates.Columns["Title"].ReadOnly = true;
-            dgvRebates.Columns["RebatePercent"].HeaderText = "درصد";
-            dgvRebates.Columns["RebateAmount"].HeaderText = "مبلغ ثابت";
         }
 
         private void btnOk_Click(object sender, EventArgs e)

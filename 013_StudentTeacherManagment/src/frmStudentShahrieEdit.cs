@@ -31,13 +31,9 @@ namespace StudentTeacherManagment
             ShahrieForTerm3 = Amount("ShahrieForTerm3", "شهريه نوبت 3", ref y);
             dgvOthers = STForms.Grid("dgvOthers", false);
             dgvOthers.Height = 130;
+            STForms.Columns(dgvOthers, "ID||hidden;IsChecked|دارد;Title|عنوان|ro;Amount|مبلغ");
             y = STForms.AddRow(this, "شهريه هاي ديگر", dgvOthers, y);
-            btnRestore.Name = "btnRestore";
-            btnRestore.Text = "محاسبه از روي تعرفه";
-            btnRestore.Size = new Size(130, 28);
-            btnRestore.Location = new Point(12, y + 4);
-            btnRestore.Click += new EventHandler(btnRestore_Click);
-            this.Controls.Add(btnRestore);
+            STForms.AddSideButton(this, btnRestore, "btnRestore", "محاسبه از روي تعرفه", 130, y, new EventHandler(btnRestore_Click));
             STForms.AddButtons(this, btnOk, btnCancel, y);
             btnOk.Click += new EventHandler(btnOk_Click);
             LoadData();
@@ -62,6 +58,7 @@ namespace StudentTeacherManagment
             ShahrieForTerm2.Value = sh.ShahrieForTerm2;
             ShahrieForTerm3.Value = sh.ShahrieForTerm3;
             // همه شهريه هاي ديگر سال جاري؛ آنچه دانش آموز دارد تيک خورده با مبلغ خودش
+            db.RemoveCondition();
             db.SelectSql = "SELECT OtherShahrie.ID, OtherShahrie.Title, "
                 + " (SELECT Amount FROM OtherShahrieFiscalYear WHERE (OtherShahrieId=OtherShahrie.ID)AND(FiscalYearId=" + STVariables.FiscalYearId + ")) AS DefaultAmount "
                 + " FROM OtherShahrie";
@@ -79,18 +76,11 @@ namespace StudentTeacherManagment
                 others.Rows.Add(Convert.ToInt64(r["ID"].ToString()), has != null, r["Title"].ToString(), amount);
             }
             dgvOthers.DataSource = others;
-            dgvOthers.Columns["ID"].Visible = false;
-            dgvOthers.Columns["IsChecked"].HeaderText = "دارد";
-            dgvOthers.Columns["Title"].HeaderText = "عنوان";
-            dgvOthers.Columns["Title"].ReadOnly = true;
-            dgvOthers.Columns["Amount"].HeaderText = "مبلغ";
         }
 
         private void btnRestore_Click(object sender, EventArgs e)
         {
-            DBAccess db = commonFunction.getDB();
-            CF.RepairStudentShahrie(db, CF.GetStudent(db, StudentId, STVariables.FiscalYearId));
-            db.Clear();
+            STForms.RepairShahrie(StudentId);
             LoadData();
         }
 
