@@ -151,7 +151,7 @@ namespace StudentTeacherManagment
                 // Save the grid position before reloading, because the table is rebuilt. MoveTo is
                 // wrapped in a try because the edited student can drop out of the list once their
                 // balance reaches zero. The saved position may then be past the last row.
-                int r = dgv2.CurrentRow.AbsolutePosition;
+                int r = dgv2.CurrentRow.AbsolutePosition - 1;
                 LoadData();
                 try { dgv2.MoveTo(r); }
                 catch { }
@@ -192,7 +192,7 @@ namespace StudentTeacherManagment
                     frmRebate.ShowDialog();
                     if (frmRebate.winState == vars.NEXT_STATE)
                     {
-                        int r = dgv2.CurrentRow.AbsolutePosition;
+                        int r = dgv2.CurrentRow.AbsolutePosition - 1;
                         LoadData();
                         try { dgv2.MoveTo(r); }
                         catch { }

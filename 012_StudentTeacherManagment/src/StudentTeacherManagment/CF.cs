@@ -2344,8 +2344,8 @@ namespace StudentTeacherManagment
             // This loop sets each row's State again from a running balance in final row order, so
             // the labels follow the sorted payments. Remain is not written here and keeps the
             // values computed earlier. For example, charges of 1000 followed by a payment of 1500
-            // give a running balance of -500, which is labelled creditor. Because that balance is
-            // then made positive, later rows keep adding to +500 rather than to the signed -500.
+            // give a running balance of -500, which is labelled creditor; the balance stays signed
+            // for the rows after it.
             for (int i = 0; i < mainTable.Rows.Count; i++)
             {
                 paytemp = Convert.ToInt64(mainTable.Rows[i]["Debtor"].ToString());
@@ -2360,7 +2360,6 @@ namespace StudentTeacherManagment
                 {
                     if (remaintemp < 0)
                     {
-                        remaintemp = remaintemp * -1;
                         mainTable.Rows[i]["State"] = "بستانکار";
                     }
                     else
