@@ -35,6 +35,7 @@ namespace StudentTeacherManagment
             y = STForms.AddRow(this, "پايه تحصيلي", Degree, y);
             y = STForms.AddRow(this, "", rdoField, y);
             y = STForms.AddRow(this, "رشته تحصيلي", Fields, y);
+            IsInTerm1.AutoSize = IsInTerm2.AutoSize = IsInTerm3.AutoSize = true;
             FlowLayoutPanel terms = new FlowLayoutPanel();
             terms.Height = 26;
             terms.Controls.AddRange(new Control[] { IsInTerm1, IsInTerm2, IsInTerm3 });
