@@ -304,6 +304,36 @@ namespace SchoolAccounting.Tests
             db.Clear();
         }
 
+        [Fact]
+        public void StudentsTuitionAndRebateAreEditedForTheYear()
+        {
+            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71101, 'ليلا', 'ياس', 'علي', -1, -1, 1)");
+            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71101, 30, 83, 1, 1000)");
+            Exec("INSERT INTO Rebates (ID, Title) VALUES (9721, 'فرزند دوم')");
+            Exec("INSERT INTO RebateFiscalYear (RebateId, FiscalYearId, RebatePercent, RebateAmount) VALUES (9721, 30, 10, 0)");
+
+            TestUtil.OnForm<frmStudentShahrieEdit>(f =>
+            {
+                f.ShahrieForLevel.Value = 2500000;
+                TestUtil.Find<Button>(f, "btnOk").PerformClick();
+            });
+            frmStudentShahrieEdit tuition = new frmStudentShahrieEdit(71101);
+            tuition.ShowDialog();
+            Assert.Equal(vars.NEXT_STATE, tuition.winState);
+            Assert.Equal(2500000, Long("SELECT ShahrieForLevel FROM StudentFiscalYears WHERE (StudentId=71101)AND(FiscalYearId=30)"));
+
+            TestUtil.OnForm<frmStudentRebateEdit>(f =>
+            {
+                DataGridView grid = TestUtil.Find<DataGridView>(f, "dgvRebates");
+                foreach (DataGridViewRow r in grid.Rows)
+                    if (r.Cells["ID"].Value.ToString() == "9721")
+                        r.Cells["IsChecked"].Value = true;
+                TestUtil.Find<Button>(f, "btnOk").PerformClick();
+            });
+            new frmStudentRebateEdit(71101).ShowDialog();
+            Assert.Equal(250000, Long("SELECT Amount FROM StudentRebates WHERE (StudentId=71101)AND(RebateId=9721)AND(FiscalYearId=30)"));   // 10% of the tuition
+        }
+
         // ---------------------------------------------------------------- helpers
 
         static T Show<T>(T content) where T : DockContent

@@ -123,5 +123,23 @@ namespace StudentTeacherManagment
             apply(dgv, EventArgs.Empty);
             dgv.DataBindingComplete += delegate { apply(dgv, EventArgs.Empty); };
         }
+
+        /// <summary>
+        /// فيلدهاي افزوده شده به db را در رديف سال مالي جاري دانش آموز (StudentFiscalYears) ثبت مي کند؛ رديف نباشد ساخته مي شود
+        /// </summary>
+        public static void SaveStudentYear(common.DBAccess db, long studentId)
+        {
+            db.SetTableName("StudentFiscalYears");
+            db.SetCondition("(StudentId=" + studentId + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ")");
+            if (db.GetCount() == 0)
+            {
+                db.RemoveCondition();
+                db.AddLong("StudentId", studentId);
+                db.AddLong("FiscalYearId", STVariables.FiscalYearId);
+                db.Insert();
+            }
+            else
+                db.Update();
+        }
     }
 }

@@ -86,9 +86,6 @@ namespace StudentTeacherManagment
                 return;
             }
             DBAccess db = commonFunction.getDB("StudentFiscalYears");
-            string condition = "(StudentId=" + StudentId + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ")";
-            db.SetCondition(condition);
-            bool isInsert = db.GetCount() == 0;
             // فقط يک نحوه آموزش ذخيره مي شود و ستونهاي ديگري خالي مي شود (مانند ثبت دانش آموز در frmStudents)
             if (rdoLevel.Checked)
             {
@@ -108,15 +105,7 @@ namespace StudentTeacherManagment
                 db.AddNull("LevelId");
                 db.AddNull("Degree");
             }
-            if (isInsert)
-            {
-                db.RemoveCondition();
-                db.AddLong("StudentId", StudentId);
-                db.AddLong("FiscalYearId", STVariables.FiscalYearId);
-                db.Insert();
-            }
-            else
-                db.Update();
+            STForms.SaveStudentYear(db, StudentId);
             db.Clear();
             if (rdoField.Checked)
                 CF.RestoreStudentUnits(Fields.SelectedItem.ID, StudentId);

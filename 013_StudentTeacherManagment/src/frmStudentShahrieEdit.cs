@@ -89,22 +89,12 @@ namespace StudentTeacherManagment
             dgvOthers.EndEdit();
             DBAccess db = commonFunction.getDB("StudentFiscalYears");
             string condition = "(StudentId=" + StudentId + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ")";
-            db.SetCondition(condition);
-            bool isInsert = db.GetCount() == 0;
             db.AddLong("ShahrieForLevel", ShahrieForLevel.Value);
             db.AddLong("ShahrieForFieldUnits", ShahrieForFieldUnits.Value);
             db.AddLong("ShahrieForTerm1", ShahrieForTerm1.Value);
             db.AddLong("ShahrieForTerm2", ShahrieForTerm2.Value);
             db.AddLong("ShahrieForTerm3", ShahrieForTerm3.Value);
-            if (isInsert)
-            {
-                db.RemoveCondition();
-                db.AddLong("StudentId", StudentId);
-                db.AddLong("FiscalYearId", STVariables.FiscalYearId);
-                db.Insert();
-            }
-            else
-                db.Update();
+            STForms.SaveStudentYear(db, StudentId);
 
             db.ResetFieldCount();
             db.SetTableName("StudentOtherShahrie");
