@@ -65,6 +65,11 @@ namespace SchoolAccounting.Tests
             Assert.Equal("علي اکبر", Text("SELECT FirstName FROM Student WHERE ID=71001"));
             Assert.Equal("علي اکبر احمدي", Text("SELECT title FROM Account WHERE ID=" + account));
 
+            string sheet = Path.Combine(TestUtil.TempFolder(), "list.xls");   // the list exported for Excel
+            PickFile(sheet);
+            TestUtil.Find<Button>(form, "btnExcelExport").PerformClick();
+            Assert.Contains("\"علي اکبر\"\t\"احمدي\"", File.ReadAllText(sheet, Encoding.Unicode));
+
             Exec("INSERT INTO docs (docId, orgId, fiscalYearId, DocType) VALUES (9710001, 4001, 30, 'x')");
             Exec("INSERT INTO docRows (docRowId, docId, accountId, debtor, creditor) VALUES (9710001, 9710001, " + account + ", 10, 0)");
             string refused = null;
@@ -297,6 +302,36 @@ namespace SchoolAccounting.Tests
             Assert.Equal(450000, CF.GetStudentRebateSum(db, 71091));   // 15% of 3,000,000
             Assert.Equal(25000, CF.GetStudentRebateSum(db, 71092));    // fixed
             db.Clear();
+        }
+
+        [Fact]
+        public void StudentsTuitionAndRebateAreEditedForTheYear()
+        {
+            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71101, 'ليلا', 'ياس', 'علي', -1, -1, 1)");
+            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71101, 30, 83, 1, 1000)");
+            Exec("INSERT INTO Rebates (ID, Title) VALUES (9721, 'فرزند دوم')");
+            Exec("INSERT INTO RebateFiscalYear (RebateId, FiscalYearId, RebatePercent, RebateAmount) VALUES (9721, 30, 10, 0)");
+
+            TestUtil.OnForm<frmStudentShahrieEdit>(f =>
+            {
+                f.ShahrieForLevel.Value = 2500000;
+                TestUtil.Find<Button>(f, "btnOk").PerformClick();
+            });
+            frmStudentShahrieEdit tuition = new frmStudentShahrieEdit(71101);
+            tuition.ShowDialog();
+            Assert.Equal(vars.NEXT_STATE, tuition.winState);
+            Assert.Equal(2500000, Long("SELECT ShahrieForLevel FROM StudentFiscalYears WHERE (StudentId=71101)AND(FiscalYearId=30)"));
+
+            TestUtil.OnForm<frmStudentRebateEdit>(f =>
+            {
+                DataGridView grid = TestUtil.Find<DataGridView>(f, "dgvRebates");
+                foreach (DataGridViewRow r in grid.Rows)
+                    if (r.Cells["ID"].Value.ToString() == "9721")
+                        r.Cells["IsChecked"].Value = true;
+                TestUtil.Find<Button>(f, "btnOk").PerformClick();
+            });
+            new frmStudentRebateEdit(71101).ShowDialog();
+            Assert.Equal(250000, Long("SELECT Amount FROM StudentRebates WHERE (StudentId=71101)AND(RebateId=9721)AND(FiscalYearId=30)"));   // 10% of the tuition
         }
 
         // ---------------------------------------------------------------- helpers

@@ -35,6 +35,7 @@ namespace StudentTeacherManagment
             y = STForms.AddRow(this, "پايه تحصيلي", Degree, y);
             y = STForms.AddRow(this, "", rdoField, y);
             y = STForms.AddRow(this, "رشته تحصيلي", Fields, y);
+            IsInTerm1.AutoSize = IsInTerm2.AutoSize = IsInTerm3.AutoSize = true;
             FlowLayoutPanel terms = new FlowLayoutPanel();
             terms.Height = 26;
             terms.Controls.AddRange(new Control[] { IsInTerm1, IsInTerm2, IsInTerm3 });
@@ -85,9 +86,6 @@ namespace StudentTeacherManagment
                 return;
             }
             DBAccess db = commonFunction.getDB("StudentFiscalYears");
-            string condition = "(StudentId=" + StudentId + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ")";
-            db.SetCondition(condition);
-            bool isInsert = db.GetCount() == 0;
             // فقط يک نحوه آموزش ذخيره مي شود و ستونهاي ديگري خالي مي شود (مانند ثبت دانش آموز در frmStudents)
             if (rdoLevel.Checked)
             {
@@ -107,21 +105,11 @@ namespace StudentTeacherManagment
                 db.AddNull("LevelId");
                 db.AddNull("Degree");
             }
-            if (isInsert)
-            {
-                db.RemoveCondition();
-                db.AddLong("StudentId", StudentId);
-                db.AddLong("FiscalYearId", STVariables.FiscalYearId);
-                db.Insert();
-            }
-            else
-                db.Update();
+            STForms.SaveStudentYear(db, StudentId);
             db.Clear();
             if (rdoField.Checked)
                 CF.RestoreStudentUnits(Fields.SelectedItem.ID, StudentId);
-            db = commonFunction.getDB();
-            CF.RepairStudentShahrie(db, CF.GetStudent(db, StudentId, STVariables.FiscalYearId));
-            db.Clear();
+            STForms.RepairShahrie(StudentId);
             winState = vars.NEXT_STATE;
             Close();
         }
