@@ -17,9 +17,17 @@ namespace StudentTeacherManagment
         public bool SendStudentsBill(string Username, int HashedPassword, long SchoolId, byte[] xmlFile)
         {
             StudentTeacherManagment.PortalReference.PortalWebService ps = new StudentTeacherManagment.PortalReference.PortalWebService();
-            string Result = ps.UploadStudentsBill(Username, HashedPassword, SchoolId, xmlFile);
-            // Cleared only after the service call returns, so if the call throws, ErrorTitle still
-            // holds the previous call's message.
+            // An unreachable service (or a SOAP fault) ends in a message too, not in an exception.
+            string Result;
+            try
+            {
+                Result = ps.UploadStudentsBill(Username, HashedPassword, SchoolId, xmlFile);
+            }
+            catch (Exception ex)
+            {
+                ErrorTitle = "خطا در ارتباط با پايگاه اينترنتي" + Environment.NewLine + ex.Message;
+                return false;
+            }
             ErrorTitle = "";
             // A null reply gets a generic message; checking it first keeps the Equals calls below
             // from throwing.
@@ -53,7 +61,16 @@ namespace StudentTeacherManagment
         public bool SendStudentsCheques(string Username, int HashedPassword, long SchoolId, byte[] xmlFile)
         {
             StudentTeacherManagment.PortalReference.PortalWebService ps = new StudentTeacherManagment.PortalReference.PortalWebService();
-            string Result = ps.UploadStudentsCheques(Username, HashedPassword, SchoolId, xmlFile);
+            string Result;
+            try
+            {
+                Result = ps.UploadStudentsCheques(Username, HashedPassword, SchoolId, xmlFile);
+            }
+            catch (Exception ex)
+            {
+                ErrorTitle = "خطا در ارتباط با پايگاه اينترنتي" + Environment.NewLine + ex.Message;
+                return false;
+            }
             ErrorTitle = "";
             if (Result == null)
             {
@@ -81,7 +98,16 @@ namespace StudentTeacherManagment
         public bool SendEmployeesBill(string Username, int HashedPassword, long SchoolId, byte[] xmlFile)
         {
             StudentTeacherManagment.PortalReference.PortalWebService ps = new StudentTeacherManagment.PortalReference.PortalWebService();
-            string Result = ps.UploadEmployeesBill(Username, HashedPassword, SchoolId, xmlFile);
+            string Result;
+            try
+            {
+                Result = ps.UploadEmployeesBill(Username, HashedPassword, SchoolId, xmlFile);
+            }
+            catch (Exception ex)
+            {
+                ErrorTitle = "خطا در ارتباط با پايگاه اينترنتي" + Environment.NewLine + ex.Message;
+                return false;
+            }
             ErrorTitle = "";
             if (Result == null)
             {

@@ -540,6 +540,16 @@ namespace SchoolAccounting.Properties {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://schoolservices.example/WebServices/PortalWebService.asmx")]
+        public string StudentTeacherManagment_PortalReference_PortalWebService {
+            get {
+                return ((string)(this["StudentTeacherManagment_PortalReference_PortalWebService"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int ChequeRequestCount {
