@@ -2489,5 +2489,84 @@ namespace StudentTeacherManagment
                 MonthNo = 12;
             }
         }
+    
+
+        #region Portal upload (frmSendStudentsBillToWeb, frmSendEmployeesBillToWeb)
+        /// <summary>
+        /// صورت حساب کارمند در سال مالي جاري، با همان ستونهاي صورت حساب دانش آموز (GetStudentBill) تا
+        /// صورت حسابها بر حسب ترتيب ستونها در هم ادغام شوند: براي هر ماه، حقوق و مزايا بستانکار و
+        /// کسورات (ساير کسورات، بيمه، ماليات) و پرداختها بدهکار؛ ماند و وضعيت پس از هر سطر
+        /// </summary>
+        public static DataTable GetEmployeeBill(common.DBAccess db, long EmployeeId)
+        {
+            DataTable mainTable = new DataTable("Data");
+            mainTable.Columns.Add("EmployeeId", typeof(long));
+            mainTable.Columns.Add("DocNo", typeof(long));
+            mainTable.Columns.Add("IssueDate", typeof(long));
+            mainTable.Columns.Add("DocTitle");
+            mainTable.Columns.Add("Debtor", typeof(long));
+            mainTable.Columns.Add("Creditor", typeof(long));
+            mainTable.Columns.Add("Remain", typeof(long));
+            mainTable.Columns.Add("State");
+
+            long debtor = 0;
+            long creditor = 0;
+            for (int month = 1; month <= 12; month++)
+            {
+                EmployeeMonthMaliClass mali = GetEmployeeMonthMali(db, month, EmployeeId);
+                long salaryPaymented = SumOf(db, "SELECT SUM(EmployeeSalaryEmployees.Amount) AS Amount FROM EmployeeSalaryPaymented INNER JOIN EmployeeSalaryEmployees"
+                    + " ON EmployeeSalaryPaymented.ID=EmployeeSalaryEmployees.EmployeeSalaryPaymentedId"
+                    + " WHERE (EmployeeSalaryEmployees.EmployeeId=" + EmployeeId + ")AND(EmployeeSalaryPaymented.FiscalYearId=" + STVariables.FiscalYearId
+                    + ")AND(EmployeeSalaryPaymented.MonthNo=" + month + ")");
+                // title, debtor, creditor
+                object[][] items = new object[][] {
+                    new object[] { "حقوق و مزاياي ماه ", 0L, mali.Amount },
+                    new object[] { "ساير کسورات ماه ", mali.Reduce, 0L },
+                    new object[] { "حق بيمه سهم کارمند ماه ", mali.Insurance, 0L },
+                    new object[] { "ماليات ماه ", mali.Maliat, 0L },
+                    new object[] { "پرداخت علي الحساب ماه ", mali.Payment, 0L },
+                    new object[] { "پرداخت حقوق ماه ", salaryPaymented, 0L } };
+                foreach (object[] item in items)
+                {
+                    if ((long)item[1] == 0 && (long)item[2] == 0)
+                        continue;
+                    debtor += (long)item[1];
+                    creditor += (long)item[2];
+                    AddBillRow(mainTable, mainTable.Rows.Count + 1, (string)item[0] + GetMonthName(month), (long)item[1], (long)item[2], debtor - creditor);
+                }
+            }
+            //سطر آخر: جمع کل
+            if (debtor > 0 && creditor > 0)
+                AddBillRow(mainTable, 0, "جمع کل : ", debtor, creditor, debtor - creditor);
+            foreach (DataRow tempRow in mainTable.Rows)
+                tempRow["EmployeeId"] = EmployeeId;
+            return mainTable;
+        }
+
+        /// <summary>
+        /// يک سطر صورت حساب با ماند (بي علامت) و وضعيت بدهکار، بستانکار يا تسويه
+        /// </summary>
+        private static void AddBillRow(DataTable bill, long docNo, string title, long debtor, long creditor, long remain)
+        {
+            DataRow row = bill.NewRow();
+            row["DocNo"] = docNo;
+            row["DocTitle"] = title;
+            row["Debtor"] = debtor;
+            row["Creditor"] = creditor;
+            row["State"] = remain > 0 ? "بدهکار" : (remain < 0 ? "بستانکار" : "تسويه");
+            row["Remain"] = Math.Abs(remain);
+            bill.Rows.Add(row);
+        }
+
+        /// <summary>
+        /// محتواي DataSet به صورت فايل XML (بايتهاي UTF-8)، با يا بدون ساختار جداول (WriteSchema)
+        /// </summary>
+        public static byte[] ConvertDataSetToXmlFile(DataSet ds, bool WriteSchema)
+        {
+            System.IO.MemoryStream ms = new System.IO.MemoryStream();
+            ds.WriteXml(ms, WriteSchema ? XmlWriteMode.WriteSchema : XmlWriteMode.IgnoreSchema);
+            return ms.ToArray();
+        }
+        #endregion
     }
 }
