@@ -2489,7 +2489,6 @@ namespace StudentTeacherManagment
                 MonthNo = 12;
             }
         }
-    
 
         #region Portal upload (frmSendStudentsBillToWeb, frmSendEmployeesBillToWeb)
         /// <summary>
