@@ -18,6 +18,10 @@
 //   <orgId>/docs/<fiscalYearId>/*.zip     vouchers files for the school (GetDocsUrls)
 //   <orgId>/properties/*.zip              the school's assets file, newest first (GetSchoolPropertiesUrl)
 //   delivered.txt                         written: "orgId fiscalYearId docNo" per voucher marked delivered
+//   portal/<SchoolId>/<kind>-<n>.xml      written: each upload to the parents' and staff portal
+//                                         (PortalWebService.asmx), decoded; kind StudentsBill,
+//                                         StudentsCheques or EmployeesBill, n counting up from 1
+// The portal's sign-in is not rebuilt: its uploads take the user and hashed password as given.
 // GetSchoolCertificate is the licence check of school registration: the office's confirmation
 // cannot be had here, so it always answers a new random code that matches no certificate.
 using System;
@@ -70,6 +74,10 @@ static class Program
             string newest = Directory.GetFiles(Path.Combine(DataDir, dir), "*.zip").OrderByDescending(File.GetLastWriteTimeUtc).FirstOrDefault();
             return newest == null ? null : c.FileUrl(Path.Combine(dir, Path.GetFileName(newest)));
         },
+        // PortalWebService.asmx (the parents' and staff portal)
+        ["UploadStudentsBill"] = c => c.KeepUpload("StudentsBill"),
+        ["UploadStudentsCheques"] = c => c.KeepUpload("StudentsCheques"),
+        ["UploadEmployeesBill"] = c => c.KeepUpload("EmployeesBill"),
     };
 
     /// <summary>One SOAP call: its arguments and the address the client used.</summary>
@@ -101,6 +109,24 @@ static class Program
             if (!File.ReadLines(file).FirstOrDefault()?.Trim().Equals(Arg("password")) ?? true)
                 throw new SoapFault("کلمه عبور پايگاه اينترنتي صحيح نمي باشد");
             return org;
+        }
+
+        /// <summary>Keeps a portal upload (xmlFile, base64) decoded in portal/<SchoolId>; answers as the portal does.</summary>
+        public string KeepUpload(string kind)
+        {
+            string school = Arg("SchoolId");
+            if (!long.TryParse(school, NumberStyles.None, CultureInfo.InvariantCulture, out _) || Arg("Username").Trim() == "")
+                return "Invalid User";
+            Arg("HashedPassword");
+            byte[] xml = Convert.FromBase64String(Arg("xmlFile"));
+            string dir = Path.Combine(DataDir, "portal", school);
+            lock (WriteLock)
+            {
+                Directory.CreateDirectory(dir);
+                int n = Directory.GetFiles(dir, kind + "-*.xml").Length + 1;
+                File.WriteAllBytes(Path.Combine(dir, kind + "-" + n + ".xml"), xml);
+            }
+            return "Ok";
         }
 
         public string FileUrl(string relative)
