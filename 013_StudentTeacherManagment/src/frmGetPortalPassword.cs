@@ -37,11 +37,6 @@ namespace StudentTeacherManagment
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (GetUsername().Equals("") || txtPassword.Text.Equals(""))
-            {
-                FarsiMSGBox.Show("لطفا نام کاربر و کلمه عبور را وارد نمائيد");
-                return;
-            }
             winState = vars.NEXT_STATE;
             this.Close();
         }
