@@ -62,9 +62,11 @@ namespace SchoolAccounting
             mnuStudents.DropDownItems.Add(MenuItem("DebtorStudents", "دانش آموزان بدهکار", new EventHandler(mnuDebtorStudents_Click)));
             mnuStudents.DropDownItems.Add(MenuItem("StudentsDebtorDocs", "ثبت سند شهريه و تخفيف دانش آموزان", new EventHandler(mnuStudentsDebtorDocs_Click)));
             this.menuStrip1.Items.Add(mnuStudents);
+            mnuStudents.DropDownItems.Add(MenuItem("SendStudentsBillToWeb", "ارسال صورتحساب دانش آموزان به وب سايت", new EventHandler(mnuSendStudentsBillToWeb_Click)));
 
             ToolStripMenuItem mnuStaff = new ToolStripMenuItem("کارکنان");
             this.menuStrip1.Items.Add(mnuStaff);
+            mnuStaff.DropDownItems.Add(MenuItem("SendEmployeesBillToWeb", "ارسال صورتحساب پرسنل به وب سايت", new EventHandler(mnuSendEmployeesBillToWeb_Click)));
 
             this.lblSchool.Spring = true;
             this.lblSchool.TextAlign = ContentAlignment.MiddleRight;
@@ -271,6 +273,16 @@ namespace SchoolAccounting
         {
             int count = ((StudentTeacherManagment.SchoolDocWorker)StudentTeacherManagment.STVariables.docWorker).CreateStudentsDebtorDocs(DateTimeManager.GetNowDateLong());
             FarsiMSGBox.Show(count > 0 ? count + " سند ثبت گرديد" : "شهريه و تخفيف ثبت نشده اي وجود ندارد");
+        }
+
+        private void mnuSendStudentsBillToWeb_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmSendStudentsBillToWeb().Show(dockPanel);
+        }
+
+        private void mnuSendEmployeesBillToWeb_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmSendEmployeesBillToWeb().Show(dockPanel);
         }
     }
 }
