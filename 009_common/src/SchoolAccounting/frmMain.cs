@@ -65,6 +65,10 @@ namespace SchoolAccounting
             mnuStudents.DropDownItems.Add(MenuItem("SendStudentsBillToWeb", "ارسال صورتحساب دانش آموزان به وب سايت", new EventHandler(mnuSendStudentsBillToWeb_Click)));
 
             ToolStripMenuItem mnuStaff = new ToolStripMenuItem("کارکنان");
+            mnuStaff.DropDownItems.Add(MenuItem("Employees", "ليست پرسنل", new EventHandler(mnuEmployees_Click)));
+            mnuStaff.DropDownItems.Add(MenuItem("EmployeeInsurance", "ليست بيمه ماهانه", new EventHandler(mnuEmployeeInsurance_Click)));
+            mnuStaff.DropDownItems.Add(MenuItem("EmployeeMaliat", "ليست ماليات ماهانه", new EventHandler(mnuEmployeeMaliat_Click)));
+            mnuStaff.DropDownItems.Add(MenuItem("EmployeeSalaryPayment", "پرداخت حقوق", new EventHandler(mnuEmployeeSalaryPayment_Click)));
             this.menuStrip1.Items.Add(mnuStaff);
             mnuStaff.DropDownItems.Add(MenuItem("SendEmployeesBillToWeb", "ارسال صورتحساب پرسنل به وب سايت", new EventHandler(mnuSendEmployeesBillToWeb_Click)));
 
@@ -283,6 +287,26 @@ namespace SchoolAccounting
         private void mnuSendEmployeesBillToWeb_Click(object sender, EventArgs e)
         {
             new StudentTeacherManagment.frmSendEmployeesBillToWeb().Show(dockPanel);
+        }
+
+        private void mnuEmployees_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmEmployees().Show(dockPanel);
+        }
+
+        private void mnuEmployeeInsurance_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmEmployeeInsurance().Show(dockPanel);
+        }
+
+        private void mnuEmployeeMaliat_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmEmployeeMaliat().Show(dockPanel);
+        }
+
+        private void mnuEmployeeSalaryPayment_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmEmployeeSalaryPaymentEdit(-1).Show(dockPanel);
         }
     }
 }
