@@ -2504,7 +2504,7 @@ namespace StudentTeacherManagment
         /// <summary>
         /// صورت حساب کارمند در سال مالي جاري، با همان ستونهاي صورت حساب دانش آموز (GetStudentBill) تا
         /// صورت حسابها بر حسب ترتيب ستونها در هم ادغام شوند: براي هر ماه، حقوق و مزايا بستانکار و
-        /// کسورات (ساير کسورات، بيمه، ماليات) و پرداختها بدهکار؛ ماند و وضعيت پس از هر سطر
+        /// کسورات (ساير کسورات، بيمه، ماليات، قسط وام) و پرداختها بدهکار؛ ماند و وضعيت پس از هر سطر
         /// </summary>
         public static DataTable GetEmployeeBill(common.DBAccess db, long EmployeeId)
         {
@@ -2533,6 +2533,7 @@ namespace StudentTeacherManagment
                     new object[] { "ساير کسورات ماه ", mali.Reduce, 0L },
                     new object[] { "حق بيمه سهم کارمند ماه ", mali.Insurance, 0L },
                     new object[] { "ماليات ماه ", mali.Maliat, 0L },
+                    new object[] { "قسط وام ماه ", mali.GhestAmount, 0L },
                     new object[] { "پرداخت علي الحساب ماه ", mali.Payment, 0L },
                     new object[] { "پرداخت حقوق ماه ", salaryPaymented, 0L } };
                 foreach (object[] item in items)
