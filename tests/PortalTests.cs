@@ -26,21 +26,36 @@ namespace SchoolAccounting.Tests
         {
             Database.School();
             Portal("http://127.0.0.1:" + (Environment.GetEnvironmentVariable("WEBSERVICES_PORT") ?? "14361") + "/WebServices/PortalWebService.asmx");
-            if (inserted) return;
+            DBAccess db = commonFunction.getDB();
+            if (inserted)
+            {
+                Activate(db, 1);
+                db.Clear();
+                return;
+            }
             inserted = true;
             long year = DateTimeManager.GetNowDateLong() / 10000;
-            DBAccess db = commonFunction.getDB();
             for (long id = 14001; id <= 14003; id++)
             {
-                Insert(db, "Student", "ID", id, "FirstName", "دانش آموز", "LastName", "شماره " + id, "IsActive", 1);
+                Insert(db, "Student", "ID", id, "FirstName", "دانش آموز", "LastName", "شماره " + id, "DebtorAccountId", -1, "CreditorAccountId", -1, "IsActive", 1);
                 Insert(db, "StudentFiscalYears", "StudentId", id, "FiscalYearId", 30, "ShahrieForLevel", 1000000 * (id - 14000));
                 Insert(db, "StudentPayments", "StudentId", id, "PayDate", year * 10000 + 301, "Amount", 300000 * (id - 14000), "BankAccountId", 0, "Comment", "قسط اول");
-                Insert(db, "Employees", "ID", id, "FirstName", "کارمند", "LastName", "شماره " + id, "Post", "دبير", "IsActive", 1);
+                Insert(db, "Employees", "ID", id, "FirstName", "کارمند", "LastName", "شماره " + id, "Post", "دبير", "DebtorAccountId", -1, "CreditorAccountId", -1, "IsActive", 1);
                 Insert(db, "EmployeeHoursSalary", "EmployeeId", id, "FiscalYearId", 30, "MonthNo", 1, "HoursSalary", 20000000 + id);
                 Insert(db, "EmployeeMaliat", "EmployeeId", id, "FiscalYearId", 30, "MonthNo", 1, "Amount", 1000000);
                 Insert(db, "EmployeePayments", "ID", id, "EmployeeId", id, "FiscalYearId", 30, "MonthNo", 2, "PayDate", year * 10000 + 215, "PayType", 3, "Amount", 5000000);
             }
             db.Clear();
+        }
+
+        /// <summary>
+        /// These students and employees are active only while a test of this file runs, so that the
+        /// other files' lists and vouchers of all active ones don't see them.
+        /// </summary>
+        static void Activate(DBAccess db, int active)
+        {
+            db.ExecuteSQL("UPDATE Student SET IsActive=" + active + " WHERE ID BETWEEN 14001 AND 14003");
+            db.ExecuteSQL("UPDATE Employees SET IsActive=" + active + " WHERE ID BETWEEN 14001 AND 14003");
         }
 
         static void Insert(DBAccess db, string table, params object[] fields)
@@ -97,6 +112,9 @@ namespace SchoolAccounting.Tests
             finally
             {
                 form.Close();
+                DBAccess db = commonFunction.getDB();
+                Activate(db, 0);
+                db.Clear();
             }
         }
 
