@@ -81,6 +81,7 @@ namespace SchoolAccounting
             mnuStudents.DropDownItems.Add(MenuItem("DebtorStudents", "دانش آموزان بدهکار", new EventHandler(mnuDebtorStudents_Click)));
             mnuStudents.DropDownItems.Add(MenuItem("StudentsDebtorDocs", "ثبت سند شهريه و تخفيف دانش آموزان", new EventHandler(mnuStudentsDebtorDocs_Click)));
             this.menuStrip1.Items.Add(mnuStudents);
+            mnuStudents.DropDownItems.Add(MenuItem("SendStudentsBillToWeb", "ارسال صورتحساب دانش آموزان به وب سايت", new EventHandler(mnuSendStudentsBillToWeb_Click)));
 
             ToolStripMenuItem mnuStaff = new ToolStripMenuItem("کارکنان");
             mnuStaff.DropDownItems.Add(MenuItem("Employees", "ليست پرسنل", new EventHandler(mnuEmployees_Click)));
@@ -88,6 +89,7 @@ namespace SchoolAccounting
             mnuStaff.DropDownItems.Add(MenuItem("EmployeeMaliat", "ليست ماليات ماهانه", new EventHandler(mnuEmployeeMaliat_Click)));
             mnuStaff.DropDownItems.Add(MenuItem("EmployeeSalaryPayment", "پرداخت حقوق", new EventHandler(mnuEmployeeSalaryPayment_Click)));
             this.menuStrip1.Items.Add(mnuStaff);
+            mnuStaff.DropDownItems.Add(MenuItem("SendEmployeesBillToWeb", "ارسال صورتحساب پرسنل به وب سايت", new EventHandler(mnuSendEmployeesBillToWeb_Click)));
 
             this.lblSchool.Spring = true;
             this.lblSchool.TextAlign = ContentAlignment.MiddleRight;
@@ -459,6 +461,16 @@ namespace SchoolAccounting
         {
             int count = ((StudentTeacherManagment.SchoolDocWorker)StudentTeacherManagment.STVariables.docWorker).CreateStudentsDebtorDocs(DateTimeManager.GetNowDateLong());
             FarsiMSGBox.Show(count > 0 ? count + " سند ثبت گرديد" : "شهريه و تخفيف ثبت نشده اي وجود ندارد");
+        }
+
+        private void mnuSendStudentsBillToWeb_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmSendStudentsBillToWeb().Show(dockPanel);
+        }
+
+        private void mnuSendEmployeesBillToWeb_Click(object sender, EventArgs e)
+        {
+            new StudentTeacherManagment.frmSendEmployeesBillToWeb().Show(dockPanel);
         }
 
         private void mnuEmployees_Click(object sender, EventArgs e)
