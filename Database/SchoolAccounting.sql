@@ -1168,7 +1168,7 @@ INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4],
 -- ============================================================================================
 -- School setup and basic tables (issue 8: BasicTablesManager loaders of BasicTables.cs,
 -- FrmOtherPropertyEdit.cs field lists)
--- =====================================================================================
+-- ============================================================================================
 -- Workshops, clients, product types and products (BasicTablesManager.getWorkShopes, getClients,
 -- getProductTypes, getProducts); WorkShopes and Products already hold orgId / docId above.
 ALTER TABLE [WorkShopes] ADD [ID] bigint NULL;
@@ -1256,7 +1256,8 @@ INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [
 INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('mobileGrants', 'takingDate', 'takingDate', 'fadate', 'long', '', 0, 0, 2);
 INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('mobileGrants', 'price', 'price', 'text', 'long', '', 0, 1, 3);
 INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('mobileGrants', 'comment', 'comment', 'text', 'string', '', 0, 0, 4);
-=======
+
+-- ============================================================================================
 -- Staff (issue 13): columns the staff forms and CF's staff members read and write
 -- (frmEmployeeHokms.cs, CFStaff.cs CalculateInturanceRelated, frmInsuranceVariz.cs, SEDocWorker's
 -- staff vouchers). InsuranceKind of an OtherPayment: 1 insurable (base salary), 3 overtime,
