@@ -118,6 +118,7 @@ namespace SchoolAccounting.Tests
                 db.AddLong("ID", (long)a[0]);
                 db.AddLong("orgId", 4001);
                 db.AddLong("parentId", 0);
+                db.AddLong("Code", (long)a[0]);
                 db.AddString("title", (string)a[1]);
                 db.Insert();
             }
