@@ -53,6 +53,12 @@ namespace SchoolAccounting
             this.menuStrip1.Items.Add(mnuAccounting);
 
             ToolStripMenuItem mnuReports = new ToolStripMenuItem("گزارشات");
+            mnuReports.DropDownItems.Add(MenuItem("MediumReport", "دفتر معين", delegate { RunReport(accounting.report.AccountingReports.PrintMedium); }));
+            mnuReports.DropDownItems.Add(MenuItem("BankRemainReport", "مانده حسابهاي بانکي", delegate { RunReport(accounting.report.AccountingReports.PrintBankRemain); }));
+            mnuReports.DropDownItems.Add(MenuItem("TankhahPaymentReport", "پرداختهاي تنخواه", delegate { RunReport(accounting.report.AccountingReports.PrintTankhahPayment); }));
+            mnuReports.DropDownItems.Add(MenuItem("DebtorListReport", "ليست دانش آموزان بدهکار", delegate { RunReport(accounting.report.AccountingReports.PrintDebtorList); }));
+            mnuReports.DropDownItems.Add(MenuItem("ChequeCertificateReport", "مجوز صدور چک", delegate { RunReport(accounting.report.AccountingReports.PrintChequeCertificate); }));
+            mnuReports.DropDownItems.Add(MenuItem("SessionsReport", "صورتجلسه شوراي مالي", delegate { RunReport(accounting.report.AccountingReports.PrintSessions); }));
             this.menuStrip1.Items.Add(mnuReports);
 
             ToolStripMenuItem mnuStudents = new ToolStripMenuItem("دانش آموزان");
@@ -237,6 +243,21 @@ namespace SchoolAccounting
                 return;
             }
             winState = (int)(Properties.Settings.Default.CreateBackupAfterExit ? Common.ExitStates.OkWithBackup : Common.ExitStates.OkOnly);
+        }
+
+        /// <summary>
+        /// اجراي يک گزارش حسابداري از منوي گزارشات؛ خطاي آن با پيام نمايش داده مي شود
+        /// </summary>
+        private void RunReport(Action report)
+        {
+            try
+            {
+                report();
+            }
+            catch (Exception ex)
+            {
+                FarsiMSGBox.Show("خطا در تهيه گزارش\n" + ex.Message);
+            }
         }
     }
 }
