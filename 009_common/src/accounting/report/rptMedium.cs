@@ -404,6 +404,12 @@ namespace accounting.report
 
             }
 
+            // The first row of the page is held to endDate too; the look-ahead in the loop checks
+            // only the rows after it.
+            if (rowIndex < ds.Tables[0].Rows.Count &&
+                Convert.ToInt64(ds.Tables[0].Rows[rowIndex]["issueDate"].ToString()) > endDate)
+                rowIndex = ds.Tables[0].Rows.Count;
+
             X = F_X;
             int oldH = H;
             int baseHeaghtw=0;
