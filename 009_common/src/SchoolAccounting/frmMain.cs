@@ -46,6 +46,7 @@ namespace SchoolAccounting
             mnuSystem.DropDownItems.Add(MenuItem("RestoreBackup", "بازيابي نسخه پشتيبان", new EventHandler(mnuRestoreBackup_Click)));
             mnuSystem.DropDownItems.Add(MenuItem("SetBackupPath", "تعيين مسير پيش فرض نسخه پشتيبان", new EventHandler(mnuSetBackupPath_Click)));
             mnuSystem.DropDownItems.Add(MenuItem("PrintFonts", "قلمها و کاغذ چاپ", new EventHandler(mnuPrintFonts_Click)));
+            mnuSystem.DropDownItems.Add(MenuItem("PrinterSetting", "تنظيمات چاپ", new EventHandler(mnuPrinterSetting_Click)));
             mnuSystem.DropDownItems.Add(new ToolStripSeparator());
             mnuSystem.DropDownItems.Add(MenuItem("Exit", "خروج", new EventHandler(mnuExit_Click)));
             this.menuStrip1.Items.Add(mnuSystem);
@@ -421,6 +422,11 @@ namespace SchoolAccounting
         private void mnuDesignReaport_Click(object sender, EventArgs e)
         {
             new ReaportGenerator.frmDesignReaport().ShowDialog();
+        }
+
+        private void mnuPrinterSetting_Click(object sender, EventArgs e)
+        {
+            new frmPrinterSetting().ShowDialog();
         }
     }
 }
