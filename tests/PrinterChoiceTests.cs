@@ -15,6 +15,7 @@ namespace SchoolAccounting.Tests
             Database.School();
             Settings.Default.CheckExitFromSoftware = false;
             Settings.Default.CreateBackupAfterExit = false;
+            string savedBefore = Settings.Default.printerName, nameBefore = vars.PRINTER_NAME;
             Settings.Default.printerName = "HP-LaserJet";
             vars.PRINTER_NAME = "HP-LaserJet";
             using (frmMain main = new frmMain())
@@ -29,6 +30,8 @@ namespace SchoolAccounting.Tests
                 Assert.Equal("HP-LaserJet", Settings.Default.printerName);
                 Assert.Equal("HP-LaserJet", vars.PRINTER_NAME);
             }
+            Settings.Default.printerName = savedBefore;
+            vars.PRINTER_NAME = nameBefore;
         }
     }
 }
