@@ -77,10 +77,15 @@ namespace common
         {
             try
             {
+                if (PrinterSettings.InstalledPrinters.Count == 0)
+                {
+                    FarsiMSGBox.Show("هيچ چاپگري انتخاب نشده است(يا نصب نشده است)");
+                    return;
+                }
                 PrintDocument pd = new PrintDocument();
                 if (!PrintSetting.PrinterName.Equals(""))
                     pd.PrinterSettings.PrinterName = PrintSetting.PrinterName;
-                if (PrinterSettings.InstalledPrinters.Count == 0 || !pd.PrinterSettings.IsValid)
+                if (!pd.PrinterSettings.IsValid)
                 {
                     FarsiMSGBox.Show("هيچ چاپگري انتخاب نشده است(يا نصب نشده است)");
                     return;
