@@ -210,31 +210,39 @@ namespace SchoolAccounting.Tests
             Vouchers();
             PrintSetting.InstallPath = TestUtil.TempFolder();
             PrintFontClass.LoadFonts();
+            string printer = vars.PRINTER_NAME;
             vars.PRINTER_NAME = "cups-pdf";
             Variables.HAS_ERROR = false;
-            using (frmMain main = ShowMain(94))
+            try
             {
-                evlara.forms.frmSearchDoc form = OpenFromMenu<evlara.forms.frmSearchDoc>(main, "AcountingDocsList");
-                DataGridView grid = TestUtil.Find<DataGridView>(form, "dataGridView1");
-                Assert.Equal(new long[] { 94100, 94101, 94102 }, GridDocIds(grid));
-                form.checkBox1.Checked = true;   // last seven days
-                form.selectAccount(94010);
-                form.selectMiddleAccount(94011);
-                Assert.Equal(new long[] { 94101, 94102 }, GridDocIds(grid));
-                form.selectAccount(94020);
-                form.selectMiddleAccount(94021);
-                Assert.Equal(new long[] { 94101 }, GridDocIds(grid));
+                using (frmMain main = ShowMain(94))
+                {
+                    evlara.forms.frmSearchDoc form = OpenFromMenu<evlara.forms.frmSearchDoc>(main, "AcountingDocsList");
+                    DataGridView grid = TestUtil.Find<DataGridView>(form, "dataGridView1");
+                    Assert.Equal(new long[] { 94100, 94101, 94102 }, GridDocIds(grid));
+                    form.checkBox1.Checked = true;   // last seven days
+                    form.selectAccount(94010);
+                    form.selectMiddleAccount(94011);
+                    Assert.Equal(new long[] { 94101, 94102 }, GridDocIds(grid));
+                    form.selectAccount(94020);
+                    form.selectMiddleAccount(94021);
+                    Assert.Equal(new long[] { 94101 }, GridDocIds(grid));
 
-                int pages = -1;
-                TestUtil.OnForm<frmPrintDocument>(f => { pages = f.PageCount; f.Close(); });
-                ClickCell(grid, "detail", 0);
-                Assert.Equal(1, pages);
-                Assert.Single(Directory.GetFiles(Path.Combine(PrintSetting.InstallPath, "PrintedFiles", "1")));
-                Assert.True(FiscalYears.isFiscalYearUpdated(4001, 94));   // books rebuilt before printing
-                DBAccess db = commonFunction.getDB("docRowsTemp");
-                db.SetCondition("docId=94101");
-                Assert.Equal(2, db.GetCount());
-                db.Clear();
+                    int pages = -1;
+                    TestUtil.OnForm<frmPrintDocument>(f => { pages = f.PageCount; f.Close(); });
+                    ClickCell(grid, "detail", 0);
+                    Assert.Equal(1, pages);
+                    Assert.Single(Directory.GetFiles(Path.Combine(PrintSetting.InstallPath, "PrintedFiles", "1")));
+                    Assert.True(FiscalYears.isFiscalYearUpdated(4001, 94));   // books rebuilt before printing
+                    DBAccess db = commonFunction.getDB("docRowsTemp");
+                    db.SetCondition("docId=94101");
+                    Assert.Equal(2, db.GetCount());
+                    db.Clear();
+                }
+            }
+            finally
+            {
+                vars.PRINTER_NAME = printer;   // a printer not installed here makes the print code of other classes throw
             }
         }
 

@@ -20,6 +20,7 @@ namespace SchoolAccounting.Tests
         {
             PrintSetting.InstallPath = TestUtil.TempFolder();
             PrintFontClass.LoadFonts();
+            vars.PRINTER_NAME = "";   // no printer chosen (the settings' printer another test class may have read or set)
         }
 
         static DataTable Payments(int rows)

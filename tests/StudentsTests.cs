@@ -126,13 +126,15 @@ namespace SchoolAccounting.Tests
         [Fact]
         public void LastYearsStudentsAreEnrolledAgainByTheChosenOption()
         {
-            long start = Long("SELECT StartDate FROM FiscalYear WHERE ID=30");
-            if (Count("FiscalYear", "ID=29") == 0)
-                Exec("INSERT INTO FiscalYear (ID, Title, StartDate, EndDate) VALUES (29, 'قبل', " + (start - 10000) + ", " + (start - 10000 + 1128) + ")");
+            // last year is the year holding the days before year 30 starts: another test class may have made one
+            long start = Long("SELECT StartDate FROM FiscalYear WHERE ID=30"), before = DateTimeManager.subtractInteger(start, 10);
+            string last = Text("SELECT ID FROM FiscalYear WHERE (StartDate<=" + before + ")AND(EndDate>=" + before + ")");
+            if (last == null)
+                Exec("INSERT INTO FiscalYear (ID, Title, StartDate, EndDate) VALUES (" + (last = "29") + ", 'قبل', " + (start - 10000) + ", " + (start - 10000 + 1128) + ")");
             Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71031, 'نيما', 'راد', 'رضا', -1, -1, 0)");
             Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71032, 'مينا', 'راد', 'رضا', -1, -1, 0)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree) VALUES (71031, 29, 83, 2)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, FieldId, IsInTerm1, IsInTerm2, IsInTerm3) VALUES (71032, 29, 87, 1, 0, 1)");
+            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree) VALUES (71031, " + last + ", 83, 2)");
+            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, FieldId, IsInTerm1, IsInTerm2, IsInTerm3) VALUES (71032, " + last + ", 87, 1, 0, 1)");
 
             frmStudents form = Show(new frmStudents());
             TestUtil.OnForm<frmSelectStudents>(select =>

@@ -15,9 +15,12 @@ SQLSERVER_PID=$!
 export WEBSERVICES_PORT=${WEBSERVICES_PORT:-14361} WEBSERVICES_DATA=$(mktemp -d)
 dotnet stubs/WebServices/bin/Release/net10.0/WebServices.dll --port $WEBSERVICES_PORT --data "$WEBSERVICES_DATA" &
 WEBSERVICES_PID=$!
-trap 'kill $SQLSERVER_PID $WEBSERVICES_PID; rm -rf "$DATA" "$WEBSERVICES_DATA"' EXIT
+# the program's user settings (user.config, which Mono keeps per test assembly under XDG_DATA_HOME) of this run only:
+# settings saved by an earlier run or another worktree's run would else be read at start
+SETTINGS=$(mktemp -d)
+trap 'kill $SQLSERVER_PID $WEBSERVICES_PID; rm -rf "$DATA" "$WEBSERVICES_DATA" "$SETTINGS"' EXIT
 for port in $SQLSERVER_PORT $WEBSERVICES_PORT; do
     for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
 done
-xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
+XDG_DATA_HOME="$SETTINGS" xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
     tests/bin/Debug/net48/SchoolAccounting.Tests.dll -noshadow "$@"
