@@ -23,6 +23,8 @@ namespace SchoolAccounting.Tests
             db.AddString("title", title);
             db.AddLong("parentId", 0);
             db.AddBoolean("isBankAccount", bank);
+            foreach (string column in new[] { "maxDebtor", "maxCreditor", "Properties", "AccountBase", "AccountType" })
+                db.AddLong(column, 0);   // as the program writes every account: the shared chart loader reads these
             db.Insert();
             db.Clear();
         }

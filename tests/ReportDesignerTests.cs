@@ -120,6 +120,8 @@ namespace SchoolAccounting.Tests
                 db.AddLong("parentId", 0);
                 db.AddLong("Code", (long)a[0]);
                 db.AddString("title", (string)a[1]);
+                foreach (string column in new[] { "maxDebtor", "maxCreditor", "Properties", "AccountBase", "AccountType" })
+                    db.AddLong(column, 0);   // as the program writes every account: the shared chart loader reads these
                 db.Insert();
             }
             foreach (long[] r in new[] { new[] { 911001L, 91100, 911001, 100 }, new[] { 911002L, 91100, 911001, 50 }, new[] { 911003L, 91100, 911002, 300 }, new[] { 911004L, 91101, 911002, 999 } })

@@ -317,7 +317,8 @@ namespace SchoolAccounting.Tests
 
         static long AddAccount(string title, long code, long parentId)
         {
-            return Insert("Account", "ID", "title", title, "Code", code, "parentId", parentId, "orgId", 4001L);
+            return Insert("Account", "ID", "title", title, "Code", code, "parentId", parentId, "orgId", 4001L,   // and what the chart loader reads
+                "maxDebtor", 0L, "maxCreditor", 0L, "Properties", 0L, "AccountBase", 0L, "AccountType", 0L);
         }
 
         static long AddEmployee(string first, string last)
