@@ -60,9 +60,6 @@ namespace SchoolAccounting.Tests
             Sql("INSERT INTO Account (ID, parentId, orgId, Code, title, maxDebtor, maxCreditor, Properties, isActive, IsInBalance, " +
                 "AccountType, IsBankAccount, AccountBase, IsPermanent, IsCost, IsRevenue, IsRecieve) VALUES (" + id + ", " + parentId +
                 ", 4001, " + id + ", N'" + title + "', 0, 0, 0, 1, 1, " + flags + ")");
-            // shared accounts that other test classes add with only a few columns: the chart loader converts these
-            foreach (string column in new[] { "maxDebtor", "maxCreditor", "Properties", "AccountBase", "AccountType" })
-                Sql("UPDATE Account SET " + column + "=0 WHERE " + column + " IS NULL");
             Accounts.accounts = null;
         }
 

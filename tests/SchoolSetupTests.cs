@@ -110,23 +110,6 @@ namespace SchoolAccounting.Tests
             return ds;
         }
 
-        /// <summary>
-        /// Accounts as the program keeps them (Accounts.loadAccounts reads these columns of every shared
-        /// account): fills what rows put by other tests leave empty.
-        /// </summary>
-        static void CompleteAccounts()
-        {
-            DBAccess db = commonFunction.getDB("Account");
-            foreach (string column in new[] { "maxDebtor", "maxCreditor", "Properties", "AccountBase", "AccountType" })
-            {
-                db.SetCondition(column + " IS NULL");
-                db.ResetFieldCount();
-                db.AddLong(column, 0);
-                db.Update();
-            }
-            db.Clear();
-        }
-
         static string Query(string sql)
         {
             DBAccess db = commonFunction.getDB();
@@ -164,7 +147,6 @@ namespace SchoolAccounting.Tests
         public void CertificateStepsBehindTheCheckWriteTheSchoolAndItsBasicTables()
         {
             Database.School();
-            CompleteAccounts();
             string folder = TestUtil.TempFolder();
             string certificate = Path.Combine(folder, "4802.crt"), basicTables = Path.Combine(folder, "SchoolAccountingBasicTables.zip");
             File.WriteAllBytes(certificate, DataPacker.PackDataSet(Certificate(4802, 778, "0")));
@@ -201,7 +183,6 @@ namespace SchoolAccounting.Tests
         public void BasicTablesFileFromTheOfficeIsSavedIntoItsTables()
         {
             Database.School();
-            CompleteAccounts();
             Office.Connect();
             Office.School(4001, "secret");
             Office.Put("SchoolAccountingBasicTables.zip", BasicTables("803", "880003", "47"));
@@ -272,7 +253,6 @@ namespace SchoolAccounting.Tests
         public void VouchersFileIsReceivedCheckedRestoredAndMarkedDelivered()
         {
             Database.School();
-            CompleteAccounts();
             Office.Connect();
             Office.School(4001, "secret");
             Office.Put(Path.Combine("4001", "docs", "30", "SchAccDocs-4001-1.zip"), DocsFile(4001, 30, 8801));

@@ -34,9 +34,6 @@ namespace SchoolAccounting.Tests
             STVariables.TakhfifAccountId = Takhfif;
             STVariables.AsnadDayaftaniAccountId = Asnad;
             STVariables.SandooghAccountId = Sandoogh;
-            // accounts other test files put with only a few columns get what the program writes for every
-            // account, so that reloading the shared accounts (docWorker.LoadAccounts) can read them
-            Exec("UPDATE Account SET maxDebtor=0, maxCreditor=0, AccountBase=0, AccountType=0, Properties=0 WHERE maxDebtor IS NULL");
             if (Count("Account", "ID=" + Debtors) > 0) return;
             AddAccount(Debtors, 0, 1201, "بدهکاران");
             AddAccount(Daramad, 0, 6101, "درآمد شهريه");
