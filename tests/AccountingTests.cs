@@ -8,6 +8,7 @@ using common;
 using SchoolAccounting.Properties;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
+using static SchoolAccounting.Tests.Database;
 
 namespace SchoolAccounting.Tests
 {
@@ -42,13 +43,6 @@ namespace SchoolAccounting.Tests
             string text = null;
             TestUtil.OnForm<FarsiMSGBoxForm>(f => { text = f.Controls.OfType<TextBox>().Single().Text; f.Close(); });
             return () => text;
-        }
-
-        static void Sql(string sql)
-        {
-            DBAccess db = commonFunction.getDB();
-            db.ExecuteSQL(sql);
-            db.Clear();
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ using NPOI.SS.UserModel;
 using StudentTeacherManagment;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
+using static SchoolAccounting.Tests.Database;
 using CF = StudentTeacherManagment.CF;
 
 namespace SchoolAccounting.Tests
@@ -40,8 +41,8 @@ namespace SchoolAccounting.Tests
             AddAccount(Takhfif, 0, 6201, "تخفيفات");
             AddAccount(Asnad, 0, 1301, "اسناد دريافتني");
             AddAccount(Sandoogh, 0, 1101, "صندوق");
-            Exec("INSERT INTO [Level] (ID, [Name]) VALUES (83, 'ابتدايي')");
-            Exec("INSERT INTO StudentFields (ID, Title) VALUES (87, 'حسابداري')");
+            Sql("INSERT INTO [Level] (ID, [Name]) VALUES (83, 'ابتدايي')");
+            Sql("INSERT INTO StudentFields (ID, Title) VALUES (87, 'حسابداري')");
         }
 
         [Fact]
@@ -67,8 +68,8 @@ namespace SchoolAccounting.Tests
             TestUtil.Find<Button>(form, "btnExcelExport").PerformClick();
             Assert.Contains("\"علي اکبر\"\t\"احمدي\"", File.ReadAllText(sheet, Encoding.Unicode));
 
-            Exec("INSERT INTO docs (docId, orgId, fiscalYearId, DocType) VALUES (9710001, 4001, 30, 'x')");
-            Exec("INSERT INTO docRows (docRowId, docId, accountId, debtor, creditor) VALUES (9710001, 9710001, " + account + ", 10, 0)");
+            Sql("INSERT INTO docs (docId, orgId, fiscalYearId, DocType) VALUES (9710001, 4001, 30, 'x')");
+            Sql("INSERT INTO docRows (docRowId, docId, accountId, debtor, creditor) VALUES (9710001, 9710001, " + account + ", 10, 0)");
             string refused = null;
             TestUtil.OnForm<FarsiMSGBoxForm>(m => { refused = m.Controls.OfType<TextBox>().Single().Text; m.Close(); });
             ClickLink(grid, RowOf(grid, 71001), "btnDelete");
@@ -76,8 +77,8 @@ namespace SchoolAccounting.Tests
             Assert.Contains("نمي توانيد آنرا حذف کنيد", refused);
             Assert.Equal(1, Count("Student", "ID=71001"));
 
-            Exec("DELETE FROM docRows WHERE docRowId=9710001");
-            Exec("DELETE FROM docs WHERE docId=9710001");
+            Sql("DELETE FROM docRows WHERE docRowId=9710001");
+            Sql("DELETE FROM docs WHERE docId=9710001");
             TestUtil.OnForm<FarsiMSGBoxForm>(m => m.Controls.OfType<Button>().Single(b => b.Visible && b.Text == "بله").PerformClick());
             ClickLink(grid, RowOf(grid, 71001), "btnDelete");
             Assert.Equal(0, Count("Student", "ID=71001"));
@@ -127,11 +128,11 @@ namespace SchoolAccounting.Tests
             long start = Long("SELECT StartDate FROM FiscalYear WHERE ID=30"), before = DateTimeManager.subtractInteger(start, 10);
             string last = Text("SELECT ID FROM FiscalYear WHERE (StartDate<=" + before + ")AND(EndDate>=" + before + ")");
             if (last == null)
-                Exec("INSERT INTO FiscalYear (ID, Title, StartDate, EndDate) VALUES (" + (last = "29") + ", 'قبل', " + (start - 10000) + ", " + (start - 10000 + 1128) + ")");
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71031, 'نيما', 'راد', 'رضا', -1, -1, 0)");
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71032, 'مينا', 'راد', 'رضا', -1, -1, 0)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree) VALUES (71031, " + last + ", 83, 2)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, FieldId, IsInTerm1, IsInTerm2, IsInTerm3) VALUES (71032, " + last + ", 87, 1, 0, 1)");
+                Sql("INSERT INTO FiscalYear (ID, Title, StartDate, EndDate) VALUES (" + (last = "29") + ", 'قبل', " + (start - 10000) + ", " + (start - 10000 + 1128) + ")");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71031, 'نيما', 'راد', 'رضا', -1, -1, 0)");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71032, 'مينا', 'راد', 'رضا', -1, -1, 0)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree) VALUES (71031, " + last + ", 83, 2)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, FieldId, IsInTerm1, IsInTerm2, IsInTerm3) VALUES (71032, " + last + ", 87, 1, 0, 1)");
 
             frmStudents form = Show(new frmStudents());
             TestUtil.OnForm<frmSelectStudents>(select =>
@@ -160,9 +161,9 @@ namespace SchoolAccounting.Tests
         [Fact]
         public void TuitionPerLevelIsRebuiltIntoTheStudentsDebts()
         {
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71041, 'کيان', 'مهر', 'علي', -1, -1, 1)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree) VALUES (71041, 30, 83, 5)");
-            Exec("INSERT INTO LevelShahrie (LevelId, Degree, FiscalYearId, Amount) VALUES (83, 5, 29, 900)");   // an older year's price
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71041, 'کيان', 'مهر', 'علي', -1, -1, 1)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree) VALUES (71041, 30, 83, 5)");
+            Sql("INSERT INTO LevelShahrie (LevelId, Degree, FiscalYearId, Amount) VALUES (83, 5, 29, 900)");   // an older year's price
 
             frmLevelShahrie form = Show(new frmLevelShahrie());
             GridEX grid = TestUtil.Find<GridEX>(form, "dgv2");
@@ -182,8 +183,8 @@ namespace SchoolAccounting.Tests
         [Fact]
         public void StudentsAreGroupedByFieldAndTerms()
         {
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71051, 'تينا', 'پاک', 'علي', -1, -1, 1)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId) VALUES (71051, 30)");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71051, 'تينا', 'پاک', 'علي', -1, -1, 1)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId) VALUES (71051, 30)");
 
             frmStudentGroupSetting form = Show(new frmStudentGroupSetting());
             TestUtil.Find<RadioButton>(form, "rdoField").Checked = true;
@@ -206,14 +207,14 @@ namespace SchoolAccounting.Tests
         [Fact]
         public void DebtorListShowsTuitionLessRebatesAndPayments()
         {
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71061, 'آرش', 'نيک', 'علي', -1, -1, 1)");
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71062, 'آرين', 'نيک', 'علي', -1, -1, 1)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71061, 30, 83, 1, 1000000)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71062, 30, 83, 1, 500000)");
-            Exec("INSERT INTO StudentRebates (StudentId, RebateId, FiscalYearId, Amount) VALUES (71061, 1, 30, 100000)");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71061, 'آرش', 'نيک', 'علي', -1, -1, 1)");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71062, 'آرين', 'نيک', 'علي', -1, -1, 1)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71061, 30, 83, 1, 1000000)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71062, 30, 83, 1, 500000)");
+            Sql("INSERT INTO StudentRebates (StudentId, RebateId, FiscalYearId, Amount) VALUES (71061, 1, 30, 100000)");
             long start = Long("SELECT StartDate FROM FiscalYear WHERE ID=30");
-            Exec("INSERT INTO StudentPayments (StudentId, PayDate, Amount, BankAccountId) VALUES (71061, " + (start + 5) + ", 300000, 0)");
-            Exec("INSERT INTO StudentPayments (StudentId, PayDate, Amount, BankAccountId) VALUES (71062, " + (start + 5) + ", 500000, 0)");
+            Sql("INSERT INTO StudentPayments (StudentId, PayDate, Amount, BankAccountId) VALUES (71061, " + (start + 5) + ", 300000, 0)");
+            Sql("INSERT INTO StudentPayments (StudentId, PayDate, Amount, BankAccountId) VALUES (71062, " + (start + 5) + ", 500000, 0)");
 
             frmDebtorStudents form = Show(new frmDebtorStudents());
             GridEX grid = TestUtil.Find<GridEX>(form, "dgv2");
@@ -228,8 +229,8 @@ namespace SchoolAccounting.Tests
         public void TuitionVoucherIsSavedBalancedAndDeletedAgain()
         {
             AddAccount(9120071, Debtors, 120199971, "سينا");
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71071, 'سينا', 'مهر', 'علي', 9120071, -1, 1)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71071, 30, 83, 1, 2000000)");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71071, 'سينا', 'مهر', 'علي', 9120071, -1, 1)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71071, 30, 83, 1, 2000000)");
             SchoolDocWorker worker = (SchoolDocWorker)STVariables.docWorker;
 
             Assert.True(worker.CreateStudentsDebtorDocs(14000101) > 0);
@@ -250,8 +251,8 @@ namespace SchoolAccounting.Tests
         public void ReturnedChequeGetsItsVoucherWhichGoesWithTheReturn()
         {
             AddAccount(9120081, Debtors, 120199981, "نگار");
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71081, 'نگار', 'مهر', 'علي', 9120081, -1, 1)");
-            Exec("INSERT INTO StudentCheques (ID, StudentId, TakeDate, Amount, SerialNo) VALUES (97108, 71081, 14000110, 750000, '123456')");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71081, 'نگار', 'مهر', 'علي', 9120081, -1, 1)");
+            Sql("INSERT INTO StudentCheques (ID, StudentId, TakeDate, Amount, SerialNo) VALUES (97108, 71081, 14000110, 750000, '123456')");
 
             TestUtil.OnForm<frmStudentChequesReturnBack>(f =>
             {
@@ -275,14 +276,14 @@ namespace SchoolAccounting.Tests
         [Fact]
         public void FeeEngineChargesByLevelByFieldUnitsAndAppliesRebates()
         {
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71091, 'امير', 'ياس', 'علي', -1, -1, 1)");
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71092, 'امين', 'ياس', 'علي', -1, -1, 1)");
-            Exec("INSERT INTO LevelShahrie (LevelId, Degree, FiscalYearId, Amount) VALUES (83, 9, 30, 3000000)");
-            Exec("INSERT INTO StudentFieldCourses (FieldId, FiscalYearId, CourseTypeId, Term1UnitsCount, Term2UnitsCount, Term3UnitsCount) VALUES (87, 30, 9701, 4, 2, 6)");
-            Exec("INSERT INTO CourceTypePrices (CourseTypeId, FiscalYearId, Price) VALUES (9701, 30, 10000)");
-            Exec("INSERT INTO StudentFieldShahrie (FieldId, FiscalYearId, Term1Amount, Term2Amount, Term3Amount) VALUES (87, 30, 500, 700, 900)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree) VALUES (71091, 30, 83, 9)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, FieldId, IsInTerm1, IsInTerm2, IsInTerm3) VALUES (71092, 30, 87, 1, 0, 1)");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71091, 'امير', 'ياس', 'علي', -1, -1, 1)");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71092, 'امين', 'ياس', 'علي', -1, -1, 1)");
+            Sql("INSERT INTO LevelShahrie (LevelId, Degree, FiscalYearId, Amount) VALUES (83, 9, 30, 3000000)");
+            Sql("INSERT INTO StudentFieldCourses (FieldId, FiscalYearId, CourseTypeId, Term1UnitsCount, Term2UnitsCount, Term3UnitsCount) VALUES (87, 30, 9701, 4, 2, 6)");
+            Sql("INSERT INTO CourceTypePrices (CourseTypeId, FiscalYearId, Price) VALUES (9701, 30, 10000)");
+            Sql("INSERT INTO StudentFieldShahrie (FieldId, FiscalYearId, Term1Amount, Term2Amount, Term3Amount) VALUES (87, 30, 500, 700, 900)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree) VALUES (71091, 30, 83, 9)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, FieldId, IsInTerm1, IsInTerm2, IsInTerm3) VALUES (71092, 30, 87, 1, 0, 1)");
             DBAccess db = commonFunction.getDB();
 
             CF.RepairStudentShahrie(db, CF.GetStudent(db, 71091, 30));
@@ -292,10 +293,10 @@ namespace SchoolAccounting.Tests
             CF.RepairStudentShahrie(db, CF.GetStudent(db, 71092, 30));
             Assert.Equal((4 + 6) * 10000 + 500 + 900, CF.GetStudentEducationDebtor(db, 71092));
 
-            Exec("INSERT INTO StudentRebates (StudentId, RebateId, FiscalYearId, Amount) VALUES (71091, 9711, 30, 0)");
-            Exec("INSERT INTO StudentRebates (StudentId, RebateId, FiscalYearId, Amount) VALUES (71092, 9712, 30, 0)");
-            Exec("INSERT INTO RebateFiscalYear (RebateId, FiscalYearId, RebatePercent, RebateAmount) VALUES (9711, 30, 15, 0)");
-            Exec("INSERT INTO RebateFiscalYear (RebateId, FiscalYearId, RebatePercent, RebateAmount) VALUES (9712, 30, 0, 25000)");
+            Sql("INSERT INTO StudentRebates (StudentId, RebateId, FiscalYearId, Amount) VALUES (71091, 9711, 30, 0)");
+            Sql("INSERT INTO StudentRebates (StudentId, RebateId, FiscalYearId, Amount) VALUES (71092, 9712, 30, 0)");
+            Sql("INSERT INTO RebateFiscalYear (RebateId, FiscalYearId, RebatePercent, RebateAmount) VALUES (9711, 30, 15, 0)");
+            Sql("INSERT INTO RebateFiscalYear (RebateId, FiscalYearId, RebatePercent, RebateAmount) VALUES (9712, 30, 0, 25000)");
             CF.RestoreStudentRebates(9711);
             CF.RestoreStudentRebates(9712);
             Assert.Equal(450000, CF.GetStudentRebateSum(db, 71091));   // 15% of 3,000,000
@@ -306,10 +307,10 @@ namespace SchoolAccounting.Tests
         [Fact]
         public void StudentsTuitionAndRebateAreEditedForTheYear()
         {
-            Exec("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71101, 'ليلا', 'ياس', 'علي', -1, -1, 1)");
-            Exec("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71101, 30, 83, 1, 1000)");
-            Exec("INSERT INTO Rebates (ID, Title) VALUES (9721, 'فرزند دوم')");
-            Exec("INSERT INTO RebateFiscalYear (RebateId, FiscalYearId, RebatePercent, RebateAmount) VALUES (9721, 30, 10, 0)");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71101, 'ليلا', 'ياس', 'علي', -1, -1, 1)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71101, 30, 83, 1, 1000)");
+            Sql("INSERT INTO Rebates (ID, Title) VALUES (9721, 'فرزند دوم')");
+            Sql("INSERT INTO RebateFiscalYear (RebateId, FiscalYearId, RebatePercent, RebateAmount) VALUES (9721, 30, 10, 0)");
 
             TestUtil.OnForm<frmStudentShahrieEdit>(f =>
             {
@@ -426,15 +427,8 @@ namespace SchoolAccounting.Tests
 
         static void AddAccount(long id, long parent, long code, string title)
         {
-            Exec("INSERT INTO Account (ID, parentId, orgId, Code, title, maxDebtor, maxCreditor, isActive, AccountBase, AccountType, Properties) VALUES ("
+            Sql("INSERT INTO Account (ID, parentId, orgId, Code, title, maxDebtor, maxCreditor, isActive, AccountBase, AccountType, Properties) VALUES ("
                 + id + ", " + parent + ", 4001, " + code + ", '" + title + "', 0, 0, 1, 0, 0, 0)");
-        }
-
-        static void Exec(string sql)
-        {
-            DBAccess db = commonFunction.getDB();
-            db.ExecuteSQL(sql);
-            db.Clear();
         }
 
         static int Count(string table, string condition)

@@ -80,6 +80,14 @@ namespace SchoolAccounting.Tests
             connected = true;
         }
 
+        /// <summary>A statement of the test's own, run through the program's data layer</summary>
+        public static void Sql(string sql)
+        {
+            DBAccess db = commonFunction.getDB();
+            db.ExecuteSQL(sql);
+            db.Clear();
+        }
+
         /// <summary>
         /// The school as a registered one has it (GUIDE: tried behind the certificate check): the org row
         /// of currentOrgId 4001, fiscal year 30 holding today and its orgFiscalYear row. Made once a run.
