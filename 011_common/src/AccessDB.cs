@@ -90,6 +90,7 @@ namespace common
 				{	
 					command = new OleDbCommand(_ExecutedSql, Connection);
                     command.CommandTimeout = 1200;
+                    AddParameters(command);
 					
 					OleDbDataAdapter retData=null;
 					try
@@ -218,6 +219,7 @@ namespace common
 					{	
 						OleDbCommand command = new OleDbCommand(_ExecutedSql, Connection);
                         command.CommandTimeout = 1200;
+                        AddParameters(command);
 						OleDbDataReader dbReader = command.ExecuteReader();
 						ProperValue=1;
 						try
@@ -307,6 +309,7 @@ namespace common
 							dbCommand.Connection = Connection;
 							dbCommand.Transaction = dbTransaction;
 							dbCommand.CommandText = _ExecutedSql;
+							AddParameters(dbCommand);
 							dbCommand.ExecuteNonQuery();
 							dbTransaction.Commit();
 						}
@@ -381,8 +384,17 @@ namespace common
 				throw new Exception("نام جدول يا مقادير ويرايشی براي به هنگام سازي جدول تعيين نشده است");			
 			}
 		}
+        /// <summary>
+        /// مقادير AddParameter براي دستور، به ترتيب جاي آنها در متن دستور
+        /// </summary>
+        private void AddParameters(OleDbCommand command)
+        {
+            foreach (DBFieldValue parameter in parameters)
+                command.Parameters.AddWithValue("@" + parameter.field, parameter.value);
+        }
         public override void Clear()
         {
+            parameters.Clear();
 			try
 			{                
                 IsConnected = false;

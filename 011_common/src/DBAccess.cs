@@ -24,6 +24,7 @@ namespace common
 		protected string InsertSqlValsSec = "";
 		protected string UpdateSql = "";
         protected List<DBFieldValue> fieldValues = new List<DBFieldValue>();
+        protected List<DBFieldValue> parameters = new List<DBFieldValue>();
 		protected int FieldCount = 0;
 
         protected abstract void Connect();
@@ -145,7 +146,17 @@ namespace common
 		public void ResetFieldCount()
 		{
 			fieldValues.Clear();
+			parameters.Clear();
 			FieldCount=(int)0;
+		}
+		/// <summary>
+		/// مقدار پارامتر @name در شرط، دستور SELECT يا دستور اجرايي (نامي جز نام فيلدهاي درج و ويرايش)؛
+		/// با Clear و ResetFieldCount پاک مي شود
+		/// </summary>
+		public void AddParameter(string name, object value)
+		{
+			parameters.Add(new DBFieldValue(name, value ?? DBNull.Value));
+			UnActive();
 		}
 		public void RemoveCondition()
 		{

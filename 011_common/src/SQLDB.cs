@@ -78,6 +78,7 @@ namespace common
                 {
                     SelectCommand = new SqlCommand(_ExecutedSql, Connection);
                     SelectCommand.CommandTimeout = 1200;
+                    AddParameters(SelectCommand);
                     SqlDataAdapter DA = null;
                     try
                     {
@@ -172,6 +173,7 @@ namespace common
                     {
                         SelectCommand = new SqlCommand(_ExecutedSql, Connection);
                         SelectCommand.CommandTimeout = 1200;
+                        AddParameters(SelectCommand);
                         dReader = SelectCommand.ExecuteReader();
                         // the first row
                         Result = 1;
@@ -234,6 +236,7 @@ namespace common
                     {
                         SqlCommand myCommand = new SqlCommand(_ExecutedSql,Connection);
                         myCommand.CommandTimeout = 1200;
+                        AddParameters(myCommand);
                         myCommand.ExecuteNonQuery();
                         myCommand.Dispose();
                         if (_KeepConnection == false)
@@ -354,6 +357,7 @@ namespace common
                                 if (fieldValues[i].value != null && fieldValues[i].value != DBNull.Value)
                                     comm.Parameters.AddWithValue("@" + fieldValues[i].field, fieldValues[i].value); 
                             }
+                            AddParameters(comm);
                         _ExecutedSql=updateCommand;
                             comm.ExecuteNonQuery();
                             comm.Dispose();
@@ -370,8 +374,17 @@ namespace common
             }
             else throw new Exception("نام جدول يا مقادير ويرايشی براي به هنگام سازي جدول تعيين نشده است");
         }
+        /// <summary>
+        /// مقادير AddParameter براي دستور
+        /// </summary>
+        private void AddParameters(SqlCommand command)
+        {
+            foreach (DBFieldValue parameter in parameters)
+                command.Parameters.AddWithValue("@" + parameter.field, parameter.value);
+        }
         public override void Clear()
         {
+            parameters.Clear();
             try
             {
                 IsConnected = false;
