@@ -7,7 +7,7 @@
 -- table is declared once, in the casing most callers use.
 
 -- ============================================================================================
--- Settings, events log, help (J1, J6, J9, J16: frmSetting.cs, EventsLogManager.cs,
+-- Settings, events log, help (frmSetting.cs, EventsLogManager.cs,
 -- commonFunction.cs, frmHelp.cs, Common.cs DatabaseFileManager)
 -- ============================================================================================
 
@@ -75,7 +75,7 @@ CREATE TABLE [helpFormForward] (
 );
 
 -- ============================================================================================
--- Backup table list (J18 full backup/restore, J23 internet docs restore: BackupManager.cs)
+-- Backup table list (full backup/restore, internet docs restore: BackupManager.cs)
 -- ============================================================================================
 
 CREATE TABLE [BackupTables] (
@@ -99,7 +99,7 @@ CREATE TABLE [BackupTables] (
 );
 
 -- ============================================================================================
--- School and fiscal years (J1, J21, J22, J25: frmGetOrgCertificate.cs, frmGetBasicTables.cs,
+-- School and fiscal years (frmGetOrgCertificate.cs, frmGetBasicTables.cs,
 -- FiscalYears.cs, Common.cs FillSchools, frmEmployeeInsurance.cs, frmRecieveProperties.cs)
 -- ============================================================================================
 
@@ -174,7 +174,7 @@ CREATE TABLE [Signer] (
 );
 
 -- ============================================================================================
--- Chart of accounts (J16, J20, J25, J27, J35: Accounts.cs, DocRowSourceManager.cs,
+-- Chart of accounts (Accounts.cs, DocRowSourceManager.cs,
 -- frmSetAccountSource.cs, ChequeBooks.cs, CreateFileManager.cs, frmStudents.cs, frmEmployees.cs)
 -- ============================================================================================
 
@@ -255,7 +255,7 @@ CREATE TABLE [ebtalcheques] (
 );
 
 -- ============================================================================================
--- Vouchers and their rows (J15, J19, J20, J23, J33, J40: frmSearchDoc.cs, CheckErrors.cs,
+-- Vouchers and their rows (frmSearchDoc.cs, CheckErrors.cs,
 -- rptMedium.cs, rptSessions.cs, rptChequeCertificate.cs, BackupManager.cs, SallManager.cs,
 -- DocsWorker.cs 012/013, Common.cs DeleteSchool)
 -- ============================================================================================
@@ -424,7 +424,7 @@ CREATE TABLE [DaryaftAzKhazane] (
 );
 
 -- ============================================================================================
--- Assets received from the portal (J24: frmRecieveProperties.cs, FrmOtherPropertyEdit.cs,
+-- Assets received from the portal (frmRecieveProperties.cs, FrmOtherPropertyEdit.cs,
 -- Common.cs CF lookups and GetProperty)
 -- ============================================================================================
 
@@ -646,7 +646,7 @@ CREATE TABLE [students] (
 );
 
 -- ============================================================================================
--- Students, tuition, rebates, payments, cheques (J27-J34: 012 CF.cs, frmStudents.cs,
+-- Students, tuition, rebates, payments, cheques (012 CF.cs, frmStudents.cs,
 -- frmLevelShahrie.cs, DocsWorker.cs, 013 frmStudentGroupSetting.cs, frmDebtorStudents.cs,
 -- frmSelectStudents.cs, frmStudentChequesReturnBack.cs, frmSendStudentsBillToWeb.cs)
 -- ============================================================================================
@@ -823,7 +823,7 @@ CREATE TABLE [StudentCheques] (
 );
 
 -- ============================================================================================
--- Staff, hokm, salary, insurance, tax, loans (J35-J40: 013 frmEmployees.cs,
+-- Staff, hokm, salary, insurance, tax, loans (013 frmEmployees.cs,
 -- frmEmployeeInsurance.cs, frmEmployeeMaliat.cs, frmEmployeeSalaryPaymentEdit.cs, DocsWorker.cs,
 -- frmSendEmployeesBillToWeb.cs, 012 CF.GetLatestMonth)
 -- ============================================================================================
@@ -1020,7 +1020,7 @@ CREATE TABLE [VamGhest] (
 );
 
 -- ============================================================================================
--- Deleted per school by DatabaseFileManager.DeleteSchool only (J26, Access path, Common.cs:70)
+-- Deleted per school by DatabaseFileManager.DeleteSchool only (Access path, Common.cs:70)
 -- ============================================================================================
 
 CREATE TABLE [OrgAttach] ([orgId] bigint NULL);
@@ -1166,7 +1166,7 @@ INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4],
 INSERT INTO [BackupTables] ([tableName], [rowOrder], [pk1], [pk2], [pk3], [pk4], [mustBeSend], [sendCondition], [deleteState], [isDependedWithFiscalYear], [colName1], [colName2], [tableName1], [tableName2], [tableColName1], [tableColName2]) VALUES ('EventsLog', 93, 'ID', NULL, NULL, NULL, 0, NULL, 0, 0, NULL, NULL, NULL, NULL, NULL, NULL);
 
 -- ============================================================================================
--- School setup and basic tables (issue 8: BasicTablesManager loaders of BasicTables.cs,
+-- School setup and basic tables (BasicTablesManager loaders of BasicTables.cs,
 -- FrmOtherPropertyEdit.cs field lists)
 -- ============================================================================================
 -- Workshops, clients, product types and products (BasicTablesManager.getWorkShopes, getClients,
@@ -1258,7 +1258,7 @@ INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [
 INSERT INTO [TableFieldsSetting] ([table], [Name], [title], [Control], [Type], [otherTableName], [isManditory], [isNumeric], [rowOrder]) VALUES ('mobileGrants', 'comment', 'comment', 'text', 'string', '', 0, 0, 4);
 
 -- ============================================================================================
--- Staff (issue 13): columns the staff forms and CF's staff members read and write
+-- Staff: columns the staff forms and CF's staff members read and write
 -- (frmEmployeeHokms.cs, CFStaff.cs CalculateInturanceRelated, frmInsuranceVariz.cs, SEDocWorker's
 -- staff vouchers). InsuranceKind of an OtherPayment: 1 insurable (base salary), 3 overtime,
 -- 4 morbidity, 5 curable disease, other free. docId: the voucher saved for the row.

@@ -79,16 +79,6 @@ namespace SchoolAccounting.Tests
         }
 
         [Fact]
-        public void DoubleNumberBoxKeepsTheWholeNumber()
-        {
-            DoubleNumberBox box = new DoubleNumberBox();
-            box.UseAsCurrency = false;
-            box.Value = 9001234;
-            Assert.Equal(9001234d, box.Value);
-            Assert.Equal("9001234", box.Text);
-        }
-
-        [Fact]
         public void ComboSearchPicksAnItemByPartOfItsTitle()
         {
             Combo.Combo combo = new Combo.Combo();

@@ -65,30 +65,14 @@ namespace SchoolAccounting.Tests
 
     public class SchoolSetupTests
     {
-        [Fact]
-        public void UnreachableServiceAndUnknownSchoolComeBackAsErrorText()
-        {
-            Office.School(4003, "secret");
-            Office.Connect("1");
-            SendAndRecieveManager man = new SendAndRecieveManager();
-            Assert.Null(man.GetDocsFilesName("4003", "secret", 30));
-            Assert.StartsWith("خطا در ارتباط با پايگاه اينترنتي", man.errorTitle);
-
-            Office.Connect();
-            Assert.Null(man.GetDocsFilesName("4003", "secret", 30));   // nothing waiting: no error
-            Assert.Equal("", man.errorTitle);
-            Assert.Null(man.GetBasicTableFileName("4003", "wrong"));
-            Assert.Contains("کلمه عبور", man.errorTitle);
-            Assert.Null(man.GetPropertiesFileName("4999", "x"));
-            Assert.Contains("4999", man.errorTitle);
-        }
-
         /// <summary>A basic-tables file as the office makes it (CreateFileManager.CreateBasicTables' tables).</summary>
         static DataSet BasicTables(string fiscalYearId, string accountId, string daysToSend)
         {
             DataSet ds = new DataSet();
             ds.Tables.Add(Office.Table("FiscalYear", "ID", "Title", "StartDate", "EndDate"));
             ds.Tables["FiscalYear"].Rows.Add(fiscalYearId, "سال مالي " + fiscalYearId, "13000101", "13001229");
+            long year = DateTimeManager.GetNowDateLong() / 10000;   // the school's own year, which the search clears and the file brings back
+            ds.Tables["FiscalYear"].Rows.Add("30", year.ToString(), (year * 10000 + 101).ToString(), (year * 10000 + 1229).ToString());
             ds.Tables.Add(Office.Table("Scale", "ID", "Title"));
             ds.Tables["Scale"].Rows.Add(fiscalYearId, "کيلوگرم");
             ds.Tables.Add(Office.Table("Account", "ID", "parentId", "orgId", "Code", "title", "isActive", "maxDebtor", "maxCreditor", "Properties", "AccountBase", "AccountType"));
@@ -101,7 +85,7 @@ namespace SchoolAccounting.Tests
             return ds;
         }
 
-        /// <summary>A school certificate (notes 03: table org, 9 columns; SecurityCode as the office would give).</summary>
+        /// <summary>A school certificate (table org, 9 columns; SecurityCode as the office would give).</summary>
         static DataSet Certificate(long orgId, long managerId, string securityCode)
         {
             DataSet ds = new DataSet("OrgCertificate");
@@ -141,6 +125,31 @@ namespace SchoolAccounting.Tests
                 Assert.False(TestUtil.Find<Button>(form, "btnOk").Enabled);
             }
             Assert.Null(Query("SELECT ID FROM Org WHERE ID=4801"));
+        }
+
+        [Fact]
+        public void CertificateIsRefusedWhenTheOfficeCannotConfirmIt()
+        {
+            Database.School();
+            string folder = TestUtil.TempFolder(), certificate = Path.Combine(folder, "4803.crt");
+            foreach (string port in new[] { "1", null })   // the service unreachable, then a school it does not know
+            {
+                Office.Connect(port);
+                SendAndRecieveManager man = new SendAndRecieveManager();
+                Assert.NotEqual(man.GetSchoolCertificateFromServer("s4803", "4803", ""), man.GetSchoolCertificateFromServer("s4803", "4803", ""));
+                File.WriteAllBytes(certificate, DataPacker.PackDataSet(Certificate(4803, 779, man.errorTitle)));
+                using (Setting.frmGetOrgCertificate form = new Setting.frmGetOrgCertificate(null))
+                {
+                    form.Show();
+                    TestUtil.Find<TextBox>(form, "txtOrgCode").Text = "4803";
+                    TestUtil.Find<TextBox>(form, "txtManagerCode").Text = "779";
+                    Func<string> message = Office.NextMessage();
+                    Assert.False((bool)typeof(Setting.frmGetOrgCertificate).GetMethod("CheckCertificateFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { certificate }));
+                    Assert.Equal("مجوز انتخاب شده نامعتبر است\nفايل مجوز دستکاري شده است", message());
+                    Assert.False(TestUtil.Find<Button>(form, "btnOk").Enabled);
+                }
+            }
+            Assert.Null(Query("SELECT ID FROM Org WHERE ID=4803"));
         }
 
         [Fact]
@@ -205,7 +214,7 @@ namespace SchoolAccounting.Tests
             Assert.Equal("کيلوگرم", Query("SELECT Title FROM Scale WHERE ID=803"));
             Assert.Equal("حساب جداول پايه", Query("SELECT title FROM Account WHERE ID=880003"));
             Assert.Equal("47", Query("SELECT MaxDaysToSendData FROM Setting"));
-            Assert.NotNull(Query("SELECT ID FROM FiscalYear WHERE ID=30"));   // the school's own year stays
+            Assert.NotNull(Query("SELECT ID FROM FiscalYear WHERE ID=30"));   // the school's own year, from the file
             Assert.Equal(4001, Settings.Default.currentOrgId);
         }
 

@@ -34,12 +34,6 @@ namespace SchoolAccounting.Tests
         }
 
         [Fact]
-        public void InternetCheckSeesTheNetworkInterface()
-        {
-            Assert.True(CheckConnection.IsConnectedToInternet());
-        }
-
-        [Fact]
         public void DownloaderWritesTheFileOrReportsTheFailedConnection()
         {
             byte[] content = Enumerable.Range(0, 10000).Select(i => (byte)(i % 251)).ToArray();

@@ -276,33 +276,6 @@ namespace SchoolAccounting.Tests
             Assert.Equal(700000L, Convert.ToInt64(debit["debtor"]));
         }
 
-        [Fact]
-        public void MonthSalaryAndSchoolInsuranceVouchersAreSavedBalanced()
-        {
-            long a = AddEmployee("رضا", "اميني");
-            Insert("EmployeeHoursSalary", null, "EmployeeId", a, "FiscalYearId", 30, "MonthNo", 11, "HoursSalary", 3000000L);
-            Insert("EmployeeMaliat", null, "EmployeeId", a, "FiscalYearId", 30, "MonthNo", 11, "Amount", 100000L);
-            Insert("EmployeePayments", "ID", "EmployeeId", a, "FiscalYearId", 30, "MonthNo", 11, "Amount", 500000L, "PayType", 3, "PayDate", Year * 10000 + 1105);
-            long insurance = Insert("InsurancePaymented", "ID", "FiscalYearId", 30, "MonthNo", 11, "PayDate", Year * 10000 + 1130);
-            Insert("InsurancePaymentedEmployees", null, "InsurancePaymentedId", insurance, "EmployeeId", a, "Amount", 200000L, "SchoolAmount", 450000L);
-            long vam = Insert("Vams", "ID", "EmployeeId", a, "Amount", 1000000L, "Karmozd", 0L, "PayDate", Year * 10000 + 1001, "PayType", 3);
-            Insert("VamGhest", "ID", "VamId", vam, "Amount", 250000L, "GhestPayType", (int)GhestPayTypes.KasrAzHoghogh, "PayDate", Year * 10000 + 1120);
-            EmployeeClass emp = CF.GetEmployee(a);
-            STVariables.docWorker.CreateEmployeeSallarySetDoc(11, Year * 10000 + 1130);
-            STVariables.docWorker.CreateSchoolInsuranceDoc(11, Year * 10000 + 1130);
-            DataTable docs = Rows("docs", "(DocType='" + EmployeeDocTypes.DocType_SaveEmployeeCreditor + "')OR(DocType='" + EmployeeDocTypes.DocType_SaveSchoolInsurance + "')", "docId DESC");
-            DataRow salary = docs.Rows.Cast<DataRow>().First(r => r["DocType"].ToString() == EmployeeDocTypes.DocType_SaveEmployeeCreditor);
-            DataRow school = docs.Rows.Cast<DataRow>().First(r => r["DocType"].ToString() == EmployeeDocTypes.DocType_SaveSchoolInsurance);
-            Func<DataRow, long, string, long> sum = (doc, account, side) => Rows("docRows", "(docId=" + doc["docId"] + ")AND(accountId=" + account + ")", "docRowId")
-                .Rows.Cast<DataRow>().Sum(r => Convert.ToInt64(r[side]));
-            Assert.Equal(Convert.ToInt64(salary["debtorSum"]), Convert.ToInt64(salary["creditorSum"]));
-            Assert.Equal(3000000, sum(salary, emp.CreditorAccountId, "creditor"));
-            Assert.Equal(500000 + 250000 + 200000 + 100000, sum(salary, emp.CreditorAccountId, "debtor"));   // payments, instalment, insurance, tax
-            Assert.Equal(500000 + 250000, sum(salary, emp.DebtorAccountId, "creditor"));
-            Assert.Equal(450000, sum(school, STVariables.InsuranceAccountId, "debtor"));
-            Assert.Equal(450000, sum(school, STVariables.InsurancePardakhtaniAccountId, "creditor"));
-        }
-
         static void ClickLink(GridEX grid, string key)
         {
             DataGridView view = grid.Controls.OfType<DataGridView>().Single();

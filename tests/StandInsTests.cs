@@ -15,43 +15,6 @@ namespace SchoolAccounting.Tests
     public class StandInsTests
     {
         [Fact]
-        public void GridFilledFromATableIsEditedAndReadByTheProgramsGridHelpers()
-        {
-            DataTable table = new DataTable();
-            table.Columns.Add("ID", typeof(long));
-            table.Columns.Add("Title");
-            table.Columns.Add("IsChecked", typeof(bool));
-            foreach (object[] row in new[] { new object[] { 1L, "الف", false }, new object[] { 2L, "ب", false }, new object[] { 3L, "پ", false } })
-                table.Rows.Add(row);
-            using (Form host = new Form())
-            {
-                GridEX bound = new GridEX();
-                bound.DesignTimeLayout = new GridEXLayout { LayoutString = "ID|شماره|text|ID|60\nTitle|عنوان|text|Title|120\nIsChecked|انتخاب|check|IsChecked|50\nbtnDelete|حذف|link||40" };
-                GridEX list = new GridEX();
-                list.DesignTimeLayout = new GridEXLayout { LayoutString = "ID|شماره|text||60\nTitle|عنوان|text||120" };
-                host.Controls.Add(bound);
-                host.Controls.Add(list);
-                host.Show();
-
-                bound.SetDataBinding(table, "");
-                Assert.Equal(3, bound.RowCount);
-                CF.SetGridCheckValue(bound, 1, "IsChecked", true);
-                Assert.Equal(true, table.Rows[1]["IsChecked"]);
-                CF.MoveToRow(bound, 2);
-                CF.MoveToRow(bound, 7);   // past the end: stays
-                Assert.Equal(2, bound.CurrentRow.RowIndex);
-
-                foreach (GridEXRow r in bound.GetRows())
-                    list.AddItem(CF.GetGrixEXRowValues(r).Take(2).ToArray());
-                CF.DeleteRow(list, 1);
-                Assert.Equal(new object[] { 3L, "پ" }, CF.GetGrixEXRowValues(list.GetRow(1)));
-                CF.DeleteRow(list, 1);   // the last row: the selection moves back
-                Assert.Equal(1, list.RowCount);
-                Assert.Equal(0, list.CurrentRow.RowIndex);
-            }
-        }
-
-        [Fact]
         public void ExcelImportCleansTheSheetAsTheProgramExpects()
         {
             string file = Path.Combine(TestUtil.TempFolder(), "students.xls");

@@ -89,7 +89,7 @@ namespace SchoolAccounting.Tests
         }
 
         /// <summary>
-        /// The school as a registered one has it (GUIDE: tried behind the certificate check): the org row
+        /// The school as a registered one has it (tried behind the certificate check): the org row
         /// of currentOrgId 4001, fiscal year 30 holding today and its orgFiscalYear row. Made once a run.
         /// </summary>
         public static void School()

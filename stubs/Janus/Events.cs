@@ -1,3 +1,5 @@
+// Part of the stand-in for the Janus GridEX grid (see GridEX.cs): the event handlers and arguments
+// of the grid events this project's forms handle.
 using System;
 
 namespace Janus.Windows.GridEX

@@ -1,3 +1,5 @@
+// Part of the stand-in for the Janus GridEX grid (see GridEX.cs): the exporter of a grid's rows to
+// a file, with the members this project's code calls.
 using System.ComponentModel;
 using System.IO;
 using System.Text;

@@ -1,3 +1,5 @@
+// Part of the stand-in for the Janus GridEX grid (see GridEX.cs): the print document of a grid,
+// with the members this project's code calls.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

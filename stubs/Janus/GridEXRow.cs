@@ -1,3 +1,4 @@
+// Part of the stand-in for the Janus GridEX grid (see GridEX.cs): rows, cells and their collections.
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,4 @@
+// Part of the stand-in for the Janus GridEX grid (see GridEX.cs): the table, its columns and groups.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -19,8 +19,8 @@
 //   <orgId>/properties/*.zip              the school's assets file, newest first (GetSchoolPropertiesUrl)
 //   delivered.txt                         written: "orgId fiscalYearId docNo" per voucher marked delivered
 //   portal/<SchoolId>/<kind>-<n>.xml      written: each upload to the parents' and staff portal
-//                                         (PortalWebService.asmx), decoded; kind StudentsBill,
-//                                         StudentsCheques or EmployeesBill, n counting up from 1
+//                                         (PortalWebService.asmx), decoded; kind StudentsBill
+//                                         or EmployeesBill, n counting up from 1
 // The portal's sign-in is not rebuilt: its uploads take the user and hashed password as given.
 // GetSchoolCertificate is the licence check of school registration: the office's confirmation
 // cannot be had here, so it always answers a new random code that matches no certificate.
@@ -76,7 +76,6 @@ static class Program
         },
         // PortalWebService.asmx (the parents' and staff portal)
         ["UploadStudentsBill"] = c => c.KeepUpload("StudentsBill"),
-        ["UploadStudentsCheques"] = c => c.KeepUpload("StudentsCheques"),
         ["UploadEmployeesBill"] = c => c.KeepUpload("EmployeesBill"),
     };
 

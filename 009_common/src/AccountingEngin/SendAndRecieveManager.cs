@@ -87,15 +87,17 @@ namespace AccountingEngin
         }
 
         /// <summary>
-        /// کد امنيتي مجوز آموزشگاه که پايگاه اداره براي مشخصات مجوز مي دهد؛ در صورت خطا متن خطا برمي گردد
-        /// (هرگز null نيست)
+        /// کد امنيتي مجوز آموزشگاه که پايگاه اداره براي مشخصات مجوز مي دهد؛ در صورت خطا علت در errorTitle مي ماند
+        /// و کدي تازه و تصادفي برمي گردد که با هيچ مجوزي يکي نيست (هرگز null نيست)
         /// </summary>
         public string GetSchoolCertificateFromServer(string recipe, string orgCode, string password)
         {
             string code = Call(() => CreateService(new SchoolAccounting.obreno.AccountingWebService()).GetSchoolCertificate(recipe, Convert.ToInt64(orgCode), password));
-            if (code == null && errorTitle.Equals(""))
+            if (!string.IsNullOrEmpty(code))
+                return code;
+            if (errorTitle.Equals(""))
                 errorTitle = "پايگاه اينترنتي کد مجوز را برنگرداند";
-            return code ?? errorTitle;
+            return Guid.NewGuid().ToString("N");
         }
 
         /// <summary>

@@ -400,6 +400,12 @@ namespace SchoolAccounting.Setting
             db.Update();
             db.Clear();
 
+            db = commonFunction.getDB("FiscalYear");
+            // Only fiscal years with IDs up to 11 survive this method. Any row with a higher ID is
+            // deleted on every run.
+            db.SetCondition("ID>11");
+            db.Delete();
+            db.Clear();
         }
       
         
