@@ -33,10 +33,14 @@ namespace common
             return eventlog;
         }
 
-        public static EventsLogClass[] getEvents(string cond)
+        /// <summary>
+        /// values: مقادير @p0، @p1، ... در شرط cond
+        /// </summary>
+        public static EventsLogClass[] getEvents(string cond, params object[] values)
         {
             DBAccess log = commonFunction.getDB("EventsLog");
             log.SetCondition(cond);
+            for (int i = 0; i < values.Length; i++) log.AddParameter("p" + i, values[i]);
             DataSet logresult = log.GetDataSet();
             log.Clear();
             if (commonFunction.isDataSetEmpty(logresult)) return null;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -105,20 +106,33 @@ namespace common
         private void btnShow_Click(object sender, EventArgs e)
         {
             string cond = "";
+            List<object> values = new List<object>();
             if (!fromDate.IsEmpty() && fromDate.IsValidDate())
-                cond = "(issueDate>=" + fromDate.GetDateLong() + ")";
+            {
+                cond = "(issueDate>=@p" + values.Count + ")";
+                values.Add(fromDate.GetDateLong());
+            }
             if (!toDate.IsEmpty() && toDate.IsValidDate())
-                cond += (cond.Equals("") ? "" : "AND") + "(issueDate<=" + toDate.GetDateLong() + ")";
+            {
+                cond += (cond.Equals("") ? "" : "AND") + "(issueDate<=@p" + values.Count + ")";
+                values.Add(toDate.GetDateLong());
+            }
             if (cmbOperation.selectedValue > 0)
-                cond += (cond.Equals("") ? "" : "AND") + "(operation=" + cmbOperation.selectedValue + ")";
+            {
+                cond += (cond.Equals("") ? "" : "AND") + "(operation=@p" + values.Count + ")";
+                values.Add(cmbOperation.selectedValue);
+            }
             if (txtPkId.Value > 0)
-                cond += (cond.Equals("") ? "" : "AND") + "(pkId=" + txtPkId.Value + ")";
+            {
+                cond += (cond.Equals("") ? "" : "AND") + "(pkId=@p" + values.Count + ")";
+                values.Add(txtPkId.Value);
+            }
 
             dgvEvents.Rows.Clear();
             EventsLogClass[] events;
             try
             {
-                events = EventsLogManager.getEvents(cond);
+                events = EventsLogManager.getEvents(cond, values.ToArray());
             }
             catch (Exception ex)
             {

@@ -40,7 +40,8 @@ namespace StudentTeacherManagment
             db.RemoveOrderBy();
             db.ResetFieldCount();
             db.SetTableName("Employees");
-            db.SetCondition("ID=" + ID);
+            db.SetCondition("ID=@id");
+            db.AddParameter("id", ID);
             DataSet ds = db.GetDataSet();
             db.RemoveCondition();
             if (commonFunction.isDataSetEmpty(ds))
@@ -67,7 +68,8 @@ namespace StudentTeacherManagment
             emp.IsActive = r["IsActive"].ToString().Equals("1");
 
             db.SetTableName("EmployeeHokms");
-            db.SetCondition("(EmployeeId=" + ID + ")AND(AfterDate<=" + Date + ")");
+            db.SetCondition("(EmployeeId=@id)AND(AfterDate<=@date)");
+            db.AddParameter("date", Date);
             db.SetOrderBy("AfterDate DESC, ID DESC");
             ds = db.GetDataSet();
             db.RemoveCondition();
@@ -86,13 +88,15 @@ namespace StudentTeacherManagment
             db.ResetFieldCount();
             db.RemoveOrderBy();
             db.SetTableName("Account");
-            db.SetCondition("ID=" + ParentId);
+            db.SetCondition("ID=@parentId");
+            db.AddParameter("parentId", ParentId);
             long parentCode = db.GetCount() > 0 ? ToLong(db.GetString("Code")) : 0;
-            db.SetCondition("parentId=" + ParentId);
+            db.SetCondition("parentId=@parentId");
             long code = db.GetProperValue("Code");
             if (code == 1)
                 code = Convert.ToInt64(parentCode.ToString() + "00001");
             db.RemoveCondition();
+            db.ResetFieldCount();
             db.AddLong("ID", AccountId);
             db.AddLong("parentId", ParentId);
             db.AddLong("orgId", STVariables.CurrentOrgId);
@@ -138,7 +142,9 @@ namespace StudentTeacherManagment
             db.RemoveCondition();
             db.SelectSql = "SELECT EmployeeHokmOtherPayments.OtherPaymentId AS ID, OtherPayment.Title, EmployeeHokmOtherPayments.Amount "
                 + "FROM EmployeeHokmOtherPayments LEFT JOIN OtherPayment ON EmployeeHokmOtherPayments.OtherPaymentId=OtherPayment.ID";
-            db.SetCondition("EmployeeHokmId=" + HokmId);
+            db.SetCondition("EmployeeHokmId=@hokmId");
+            db.ResetFieldCount();
+            db.AddParameter("hokmId", HokmId);
             DataSet ds = db.GetDataSet();
             db.RemoveCondition();
             List<HokmItemClass> list = new List<HokmItemClass>();
@@ -159,7 +165,9 @@ namespace StudentTeacherManagment
         public static bool IsSalarySet(int MonthNo)
         {
             DBAccess db = commonFunction.getDB("EmployeeSalary");
-            db.SetCondition("(FiscalYearId=" + STVariables.FiscalYearId + ")AND(MonthNo=" + MonthNo + ")");
+            db.SetCondition("(FiscalYearId=@fiscalYearId)AND(MonthNo=@monthNo)");
+            db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
+            db.AddParameter("monthNo", MonthNo);
             bool isSet = db.GetCount() > 0;
             db.Clear();
             return isSet;
@@ -171,8 +179,9 @@ namespace StudentTeacherManagment
         public static long GetEmployeeGhestAmount(DBAccess db, int MonthNo, long EmployeeId)
         {
             return SumOf(db, "SELECT SUM(VamGhest.Amount) AS Amount FROM VamGhest INNER JOIN Vams ON Vams.ID = VamGhest.VamId"
-                + " WHERE (Vams.EmployeeId=" + EmployeeId + ")AND(VamGhest.GhestPayType=" + (int)GhestPayTypes.KasrAzHoghogh + ")"
-                + "AND(VamGhest.PayDate>=" + GetMonthStartDate(MonthNo) + ")AND(VamGhest.PayDate<=" + GetMonthEndDate(MonthNo) + ")");
+                + " WHERE (Vams.EmployeeId=@p0)AND(VamGhest.GhestPayType=@p1)"
+                + "AND(VamGhest.PayDate>=@p2)AND(VamGhest.PayDate<=@p3)",
+                EmployeeId, (int)GhestPayTypes.KasrAzHoghogh, GetMonthStartDate(MonthNo), GetMonthEndDate(MonthNo));
         }
 
         /// <summary>

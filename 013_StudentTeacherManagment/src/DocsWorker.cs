@@ -74,23 +74,25 @@ namespace StudentTeacherManagment
         {
             db.RemoveOrderBy();
             db.RemoveCondition();
+            db.ResetFieldCount();
 
-            string con = "(docs.FiscalYearID=" + STVariables.FiscalYearId + ")AND(docrows.AccountID=" + AccountId + ")";
+            string con = "(docs.FiscalYearID=@fiscalYearId)AND(docrows.AccountID=@accountId)";
+            db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
+            db.AddParameter("accountId", AccountId);
             if (DocTypes != null)
             {
                 string dtc = "";
-                foreach (string s in DocTypes)
+                for (int i = 0; i < DocTypes.Count; i++)
                 {
-                    // Single quotes are doubled so a type string cannot end the SQL literal early;
-                    // a null entry becomes an empty type.
-                    string safe = (s ?? "").Replace("'", "''");
+                    // A null entry becomes an empty type.
+                    db.AddParameter("docType" + i, DocTypes[i] ?? "");
                     if (dtc.Equals(""))
                     {
-                        dtc = "(DocType='" + safe + "')";
+                        dtc = "(DocType=@docType" + i + ")";
                     }
                     else
                     {
-                        dtc = dtc + "OR(DocType='" + safe + "')";
+                        dtc = dtc + "OR(DocType=@docType" + i + ")";
                     }
                 }
 
@@ -1346,7 +1348,8 @@ namespace StudentTeacherManagment
             db.RemoveCondition();
             db.RemoveOrderBy();
             db.SetTableName("InsuranceVariz");
-            string q = "(InsuranceVariz.ID=" + VarizId + ")";
+            string q = "(InsuranceVariz.ID=@varizId)";
+            db.AddParameter("varizId", VarizId);
             db.SelectSql = "SELECT * FROM InsuranceVariz " +
                 " WHERE " + q
                 + " ORDER BY PayDate";

@@ -15,10 +15,11 @@ namespace StudentTeacherManagment
         public override void DeleteDoc(long docId)
         {
             DBAccess db = commonFunction.getDB("DocRowPayments");
-            db.SetCondition("docRowId IN (SELECT docRowId FROM docRows WHERE docId=" + docId + ")");
+            db.SetCondition("docRowId IN (SELECT docRowId FROM docRows WHERE docId=@docId)");
+            db.AddParameter("docId", docId);
             db.Delete();
             db.SetTableName("docRows");
-            db.SetCondition("docId=" + docId);
+            db.SetCondition("docId=@docId");
             db.Delete();
             db.SetTableName("docs");
             db.Delete();
@@ -78,14 +79,16 @@ namespace StudentTeacherManagment
         public override void CreateStudentChequeReturnBackDoc(long ChequeId)
         {
             DBAccess db = commonFunction.getDB("StudentCheques");
-            db.SetCondition("ID=" + ChequeId);
+            db.SetCondition("ID=@chequeId");
+            db.AddParameter("chequeId", ChequeId);
             string oldDoc = db.GetCount() > 0 ? db.GetString("docId3") : "";
             db.Clear();
             if (!oldDoc.Equals("") && Convert.ToInt64(oldDoc) > 0)
                 DeleteDoc(Convert.ToInt64(oldDoc));
             long docId = Save(delegate(DBAccess d) { return builder.GetStudentChequeReturnBackDoc(d, ChequeId); });
             db = commonFunction.getDB("StudentCheques");
-            db.SetCondition("ID=" + ChequeId);
+            db.SetCondition("ID=@chequeId");
+            db.AddParameter("chequeId", ChequeId);
             if (docId > 0)
                 db.AddLong("docId3", docId);
             else
@@ -161,7 +164,8 @@ namespace StudentTeacherManagment
         private void SetDocId(string table, long id, long docId)
         {
             DBAccess db = commonFunction.getDB(table);
-            db.SetCondition("ID=" + id);
+            db.SetCondition("ID=@id");
+            db.AddParameter("id", id);
             db.AddLong("docId", docId);
             db.Update();
             db.Clear();
@@ -184,8 +188,11 @@ namespace StudentTeacherManagment
         private void ReplaceDayDoc(string docType, long day, DocBuilder build)
         {
             DBAccess db = commonFunction.getDB("docs");
-            db.SetCondition("(orgId=" + STVariables.CurrentOrgId + ")AND(fiscalYearId=" + STVariables.FiscalYearId
-                + ")AND(issueDate=" + day + ")AND(DocType='" + docType + "')");
+            db.SetCondition("(orgId=@orgId)AND(fiscalYearId=@fiscalYearId)AND(issueDate=@day)AND(DocType=@docType)");
+            db.AddParameter("orgId", STVariables.CurrentOrgId);
+            db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
+            db.AddParameter("day", day);
+            db.AddParameter("docType", docType);
             foreach (long docId in db.GetLongArray("docId"))
                 DeleteDoc(docId);
             db.Clear();
@@ -252,7 +259,9 @@ namespace StudentTeacherManagment
             }
             DBAccess db = commonFunction.getDB("docs");
             long docId = db.GetProperValue("docId");
-            db.SetCondition("(orgId=" + STVariables.CurrentOrgId + ")AND(fiscalYearId=" + STVariables.FiscalYearId + ")");
+            db.SetCondition("(orgId=@currentOrgId)AND(fiscalYearId=@currentFiscalYearId)");
+            db.AddParameter("currentOrgId", STVariables.CurrentOrgId);
+            db.AddParameter("currentFiscalYearId", STVariables.FiscalYearId);
             long docNo = db.GetProperValue("docNo");
             db.RemoveCondition();
             db.AddLong("docId", docId);

@@ -130,7 +130,9 @@ namespace StudentTeacherManagment
         public static void SaveStudentYear(common.DBAccess db, long studentId)
         {
             db.SetTableName("StudentFiscalYears");
-            db.SetCondition("(StudentId=" + studentId + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ")");
+            db.SetCondition("(StudentId=@student)AND(FiscalYearId=@fiscalYear)");
+            db.AddParameter("student", studentId);
+            db.AddParameter("fiscalYear", STVariables.FiscalYearId);
             if (db.GetCount() == 0)
             {
                 db.RemoveCondition();

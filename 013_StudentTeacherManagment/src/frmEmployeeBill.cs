@@ -67,7 +67,11 @@ namespace StudentTeacherManagment
             {
                 EmployeeMonthMaliClass mali = CF.GetEmployeeMonthMali(db, month, Employee.SelectedItem.ID);
                 db.SelectSql = "SELECT SUM(EmployeeSalaryEmployees.Amount) AS S FROM EmployeeSalaryPaymented INNER JOIN EmployeeSalaryEmployees ON EmployeeSalaryPaymented.ID = EmployeeSalaryEmployees.EmployeeSalaryPaymentedId";
-                db.SetCondition("(EmployeeSalaryEmployees.EmployeeId=" + Employee.SelectedItem.ID + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ")AND(MonthNo=" + month + ")");
+                db.SetCondition("(EmployeeSalaryEmployees.EmployeeId=@employeeId)AND(FiscalYearId=@fiscalYearId)AND(MonthNo=@monthNo)");
+                db.ResetFieldCount();
+                db.AddParameter("employeeId", Employee.SelectedItem.ID);
+                db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
+                db.AddParameter("monthNo", month);
                 string paymented = db.GetDataSet().Tables[0].Rows[0]["S"].ToString();
                 db.RemoveCondition();
                 long salaryPaymented = paymented.Equals("") ? 0 : Convert.ToInt64(paymented.Split('.')[0]);

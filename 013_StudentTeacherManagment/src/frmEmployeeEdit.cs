@@ -145,7 +145,10 @@ namespace StudentTeacherManagment
                 db.AddBoolean("IsActive", true);
             }
             else
-                db.SetCondition("ID=" + Employee.ID);
+            {
+                db.SetCondition("ID=@employeeId");
+                db.AddParameter("employeeId", Employee.ID);
+            }
             Employee.FirstName = commonFunction.RepairFarsiText(FirstName.Text.Trim());
             Employee.LastName = commonFunction.RepairFarsiText(LastName.Text.Trim());
             db.AddString("FirstName", Employee.FirstName);
@@ -173,7 +176,9 @@ namespace StudentTeacherManagment
                 db.Update();
                 db.ResetFieldCount();
                 db.SetTableName("Account");
-                db.SetCondition("(ID=" + Employee.DebtorAccountId + ")OR(ID=" + Employee.CreditorAccountId + ")");
+                db.SetCondition("(ID=@debtorAccountId)OR(ID=@creditorAccountId)");
+                db.AddParameter("debtorAccountId", Employee.DebtorAccountId);
+                db.AddParameter("creditorAccountId", Employee.CreditorAccountId);
                 db.AddString("title", Employee.FirstName + " " + Employee.LastName);
                 db.Update();
             }

@@ -103,7 +103,8 @@ namespace StudentTeacherManagment
         {
             dgvHokms.SetDataBinding(null, "Data");
             DBAccess db = commonFunction.getDB("EmployeeHokms");
-            db.SetCondition("EmployeeId=" + EmployeeId);
+            db.SetCondition("EmployeeId=@employeeId");
+            db.AddParameter("employeeId", EmployeeId);
             db.SetOrderBy("AfterDate, ID");
             DataTable dt = db.GetDataSet().Tables[0];
             db.Clear();
@@ -129,7 +130,8 @@ namespace StudentTeacherManagment
             {
                 DBAccess db = commonFunction.getDB("EmployeeHokms");
                 db.KeepConnection = true;
-                db.SetCondition("ID=" + HokmId);
+                db.SetCondition("ID=@hokmId");
+                db.AddParameter("hokmId", HokmId);
                 hokm = CF.GetHokm(db, db.GetDataSet().Tables[0].Rows[0]);
                 db.Clear();
             }
@@ -173,7 +175,10 @@ namespace StudentTeacherManagment
                 db.AddLong("EmployeeId", EmployeeId);
             }
             else
-                db.SetCondition("ID=" + HokmId);
+            {
+                db.SetCondition("ID=@hokmId");
+                db.AddParameter("hokmId", HokmId);
+            }
             db.AddInteger("HokmType", cmbHokmType.SelectedIndex + 1);
             db.AddLong("AfterDate", AfterDate.GetDateLong());
             db.AddLong("HoursPerWeek", HoursPerWeek.Value);
@@ -198,7 +203,9 @@ namespace StudentTeacherManagment
                 return;
             }
             DBAccess db = commonFunction.getDB("EmployeeHokmOtherPayments");
-            db.SetCondition("(EmployeeHokmId=" + HokmId + ")AND(OtherPaymentId=" + OtherPaymentId.SelectedItem.ID + ")");
+            db.SetCondition("(EmployeeHokmId=@hokm)AND(OtherPaymentId=@item)");
+            db.AddParameter("hokm", HokmId);
+            db.AddParameter("item", OtherPaymentId.SelectedItem.ID);
             db.Delete();
             db.RemoveCondition();
             db.AddLong("EmployeeHokmId", HokmId);
@@ -215,7 +222,9 @@ namespace StudentTeacherManagment
             if (e.Column.Key != "btnDelete")
                 return;
             DBAccess db = commonFunction.getDB("EmployeeHokmOtherPayments");
-            db.SetCondition("(EmployeeHokmId=" + HokmId + ")AND(OtherPaymentId=" + dgvItems.CurrentRow.Cells["ID"].Value + ")");
+            db.SetCondition("(EmployeeHokmId=@hokm)AND(OtherPaymentId=@item)");
+            db.AddParameter("hokm", HokmId);
+            db.AddParameter("item", Convert.ToInt64(dgvItems.CurrentRow.Cells["ID"].Value));
             db.Delete();
             db.Clear();
             LoadItems();
@@ -231,10 +240,11 @@ namespace StudentTeacherManagment
                 if (FarsiMSGBox.Show("آيا از حذف حکم مطمئن هستيد؟", "", FarsiMSGBoxButtons.YES_NO, FarsiMSGBoxDefaultButtons.NO) != DialogResult.Yes)
                     return;
                 DBAccess db = commonFunction.getDB("EmployeeHokmOtherPayments");
-                db.SetCondition("EmployeeHokmId=" + id);
+                db.SetCondition("EmployeeHokmId=@hokmId");
+                db.AddParameter("hokmId", id);
                 db.Delete();
                 db.SetTableName("EmployeeHokms");
-                db.SetCondition("ID=" + id);
+                db.SetCondition("ID=@hokmId");
                 db.Delete();
                 db.Clear();
                 LoadHokms();

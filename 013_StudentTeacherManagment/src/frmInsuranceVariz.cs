@@ -103,7 +103,9 @@ namespace StudentTeacherManagment
             dgv2.SetDataBinding(null, "Data");
             DBAccess db = commonFunction.getDB("InsuranceVariz");
             db.KeepConnection = true;
-            db.SetCondition("(FiscalYearId=" + STVariables.FiscalYearId + ")AND(MonthNo=" + MonthNo + ")");
+            db.SetCondition("(FiscalYearId=@fiscalYearId)AND(MonthNo=@monthNo)");
+            db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
+            db.AddParameter("monthNo", MonthNo);
             db.SetOrderBy("PayDate, ID");
             DataTable dt = db.GetDataSet().Tables[0];
             long varized = 0;
@@ -170,7 +172,8 @@ namespace StudentTeacherManagment
             if (FarsiMSGBox.Show("آيا از حذف واريز و سند آن مطمئن هستيد؟", "", FarsiMSGBoxButtons.YES_NO, FarsiMSGBoxDefaultButtons.NO) != DialogResult.Yes)
                 return;
             DBAccess db = commonFunction.getDB("InsuranceVariz");
-            db.SetCondition("ID=" + dgv2.CurrentRow.Cells["ID"].Value);
+            db.SetCondition("ID=@id");
+            db.AddParameter("id", Convert.ToInt64(dgv2.CurrentRow.Cells["ID"].Value));
             long docId = db.GetString("docId").Equals("") ? -1 : db.GetLong("docId");
             db.Delete();
             db.Clear();

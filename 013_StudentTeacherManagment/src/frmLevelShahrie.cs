@@ -22,10 +22,12 @@ namespace StudentTeacherManagment
             string SQL = "INSERT INTO LevelShahrie (LevelId, Degree, FiscalYearId, Amount) " +
 "SELECT Distinct LevelId, Degree, " + STVariables.FiscalYearId + " AS FiscalYearId, " +
 "0 AS Amount FROM StudentFiscalYears WHERE ( (str(LevelId) +'-' +str(Degree))  NOT IN" +
-"(select (str(LevelId) +'-' +str(Degree)) as xxx from LevelShahrie WHERE FiscalYearId=" + STVariables.FiscalYearId + ")) AND(LevelId>0)AND(Degree>0)" +
-"AND(FiscalYearId=" + STVariables.FiscalYearId + ")";
+"(select (str(LevelId) +'-' +str(Degree)) as xxx from LevelShahrie WHERE FiscalYearId=@levelFiscalYearId)) AND(LevelId>0)AND(Degree>0)" +
+"AND(FiscalYearId=@fiscalYearId)";
             dgv2.SetDataBinding(null, "Data");  // Temporary disconnet for update.
             common.DBAccess db1 = common.commonFunction.getDB("Level");
+            db1.AddParameter("levelFiscalYearId", STVariables.FiscalYearId);
+            db1.AddParameter("fiscalYearId", STVariables.FiscalYearId);
             db1.ExecuteSQL(SQL);
             db1.SelectSql = "SELECT LevelShahrie.*, [Level].[Name] AS LevelTitle " +
 " FROM [Level] INNER JOIN LevelShahrie ON [Level].ID = LevelShahrie.LevelId " +
@@ -150,9 +152,12 @@ namespace StudentTeacherManagment
                 selectedDegree = frmSel.Degree.Value;
 
                 common.DBAccess db = common.commonFunction.getDB("LevelShahrie");
-                string cond = "(LevelId=" + frmSel.Levels.SelectedItem.ID + ")" +
-                "  AND(Degree=" + frmSel.Degree.Value + ") " +
-                "AND(FiscalYearId=" + STVariables.FiscalYearId + ")";
+                string cond = "(LevelId=@levelId)" +
+                "  AND(Degree=@degree) " +
+                "AND(FiscalYearId=@fiscalYearId)";
+                db.AddParameter("levelId", frmSel.Levels.SelectedItem.ID);
+                db.AddParameter("degree", frmSel.Degree.Value);
+                db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
 
                 db.SetCondition(cond);
                 // A row is inserted only when the pair is not already in this fiscal year, so no
@@ -161,9 +166,7 @@ namespace StudentTeacherManagment
                 {
                     db.RemoveCondition();
                     string sql = "INSERT INTO LevelShahrie (LevelId, Degree, FiscalYearId, Amount) " +
-                    " VALUES(" + frmSel.Levels.SelectedItem.ID + ", " +
-                    frmSel.Degree.Value + ", " +
-                    STVariables.FiscalYearId + ", 0)";
+                    " VALUES(@levelId, @degree, @fiscalYearId, 0)";
                     db.ExecuteSQL(sql);
                     LoadData();
                 }

@@ -36,8 +36,11 @@ namespace StudentTeacherManagment
         {
             DBAccess db = commonFunction.getDB();
             db.SelectSql = "SELECT StudentCourses.CourseTypeId, StudentCourses.Term1UnitsCount, StudentCourses.Term2UnitsCount, StudentCourses.Term3UnitsCount, "
-                + " (SELECT Price FROM CourceTypePrices WHERE (CourceTypePrices.CourseTypeId=StudentCourses.CourseTypeId)AND(CourceTypePrices.FiscalYearId=" + STVariables.FiscalYearId + ")) AS Price "
-                + " FROM StudentCourses WHERE (StudentId=" + Student.ID + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ") ORDER BY CourseTypeId";
+                + " (SELECT Price FROM CourceTypePrices WHERE (CourceTypePrices.CourseTypeId=StudentCourses.CourseTypeId)AND(CourceTypePrices.FiscalYearId=@priceFiscalYearId)) AS Price "
+                + " FROM StudentCourses WHERE (StudentId=@studentId)AND(FiscalYearId=@fiscalYearId) ORDER BY CourseTypeId";
+            db.AddParameter("priceFiscalYearId", STVariables.FiscalYearId);
+            db.AddParameter("studentId", Student.ID);
+            db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
             DataTable dt = db.GetDataSet().Tables[0];
             db.Clear();
             dgvUnits.DataSource = dt;
@@ -61,12 +64,15 @@ namespace StudentTeacherManagment
             foreach (DataRow r in ((DataTable)dgvUnits.DataSource).Rows)
             {
                 db.ResetFieldCount();
-                db.SetCondition("(StudentId=" + Student.ID + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ")AND(CourseTypeId=" + r["CourseTypeId"] + ")");
+                db.SetCondition("(StudentId=@studentId)AND(FiscalYearId=@fiscalYearId)AND(CourseTypeId=@courseTypeId)");
                 for (int t = 1; t <= 3; t++)
                 {
                     string col = "Term" + t + "UnitsCount";
                     db.AddInteger(col, r[col] == DBNull.Value ? 0 : Math.Max(0, Convert.ToInt32(r[col])));
                 }
+                db.AddParameter("studentId", Student.ID);
+                db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
+                db.AddParameter("courseTypeId", Convert.ToInt64(r["CourseTypeId"]));
                 db.Update();
             }
             db.Clear();

@@ -35,8 +35,11 @@ namespace StudentTeacherManagment
             DBAccess db = commonFunction.getDB();
             db.SelectSql = "SELECT Rebates.ID, Rebates.Title, RebateFiscalYear.RebatePercent, RebateFiscalYear.RebateAmount, "
                 + " StudentRebates.RebatePercent AS StuPercent, StudentRebates.RebateAmount AS StuAmount, StudentRebates.RebateId AS StuRebate "
-                + " FROM (Rebates LEFT JOIN RebateFiscalYear ON (RebateFiscalYear.RebateId=Rebates.ID)AND(RebateFiscalYear.FiscalYearId=" + STVariables.FiscalYearId + "))"
-                + " LEFT JOIN StudentRebates ON (StudentRebates.RebateId=Rebates.ID)AND(StudentRebates.StudentId=" + StudentId + ")AND(StudentRebates.FiscalYearId=" + STVariables.FiscalYearId + ")";
+                + " FROM (Rebates LEFT JOIN RebateFiscalYear ON (RebateFiscalYear.RebateId=Rebates.ID)AND(RebateFiscalYear.FiscalYearId=@rebateFiscalYearId))"
+                + " LEFT JOIN StudentRebates ON (StudentRebates.RebateId=Rebates.ID)AND(StudentRebates.StudentId=@studentId)AND(StudentRebates.FiscalYearId=@fiscalYearId)";
+            db.AddParameter("rebateFiscalYearId", STVariables.FiscalYearId);
+            db.AddParameter("studentId", StudentId);
+            db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
             DataTable dt = db.GetDataSet().Tables[0];
             db.Clear();
             DataTable rebates = new DataTable();
@@ -62,7 +65,9 @@ namespace StudentTeacherManagment
             DBAccess db = commonFunction.getDB();
             long educationDebt = CF.GetStudentEducationDebtor(db, StudentId);
             db.SetTableName("StudentRebates");
-            db.SetCondition("(StudentId=" + StudentId + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ")");
+            db.SetCondition("(StudentId=@student)AND(FiscalYearId=@fiscalYear)");
+            db.AddParameter("student", StudentId);
+            db.AddParameter("fiscalYear", STVariables.FiscalYearId);
             db.Delete();
             db.RemoveCondition();
             foreach (DataRow r in ((DataTable)dgvRebates.DataSource).Rows)

@@ -60,8 +60,9 @@ namespace StudentTeacherManagment
             // همه شهريه هاي ديگر سال جاري؛ آنچه دانش آموز دارد تيک خورده با مبلغ خودش
             db.RemoveCondition();
             db.SelectSql = "SELECT OtherShahrie.ID, OtherShahrie.Title, "
-                + " (SELECT Amount FROM OtherShahrieFiscalYear WHERE (OtherShahrieId=OtherShahrie.ID)AND(FiscalYearId=" + STVariables.FiscalYearId + ")) AS DefaultAmount "
+                + " (SELECT Amount FROM OtherShahrieFiscalYear WHERE (OtherShahrieId=OtherShahrie.ID)AND(FiscalYearId=@fiscalYearId)) AS DefaultAmount "
                 + " FROM OtherShahrie";
+            db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
             DataTable dt = db.GetDataSet().Tables[0];
             db.Clear();
             DataTable others = new DataTable();
@@ -88,7 +89,7 @@ namespace StudentTeacherManagment
         {
             dgvOthers.EndEdit();
             DBAccess db = commonFunction.getDB("StudentFiscalYears");
-            string condition = "(StudentId=" + StudentId + ")AND(FiscalYearId=" + STVariables.FiscalYearId + ")";
+            string condition = "(StudentId=@student)AND(FiscalYearId=@fiscalYear)";
             db.AddLong("ShahrieForLevel", ShahrieForLevel.Value);
             db.AddLong("ShahrieForFieldUnits", ShahrieForFieldUnits.Value);
             db.AddLong("ShahrieForTerm1", ShahrieForTerm1.Value);
@@ -99,6 +100,8 @@ namespace StudentTeacherManagment
             db.ResetFieldCount();
             db.SetTableName("StudentOtherShahrie");
             db.SetCondition(condition);
+            db.AddParameter("student", StudentId);
+            db.AddParameter("fiscalYear", STVariables.FiscalYearId);
             db.Delete();
             db.RemoveCondition();
             foreach (DataRow r in ((DataTable)dgvOthers.DataSource).Rows)

@@ -15,7 +15,7 @@ namespace AccountingEngin
         /// </summary>
         public ChequeClass getCheque(long chequeId)
         {
-            ChequeClass[] list = getCheques("chequeId=" + chequeId);
+            ChequeClass[] list = getCheques("chequeId=@id", chequeId);
             return list == null ? null : list[0];
         }
 
@@ -24,7 +24,7 @@ namespace AccountingEngin
         /// </summary>
         public ChequeClass[] getSessionCheques(long sessionId)
         {
-            return getCheques("sessionId=" + sessionId);
+            return getCheques("sessionId=@id", sessionId);
         }
 
         /// <summary>
@@ -35,18 +35,23 @@ namespace AccountingEngin
             if (chequeIds == null || chequeIds.Length == 0) return "";
             DBAccess db = commonFunction.getDB("docs");
             db.SetSelectFields("DISTINCT docNo");
-            db.SetCondition("(orgId=" + orgId + ")AND(fiscalYearId=" + fiscalYearId +
-                ")AND(docId IN (SELECT docId FROM cheques WHERE chequeId IN (" + string.Join(",", chequeIds) + ")))");
+            List<string> ids = new List<string>();
+            db.AddParameter("orgId", orgId);
+            db.AddParameter("fiscalYearId", fiscalYearId);
+            foreach (long id in chequeIds) { ids.Add("@id" + ids.Count); db.AddParameter("id" + (ids.Count - 1), id); }
+            db.SetCondition("(orgId=@orgId)AND(fiscalYearId=@fiscalYearId" +
+                ")AND(docId IN (SELECT docId FROM cheques WHERE chequeId IN (" + string.Join(",", ids) + ")))");
             db.SetOrderBy("docNo");
             long[] docNos = db.GetLongArray("docNo");
             db.Clear();
             return docNos == null ? "" : string.Join("، ", docNos);
         }
 
-        private ChequeClass[] getCheques(string condition)
+        private ChequeClass[] getCheques(string condition, long id)
         {
             DBAccess db = commonFunction.getDB("cheques");
             db.SetCondition(condition);
+            db.AddParameter("id", id);
             db.SetOrderBy("serialNo");
             DataSet ds = db.GetDataSet();
             db.Clear();

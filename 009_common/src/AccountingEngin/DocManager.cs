@@ -16,7 +16,9 @@ namespace AccountingEngin
         public int DocCount(long orgId, int fiscalYearId)
         {
             DBAccess db = commonFunction.getDB("docs");
-            db.SetCondition("(orgId=" + orgId + ")AND(fiscalYearId=" + fiscalYearId + ")");
+            db.SetCondition("(orgId=@orgId)AND(fiscalYearId=@fiscalYearId)");
+            db.AddParameter("orgId", orgId);
+            db.AddParameter("fiscalYearId", fiscalYearId);
             int count = db.GetCount();
             db.Clear();
             return count;
@@ -38,7 +40,8 @@ namespace AccountingEngin
         public docClass getDoc(long docId)
         {
             DBAccess db = commonFunction.getDB("docs");
-            db.SetCondition("docId=" + docId);
+            db.SetCondition("docId=@docId");
+            db.AddParameter("docId", docId);
             DataSet ds = db.GetDataSet();
             if (commonFunction.isDataSetEmpty(ds))
             {
@@ -61,7 +64,7 @@ namespace AccountingEngin
             ds = db.GetDataSet();
             db.SetTableName("DocRowSources");
             db.RemoveOrderBy();
-            db.SetCondition("docRowId IN (SELECT docRowId FROM docRows WHERE docId=" + docId + ")");
+            db.SetCondition("docRowId IN (SELECT docRowId FROM docRows WHERE docId=@docId)");
             DataSet sources = db.GetDataSet();
             db.Clear();
 
@@ -109,7 +112,8 @@ namespace AccountingEngin
                 doc.creditorSum += row.creditor;
             }
             DBAccess db = commonFunction.getDB("docs");
-            db.SetCondition("docId=" + doc.docId);
+            db.SetCondition("docId=@docId");
+            db.AddParameter("docId", doc.docId);
             db.AddInteger("docNo", doc.docNo);
             db.AddLong("issueDate", doc.issueDate);
             db.AddString("title", doc.title);
@@ -118,14 +122,17 @@ namespace AccountingEngin
             db.Update();
 
             db.SetTableName("DocRowSources");
-            db.SetCondition("docRowId IN (SELECT docRowId FROM docRows WHERE docId=" + doc.docId + ")");
+            db.SetCondition("docRowId IN (SELECT docRowId FROM docRows WHERE docId=@docId)");
             db.Delete();
-            string kept = "";
+            List<string> kept = new List<string>();
             foreach (docRowClass row in doc.docRows)
                 if (row.docRowId > 0)
-                    kept = kept + "," + row.docRowId;
+                {
+                    kept.Add("@kept" + kept.Count);
+                    db.AddParameter("kept" + (kept.Count - 1), row.docRowId);
+                }
             db.SetTableName("docRows");
-            db.SetCondition("(docId=" + doc.docId + ")" + (kept.Equals("") ? "" : "AND(docRowId NOT IN (" + kept.Substring(1) + "))"));
+            db.SetCondition("(docId=@docId)" + (kept.Count == 0 ? "" : "AND(docRowId NOT IN (" + string.Join(",", kept) + "))"));
             db.Delete();
 
             int order = 0;
@@ -141,7 +148,8 @@ namespace AccountingEngin
                 db.AddBoolean("IsCheque", row.isCheque);
                 if (row.docRowId > 0)
                 {
-                    db.SetCondition("docRowId=" + row.docRowId);
+                    db.SetCondition("docRowId=@id");
+                    db.AddParameter("id", row.docRowId);
                     db.Update();
                 }
                 else
@@ -193,7 +201,9 @@ namespace AccountingEngin
                 db.RemoveCondition();
                 db.RemoveOrderBy();
                 db.SelectSql = "SELECT SUM(amount) AS result FROM Cheques";
-                db.SetCondition("docId=" + doc.docId);
+                db.SetCondition("docId=@docId");
+                db.ResetFieldCount();
+                db.AddParameter("docId", doc.docId);
                 DataSet ds = db.GetDataSet();
                 db.RemoveCondition();
                 if (commonFunction.isDataSetEmpty(ds) || ToDecimal(ds.Tables[0].Rows[0]["result"]) != chequeRows)
@@ -209,14 +219,18 @@ namespace AccountingEngin
         public decimal getRemainOfAccountSource(long orgId, int fiscalYearId, long accountId, docClass doc)
         {
             long docId = doc == null ? -1 : doc.docId;
-            string docs = "SELECT docId FROM docs WHERE (orgId=" + orgId + ")AND(fiscalYearId=" + fiscalYearId + ")";
+            string docs = "SELECT docId FROM docs WHERE (orgId=@orgId)AND(fiscalYearId=@fiscalYearId)";
             DBAccess db = commonFunction.getDB("docRows");
             db.SelectSql = "SELECT SUM(creditor) - SUM(debtor) AS result FROM docRows";
-            db.SetCondition("(accountId=" + accountId + ")AND(docId IN (" + docs + "))");
+            db.SetCondition("(accountId=@accountId)AND(docId IN (" + docs + "))");
+            db.AddParameter("accountId", accountId);
+            db.AddParameter("orgId", orgId);
+            db.AddParameter("fiscalYearId", fiscalYearId);
             DataSet credit = db.GetDataSet();
             db.SelectSql = "SELECT SUM(amount) AS result FROM DocRowSources";
-            db.SetCondition("(AccountId=" + accountId + ")AND(docRowId IN (SELECT docRowId FROM docRows WHERE (docId<>" + docId +
-                ")AND(docId IN (" + docs + "))))");
+            db.SetCondition("(AccountId=@accountId)AND(docRowId IN (SELECT docRowId FROM docRows WHERE (docId IN (" + docs +
+                "))AND(docId<>@docId)))");
+            db.AddParameter("docId", docId);
             DataSet used = db.GetDataSet();
             db.Clear();
             return ToDecimal(credit.Tables[0].Rows[0]["result"]) - ToDecimal(used.Tables[0].Rows[0]["result"]);
@@ -230,12 +244,14 @@ namespace AccountingEngin
         {
             long orgId = SchoolAccounting.Properties.Settings.Default.currentOrgId;
             int fiscalYearId = SchoolAccounting.Properties.Settings.Default.currentFiscalYearId;
-            string docs = "SELECT docId FROM docs WHERE (orgId=" + orgId + ")AND(fiscalYearId=" + fiscalYearId + ")";
+            string docs = "SELECT docId FROM docs WHERE (orgId=@orgId)AND(fiscalYearId=@fiscalYearId)";
             progressBar.Maximum = 3;
             progressBar.Value = 0;
 
             DBAccess db = commonFunction.getDB("docRowsTemp");
             db.KeepConnection = true;
+            db.AddParameter("orgId", orgId);
+            db.AddParameter("fiscalYearId", fiscalYearId);
             db.SetCondition("docId IN (" + docs + ")");
             db.Delete();
             db.RemoveCondition();
@@ -244,7 +260,7 @@ namespace AccountingEngin
             progressBar.Value = 1;
 
             db.SetTableName("balances");
-            db.SetCondition("(orgId=" + orgId + ")AND(fiscalYearId=" + fiscalYearId + ")");
+            db.SetCondition("(orgId=@orgId)AND(fiscalYearId=@fiscalYearId)");
             db.Delete();
             db.SelectSql = "SELECT accountId, SUM(debtor) AS debtorSum, SUM(creditor) AS creditorSum FROM docRows";
             db.SetCondition("docId IN (" + docs + ") GROUP BY accountId");

@@ -94,7 +94,8 @@ namespace AccountingEngin
                 return;
             }
             DBAccess db = commonFunction.getDB("Signer");
-            db.SetCondition("ID=" + signerId);
+            db.SetCondition("ID=@signerId");
+            db.AddParameter("signerId", signerId);
             faStartDate.SetDate(db.GetLong("StartDate"));
             for (int i = 0; i < 5; i++)
             {
@@ -144,7 +145,8 @@ namespace AccountingEngin
             }
             else
             {
-                db.SetCondition("ID=" + signerId);
+                db.SetCondition("ID=@signerId");
+                db.AddParameter("signerId", signerId);
                 db.Update();
             }
             db.Clear();

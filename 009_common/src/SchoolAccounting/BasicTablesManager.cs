@@ -22,7 +22,9 @@ namespace SchoolAccounting
         {
             count = 0;
             DBAccess db = commonFunction.getDB("Signer");
-            db.SetCondition("orgId=" + orgId + " AND StartDate<=" + date);
+            db.SetCondition("orgId=@orgId AND StartDate<=@date");
+            db.AddParameter("orgId", orgId);
+            db.AddParameter("date", date);
             db.SetOrderBy("StartDate DESC, ID DESC");
             DataSet ds = db.GetDataSet();
             db.Clear();
@@ -267,7 +269,9 @@ namespace SchoolAccounting
         private void DeleteFileRows(DBAccess db, DataTable table)
         {
             db.SetTableName("BackupTables");
-            db.SetCondition("tableName='" + table.TableName + "'");
+            db.SetCondition("tableName=@tableName");
+            db.ResetFieldCount();
+            db.AddParameter("tableName", table.TableName);
             DataSet keys = db.GetDataSet();
             db.SetTableName(table.TableName);
             if (commonFunction.isDataSetEmpty(keys))
@@ -281,8 +285,12 @@ namespace SchoolAccounting
             foreach (DataRow dr in table.Rows)
             {
                 string condition = "";
+                db.ResetFieldCount();
                 foreach (string pk in pks)
-                    condition += (condition.Equals("") ? "" : " AND ") + "([" + pk + "]=" + Convert.ToInt64(dr[pk].ToString()) + ")";
+                {
+                    condition += (condition.Equals("") ? "" : " AND ") + "([" + pk + "]=@pk" + pks.IndexOf(pk) + ")";
+                    db.AddParameter("pk" + pks.IndexOf(pk), Convert.ToInt64(dr[pk].ToString()));
+                }
                 db.SetCondition(condition);
                 db.Delete();
             }

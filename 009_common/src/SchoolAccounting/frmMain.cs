@@ -165,7 +165,8 @@ namespace SchoolAccounting
             try
             {
                 DBAccess db = commonFunction.getDB("Org");
-                db.SetCondition("ID=" + orgId);
+                db.SetCondition("ID=@orgId");
+                db.AddParameter("orgId", orgId);
                 bool exist = db.GetCount() > 0;
                 if (exist)
                 {
@@ -248,7 +249,8 @@ namespace SchoolAccounting
             bool mojtama = FarsiMSGBox.Show("آيا آموزشگاه جاري يک مجتمع آموزشي است؟", "نوع آموزشگاه",
                 FarsiMSGBoxButtons.YES_NO, FarsiMSGBoxDefaultButtons.NO) == DialogResult.Yes;
             DBAccess db = commonFunction.getDB("Org");
-            db.SetCondition("ID=" + Properties.Settings.Default.currentOrgId);
+            db.SetCondition("ID=@orgId");
+            db.AddParameter("orgId", Properties.Settings.Default.currentOrgId);
             db.AddBoolean("IsMojtama", mojtama);
             db.Update();
             db.Clear();
@@ -303,7 +305,8 @@ namespace SchoolAccounting
         {
             string table = ((ToolStripMenuItem)sender).Name.Substring("OtherProperty_".Length);
             DBAccess db = commonFunction.getDB(table);
-            db.SetCondition("SchoolId=" + Properties.Settings.Default.currentOrgId);
+            db.SetCondition("SchoolId=@orgId");
+            db.AddParameter("orgId", Properties.Settings.Default.currentOrgId);
             db.SetOrderBy("ID");
             long[] ids = db.GetLongArray("ID") ?? new long[0];
             db.Clear();

@@ -2524,8 +2524,8 @@ namespace StudentTeacherManagment
                 EmployeeMonthMaliClass mali = GetEmployeeMonthMali(db, month, EmployeeId);
                 long salaryPaymented = SumOf(db, "SELECT SUM(EmployeeSalaryEmployees.Amount) AS Amount FROM EmployeeSalaryPaymented INNER JOIN EmployeeSalaryEmployees"
                     + " ON EmployeeSalaryPaymented.ID=EmployeeSalaryEmployees.EmployeeSalaryPaymentedId"
-                    + " WHERE (EmployeeSalaryEmployees.EmployeeId=" + EmployeeId + ")AND(EmployeeSalaryPaymented.FiscalYearId=" + STVariables.FiscalYearId
-                    + ")AND(EmployeeSalaryPaymented.MonthNo=" + month + ")");
+                    + " WHERE (EmployeeSalaryEmployees.EmployeeId=@p0)AND(EmployeeSalaryPaymented.FiscalYearId=@p1"
+                    + ")AND(EmployeeSalaryPaymented.MonthNo=@p2)", EmployeeId, STVariables.FiscalYearId, month);
                 // title, debtor, creditor
                 object[][] items = new object[][] {
                     new object[] { "حقوق و مزاياي ماه ", 0L, mali.Amount },

@@ -54,10 +54,16 @@ namespace accounting.report
             return frm.winState == vars.NEXT_STATE ? frm : null;
         }
 
-        static DataTable Select(string sql)
+        /// <summary>
+        /// values: مقادير @p0، @p1، ... پس از @orgId و @fiscalYearId در متن sql
+        /// </summary>
+        static DataTable Select(string sql, params object[] values)
         {
             DBAccess db = commonFunction.getDB("docs");
             db.SelectSql = sql;
+            db.AddParameter("orgId", OrgId);
+            db.AddParameter("fiscalYearId", FiscalYearId);
+            for (int i = 0; i < values.Length; i++) db.AddParameter("p" + i, values[i]);
             DataTable dt = db.GetDataSet().Tables[0];
             db.Clear();
             return dt;
@@ -68,8 +74,8 @@ namespace accounting.report
         /// </summary>
         static string DocsOfYear(string rows, string more)
         {
-            return " FROM " + rows + " INNER JOIN docs ON docs.docId=docRows.docId WHERE (docs.orgId=" + OrgId +
-                ")AND(docs.fiscalYearId=" + FiscalYearId + ")" + more;
+            return " FROM " + rows + " INNER JOIN docs ON docs.docId=docRows.docId WHERE (docs.orgId=@orgId" +
+                ")AND(docs.fiscalYearId=@fiscalYearId)" + more;
         }
 
         static decimal Amount(object value)
@@ -98,7 +104,7 @@ namespace accounting.report
             if (banks == null) return dgv;
             Dictionary<long, decimal> remains = new Dictionary<long, decimal>();
             foreach (DataRow r in Select("SELECT docRows.accountId, SUM(docRows.debtor) AS debtor, SUM(docRows.creditor) AS creditor" +
-                DocsOfYear("docRows", "AND(docs.issueDate<=" + endDate + ") GROUP BY docRows.accountId")).Rows)
+                DocsOfYear("docRows", "AND(docs.issueDate<=@p0) GROUP BY docRows.accountId"), endDate).Rows)
                 remains[Convert.ToInt64(r["accountId"])] = Amount(r["debtor"]) - Amount(r["creditor"]);
             foreach (AccountClass a in banks)
             {
@@ -125,7 +131,8 @@ namespace accounting.report
         {
             frmReportArguments frm = new frmReportArguments("مجوز صدور چک", "چک", false, false);
             DBAccess db = commonFunction.getDB("cheques");
-            db.SetCondition("orgId=" + OrgId);
+            db.SetCondition("orgId=@orgId");
+            db.AddParameter("orgId", OrgId);
             db.SetOrderBy("serialNo");
             foreach (DataRow r in db.GetDataSet().Tables[0].Rows)
                 frm.cmbItem.Add("سريال " + r["serialNo"] + " - " + commonFunction.changeToCurencyText(r["amount"].ToString()) + " ريال",
@@ -185,11 +192,20 @@ namespace accounting.report
             for (int i = 0; i < ids.Count; i++)
                 foreach (AccountClass a in Accounts.accounts)
                     if (a.parentId == ids[i] && !ids.Contains(a.accountId)) ids.Add(a.accountId);
-            string docsOfYear = "(SELECT docId FROM docs WHERE (orgId=" + OrgId + ")AND(fiscalYearId=" + FiscalYearId + "))";
+            string docsOfYear = "(SELECT docId FROM docs WHERE (orgId=@orgId)AND(fiscalYearId=@fiscalYearId))";
             DBAccess db = commonFunction.getDB("docRowsTemp");
-            db.ExecuteSQL("DELETE FROM docRowsTemp WHERE (accountId=" + accountId + ")AND(docId IN " + docsOfYear + ")");
-            db.ExecuteSQL("INSERT INTO docRowsTemp (docId, accountId, debtor, creditor, rowOrder) SELECT docId, " + accountId +
-                ", debtor, creditor, rowOrder FROM docRows WHERE (accountId IN (" + string.Join(",", ids) + "))AND(docId IN " + docsOfYear + ")");
+            db.AddParameter("accountId", accountId);
+            db.AddParameter("orgId", OrgId);
+            db.AddParameter("fiscalYearId", FiscalYearId);
+            db.ExecuteSQL("DELETE FROM docRowsTemp WHERE (accountId=@accountId)AND(docId IN " + docsOfYear + ")");
+            db.ResetFieldCount();
+            db.AddParameter("accountId", accountId);
+            List<string> names = new List<string>();
+            foreach (long id in ids) { names.Add("@id" + names.Count); db.AddParameter("id" + (names.Count - 1), id); }
+            db.AddParameter("orgId", OrgId);
+            db.AddParameter("fiscalYearId", FiscalYearId);
+            db.ExecuteSQL("INSERT INTO docRowsTemp (docId, accountId, debtor, creditor, rowOrder) SELECT docId, @accountId" +
+                ", debtor, creditor, rowOrder FROM docRows WHERE (accountId IN (" + string.Join(",", names) + "))AND(docId IN " + docsOfYear + ")");
             db.Clear();
         }
 
@@ -226,7 +242,9 @@ namespace accounting.report
         {
             frmReportArguments frm = new frmReportArguments("صورتجلسه شوراي مالي", "جلسه", false, false);
             DBAccess db = commonFunction.getDB("sessions");
-            db.SetCondition("(orgId=" + OrgId + ")AND(fiscalYearId=" + FiscalYearId + ")");
+            db.SetCondition("(orgId=@orgId)AND(fiscalYearId=@fiscalYearId)");
+            db.AddParameter("orgId", OrgId);
+            db.AddParameter("fiscalYearId", FiscalYearId);
             db.SetOrderBy("sessionNo");
             foreach (DataRow r in db.GetDataSet().Tables[0].Rows)
                 frm.cmbItem.Add("جلسه شماره " + r["sessionNo"] + " - " + DateTimeManager.ChangeDate(Convert.ToInt64(r["sessionDate"])),
@@ -252,11 +270,12 @@ namespace accounting.report
             AccountClass[] tankhah = Accounts.getTankhahAccounts(OrgId);
             DataGridView dgv = Grid("amount", "title", "docDate", "docNo", "rowIndex2");
             if (tankhah == null) return dgv;
+            List<object> values = new List<object> { startDate, endDate };
             List<string> ids = new List<string>();
-            foreach (AccountClass a in tankhah) ids.Add(a.accountId.ToString());
+            foreach (AccountClass a in tankhah) { ids.Add("@p" + values.Count); values.Add(a.accountId); }
             foreach (DataRow r in Select("SELECT docs.docNo, docs.issueDate, docs.title, docRows.creditor" +
-                DocsOfYear("docRows", "AND(docs.issueDate>=" + startDate + ")AND(docs.issueDate<=" + endDate + ")AND(docRows.creditor>0)AND(docRows.accountId IN (" +
-                string.Join(",", ids) + ")) ORDER BY docs.issueDate, docs.docNo, docRows.rowOrder")).Rows)
+                DocsOfYear("docRows", "AND(docs.issueDate>=@p0)AND(docs.issueDate<=@p1)AND(docRows.creditor>0)AND(docRows.accountId IN (" +
+                string.Join(",", ids) + ")) ORDER BY docs.issueDate, docs.docNo, docRows.rowOrder"), values.ToArray()).Rows)
                 dgv.Rows.Add(r["creditor"].ToString(), r["title"].ToString(), DateTimeManager.ChangeDate(Convert.ToInt64(r["issueDate"])),
                     r["docNo"].ToString(), (dgv.Rows.Count + 1).ToString());
             return dgv;
