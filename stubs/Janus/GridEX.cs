@@ -148,7 +148,9 @@ namespace Janus.Windows.GridEX
                 DataGridViewColumn v;
                 switch (c.kind)
                 {
-                    case ColumnKind.Check: v = new DataGridViewCheckBoxColumn(); break;
+                    // read-only for the DataGridView: a click toggles the row's value here (OnCellClick)
+                    // and the box is drawn from it, not from an edit value of the DataGridView's own
+                    case ColumnKind.Check: v = new DataGridViewCheckBoxColumn(); v.ReadOnly = true; break;
                     case ColumnKind.Link: v = new DataGridViewLinkColumn(); break;
                     default: v = new DataGridViewTextBoxColumn(); break;    // text; button (drawn in OnCellPainting)
                 }
