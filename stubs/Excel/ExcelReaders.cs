@@ -94,7 +94,8 @@ namespace ExcelDataReader
 {
     /// <summary>
     /// Reads the whole workbook in the constructor (the caller closes the stream right after),
-    /// every row as data: the caller itself drops blank leading rows and columns.
+    /// every row as data, and gives each sheet that has rows one blank row after its last, as
+    /// the caller expects the table: it drops blank leading rows and columns and that last row.
     /// </summary>
     public class ExcelDataReader
     {
@@ -102,6 +103,9 @@ namespace ExcelDataReader
         {
             using (global::ExcelDataReader.IExcelDataReader reader = global::ExcelDataReader.ExcelReaderFactory.CreateReader(stream))
                 WorkbookData = global::Excel.WorkbookReader.Read(reader, false);
+            foreach (DataTable table in WorkbookData.Tables)
+                if (table.Rows.Count > 0)
+                    table.Rows.Add(table.NewRow());
         }
 
         public DataSet WorkbookData { get; private set; }
