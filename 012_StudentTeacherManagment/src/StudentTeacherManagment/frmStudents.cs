@@ -940,11 +940,12 @@ namespace StudentTeacherManagment
             if (f.ShowDialog() == DialogResult.OK)
             {
                 DataSet ds = null;
+                frmProgress fP = null;
                 try
                 {
                     DosToWin dtw = new DosToWin();
                     int cnt = dtw.getRecordsCount(f.FileName);
-                    frmProgress fP = frmProgress.ShowProgress("بررسي فايل ليست دانش آموان...", cnt);
+                    fP = frmProgress.ShowProgress("بررسي فايل ليست دانش آموان...", cnt);
                     dtw.openFileForRead(f.FileName, ",");
                     string[] ss;
                     DataTable dt = new DataTable();
@@ -967,6 +968,7 @@ namespace StudentTeacherManagment
                 }
                 catch
                 {
+                    if (fP != null) fP.Close();
                     frmShowShortMessage.ShowMessage(ShortMessageFormSize.SMALL, btnExcel, "فايل انتخاب شده نامعتبر است", true);
                     return;
                 }
