@@ -87,6 +87,7 @@ namespace SchoolAccounting
             mnuStudents.DropDownItems.Add(MenuItem("StudentGroupSetting", "گروه بندي دانش آموزان", new EventHandler(mnuStudentGroupSetting_Click)));
             mnuStudents.DropDownItems.Add(MenuItem("DebtorStudents", "دانش آموزان بدهکار", new EventHandler(mnuDebtorStudents_Click)));
             mnuStudents.DropDownItems.Add(MenuItem("StudentsDebtorDocs", "ثبت سند شهريه و تخفيف دانش آموزان", new EventHandler(mnuStudentsDebtorDocs_Click)));
+            mnuStudents.DropDownItems.Add(MenuItem("StudentChequesReturnBack", "پس دادن چک دانش آموزان", new EventHandler(mnuStudentChequesReturnBack_Click)));
             this.menuStrip1.Items.Add(mnuStudents);
             mnuStudents.DropDownItems.Add(MenuItem("SendStudentsBillToWeb", "ارسال صورتحساب دانش آموزان به وب سايت", new EventHandler(mnuSendStudentsBillToWeb_Click)));
 
@@ -95,6 +96,7 @@ namespace SchoolAccounting
             mnuStaff.DropDownItems.Add(MenuItem("EmployeeInsurance", "ليست بيمه ماهانه", new EventHandler(mnuEmployeeInsurance_Click)));
             mnuStaff.DropDownItems.Add(MenuItem("EmployeeMaliat", "ليست ماليات ماهانه", new EventHandler(mnuEmployeeMaliat_Click)));
             mnuStaff.DropDownItems.Add(MenuItem("EmployeeSalaryPayment", "پرداخت حقوق", new EventHandler(mnuEmployeeSalaryPayment_Click)));
+            mnuStaff.DropDownItems.Add(MenuItem("EmployeeSalaryPayments", "پرداختهاي حقوق ثبت شده", new EventHandler(mnuEmployeeSalaryPayments_Click)));
             this.menuStrip1.Items.Add(mnuStaff);
             mnuStaff.DropDownItems.Add(MenuItem("SendEmployeesBillToWeb", "ارسال صورتحساب پرسنل به وب سايت", new EventHandler(mnuSendEmployeesBillToWeb_Click)));
 
@@ -307,14 +309,28 @@ namespace SchoolAccounting
             db.SetOrderBy("ID");
             long[] ids = db.GetLongArray("ID") ?? new long[0];
             db.Clear();
+            System.Collections.Generic.List<object> items = new System.Collections.Generic.List<object>();
+            items.Add("رديف جديد");
+            foreach (long id in ids)
+                items.Add(id);
+            int index = Pick(((ToolStripMenuItem)sender).Text, items);
+            if (index < 0)
+                return;
+            new frmOtherPropertyEdit(table, index == 0 ? -1 : ids[index - 1]).ShowDialog(this);
+        }
+
+        /// <summary>
+        /// فهرست انتخاب يک رديف؛ شماره رديف انتخاب شده (از صفر) يا -1 اگر انتخاب نشود
+        /// </summary>
+        private int Pick(string title, System.Collections.Generic.List<object> items)
+        {
             using (Form pick = new Form())
             {
                 ListBox list = new ListBox();
                 list.Dock = DockStyle.Fill;
-                list.Items.Add("رديف جديد");
-                foreach (long id in ids)
-                    list.Items.Add(id);
-                list.SelectedIndex = 0;
+                list.Items.AddRange(items.ToArray());
+                if (items.Count > 0)
+                    list.SelectedIndex = 0;
                 list.DoubleClick += delegate { pick.DialogResult = DialogResult.OK; };
                 Button ok = new Button();
                 ok.Text = "تائيد";
@@ -323,14 +339,35 @@ namespace SchoolAccounting
                 pick.Controls.Add(list);
                 pick.Controls.Add(ok);
                 pick.AcceptButton = ok;
-                pick.Text = ((ToolStripMenuItem)sender).Text;
+                pick.Text = title;
                 pick.RightToLeft = RightToLeft.Yes;
                 pick.StartPosition = FormStartPosition.CenterParent;
-                pick.ClientSize = new Size(260, 240);
-                if (pick.ShowDialog(this) != DialogResult.OK)
-                    return;
-                new frmOtherPropertyEdit(table, list.SelectedIndex == 0 ? -1 : (long)list.SelectedItem).ShowDialog(this);
+                pick.ClientSize = new Size(360, 240);
+                return pick.ShowDialog(this) == DialogResult.OK ? list.SelectedIndex : -1;
             }
+        }
+
+        /// <summary>
+        /// پس دادن چک دانش آموز: چکهاي پس داده نشده سال مالي جاري در فهرست انتخاب و فرم پس دادن براي چک انتخاب شده
+        /// </summary>
+        private void mnuStudentChequesReturnBack_Click(object sender, EventArgs e)
+        {
+            DBAccess db = commonFunction.getDB();
+            db.SelectSql = "SELECT StudentCheques.ID, Student.FirstName, Student.LastName, StudentCheques.SerialNo, StudentCheques.Amount, StudentCheques.TakeDate"
+                + " FROM Student INNER JOIN StudentCheques ON Student.ID = StudentCheques.StudentId"
+                + " WHERE (StudentCheques.ReturnBackDate IS NULL)AND(StudentCheques.TakeDate>=@startDate)AND(StudentCheques.TakeDate<=@endDate)"
+                + " ORDER BY StudentCheques.TakeDate, StudentCheques.ID";
+            db.AddParameter("startDate", FiscalYears.getFiscalYearStartDate(Properties.Settings.Default.currentFiscalYearId));
+            db.AddParameter("endDate", FiscalYears.getFiscalYearEndDate(Properties.Settings.Default.currentFiscalYearId));
+            System.Data.DataTable cheques = db.GetDataSet().Tables[0];
+            db.Clear();
+            System.Collections.Generic.List<object> items = new System.Collections.Generic.List<object>();
+            foreach (System.Data.DataRow r in cheques.Rows)
+                items.Add(r["FirstName"] + " " + r["LastName"] + " - " + r["SerialNo"] + " - " + r["Amount"] + " - " + DateTimeManager.ChangeDate(Convert.ToInt64(r["TakeDate"])));
+            int index = Pick(((ToolStripMenuItem)sender).Text, items);
+            if (index < 0)
+                return;
+            new StudentTeacherManagment.frmStudentChequesReturnBack(Convert.ToInt64(cheques.Rows[index]["ID"])).Show(dockPanel);
         }
 
         private void mnuAccountingSetting_Click(object sender, EventArgs e)
@@ -513,6 +550,26 @@ namespace SchoolAccounting
         private void mnuEmployeeSalaryPayment_Click(object sender, EventArgs e)
         {
             new StudentTeacherManagment.frmEmployeeSalaryPaymentEdit(-1).Show(dockPanel);
+        }
+
+        /// <summary>
+        /// پرداختهاي حقوق ثبت شده سال مالي جاري در فهرست انتخاب و فرم پرداخت حقوق براي پرداخت انتخاب شده
+        /// </summary>
+        private void mnuEmployeeSalaryPayments_Click(object sender, EventArgs e)
+        {
+            DBAccess db = commonFunction.getDB();
+            db.SelectSql = "SELECT ID, PayDate, MonthNo, (SELECT SUM(Amount) FROM EmployeeSalaryEmployees WHERE EmployeeSalaryPaymentedId=EmployeeSalaryPaymented.ID) AS Total"
+                + " FROM EmployeeSalaryPaymented WHERE FiscalYearId=@fiscalYearId ORDER BY PayDate, ID";
+            db.AddParameter("fiscalYearId", Properties.Settings.Default.currentFiscalYearId);
+            System.Data.DataTable payments = db.GetDataSet().Tables[0];
+            db.Clear();
+            System.Collections.Generic.List<object> items = new System.Collections.Generic.List<object>();
+            foreach (System.Data.DataRow r in payments.Rows)
+                items.Add(DateTimeManager.ChangeDate(Convert.ToInt64(r["PayDate"])) + " - ماه " + r["MonthNo"] + " - " + r["Total"]);
+            int index = Pick(((ToolStripMenuItem)sender).Text, items);
+            if (index < 0)
+                return;
+            new StudentTeacherManagment.frmEmployeeSalaryPaymentEdit(Convert.ToInt64(payments.Rows[index]["ID"])).Show(dockPanel);
         }
 
         private void mnuPrinterSetting_Click(object sender, EventArgs e)
