@@ -237,15 +237,22 @@ namespace SchoolAccounting.Tests
             Assert.Equal(CF.GetEmployee(a).CreditorAccountId.ToString(), docRows.Rows[0]["accountId"].ToString());
             Assert.Equal(EmployeeDocTypes.DocType_SaveEmployeeSalary, Rows("docs", "docId=" + docId, "docId").Rows[0]["DocType"].ToString());
 
-            // saved again: the batch keeps one voucher
+            // reopened from the saved payouts, its amount edited and saved again: the batch keeps one voucher, of the new amount
             string salaryDocs = "DocType='" + EmployeeDocTypes.DocType_SaveEmployeeSalary + "'";
             int count = Rows("docs", salaryDocs, "docId").Rows.Count;
-            frmEmployeeSalaryPaymentEdit again = new frmEmployeeSalaryPaymentEdit(paymentId);
-            again.Show();
-            Assert.Single(TestUtil.Find<GridEX>(again, "dgv2").GetRows());
-            TestUtil.Find<Button>(again, "btnOk").PerformClick();
-            Assert.Equal(count, Rows("docs", salaryDocs, "docId").Rows.Count);
-            Assert.Equal(2, Rows("docRows", "docId=" + Rows("EmployeeSalaryPaymented", "ID=" + again.EmployeeSalaryPaymentedId, "ID").Rows[0]["docId"], "docId").Rows.Count);
+            SchoolAccounting.Properties.Settings.Default.CheckExitFromSoftware = false;
+            using (SchoolAccounting.frmMain main = new SchoolAccounting.frmMain())
+            {
+                main.Show();
+                frmEmployeeSalaryPaymentEdit again = TestUtil.OpenFromPickList<frmEmployeeSalaryPaymentEdit>(main, "EmployeeSalaryPayments", " - 4000000");
+                GridEXRow row = TestUtil.Find<GridEX>(again, "dgv2").GetRows().Single();
+                row.Cells["Amount"].Value = 3500000L;
+                TestUtil.Find<Button>(again, "btnOk").PerformClick();
+                Assert.Equal(count, Rows("docs", salaryDocs, "docId").Rows.Count);
+                DataRow saved = Rows("EmployeeSalaryPaymented", "ID=" + again.EmployeeSalaryPaymentedId, "ID").Rows[0];
+                Assert.Equal("3500000", Rows("EmployeeSalaryEmployees", "EmployeeSalaryPaymentedId=" + saved["ID"], "EmployeeId").Rows[0]["Amount"].ToString());
+                Assert.Equal(new[] { "3500000", "0" }, Rows("docRows", "docId=" + saved["docId"], "rowOrder").Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["debtor"]).ToString()).ToArray());
+            }
         }
 
         [Fact]

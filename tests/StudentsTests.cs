@@ -95,7 +95,7 @@ namespace SchoolAccounting.Tests
             ISheet sheet = book.CreateSheet("Sheet1");
             string[][] rows = { new[] { "شماره", "نام", "نام خانوادگي", "نام پدر", "مقطع", "پايه" },
                 new[] { "71011", "مريم", "صادقي", "حسن", "83", "3" }, new[] { "71012", "سارا", "نوري", "محمد", "83", "4" },
-                new[] { "جمع", "", "", "", "", "" } };   // the reader drops the sheet's last (total) row
+                new[] { "71014", "زهرا", "اميري", "علي", "83", "5" } };
             for (int i = 0; i < rows.Length; i++)
             {
                 IRow row = sheet.CreateRow(i);
@@ -114,6 +114,7 @@ namespace SchoolAccounting.Tests
             Assert.Equal("صادقي", Text("SELECT LastName FROM Student WHERE ID=71011"));
             Assert.Equal(4, Long("SELECT Degree FROM StudentFiscalYears WHERE (StudentId=71012)AND(FiscalYearId=30)"));
             Assert.Equal("مريم صادقي", Text("SELECT title FROM Account WHERE ID=(SELECT DebtorAccountId FROM Student WHERE ID=71011)"));
+            Assert.Equal(5, Long("SELECT Degree FROM StudentFiscalYears WHERE (StudentId=71014)AND(FiscalYearId=30)"));   // the sheet's last
             Assert.Equal("Ali", Text("SELECT Father FROM Student WHERE ID=71013"));
             Assert.Equal(1, Count("StudentFiscalYears", "(StudentId=71013)AND(FiscalYearId=30)"));
             GridEX grid = TestUtil.Find<GridEX>(form, "dgv2");
@@ -133,14 +134,16 @@ namespace SchoolAccounting.Tests
             Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71032, 'مينا', 'راد', 'رضا', -1, -1, 0)");
             Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree) VALUES (71031, " + last + ", 83, 2)");
             Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, FieldId, IsInTerm1, IsInTerm2, IsInTerm3) VALUES (71032, " + last + ", 87, 1, 0, 1)");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71033, 'سيما', 'راد', 'رضا', -1, -1, 0)");
 
             frmStudents form = Show(new frmStudents());
+            int[] dark = null;
             TestUtil.OnForm<frmSelectStudents>(select =>
             {
                 GridEX list = TestUtil.Find<GridEX>(select, "dgv2");
-                foreach (GridEXRow r in list.GetRows())
-                    if (r.Cells["ID"].Text == "71031" || r.Cells["ID"].Text == "71032")
-                        r.Cells["IsChecked"].Value = true;
+                ClickCell(list, RowOf(list, 71031), "IsChecked");
+                ClickCell(list, RowOf(list, 71032), "IsChecked");
+                dark = new[] { 71031, 71032, 71033 }.Select(id => DarkPixels(list, RowOf(list, id), "IsChecked")).ToArray();
                 TestUtil.Find<Button>(select, "btnOK").PerformClick();
             });
             TestUtil.OnForm<frmAddOtherYearStudentOption>(option =>
@@ -155,6 +158,8 @@ namespace SchoolAccounting.Tests
             Assert.Equal(83, Long("SELECT LevelId FROM StudentFiscalYears WHERE (StudentId=71031)AND(FiscalYearId=30)"));
             Assert.Equal("87,1,0,1", Text("SELECT FieldId || ',' || IsInTerm1 || ',' || IsInTerm2 || ',' || IsInTerm3 FROM StudentFiscalYears WHERE (StudentId=71032)AND(FiscalYearId=30)"));
             Assert.Equal(1, Long("SELECT IsActive FROM Student WHERE ID=71031"));
+            Assert.Equal(0, Long("SELECT IsActive FROM Student WHERE ID=71033"));
+            Assert.True(dark[0] > dark[2] && dark[1] > dark[2], "ticks drawn: " + string.Join(",", dark));
             form.Close();
         }
 
@@ -252,16 +257,18 @@ namespace SchoolAccounting.Tests
         {
             AddAccount(9120081, Debtors, 120199981, "نگار");
             Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71081, 'نگار', 'مهر', 'علي', 9120081, -1, 1)");
-            Sql("INSERT INTO StudentCheques (ID, StudentId, TakeDate, Amount, SerialNo) VALUES (97108, 71081, 14000110, 750000, '123456')");
+            Sql("INSERT INTO StudentCheques (ID, StudentId, TakeDate, Amount, SerialNo) VALUES (97108, 71081, " + (Long("SELECT StartDate FROM FiscalYear WHERE ID=30") + 9) + ", 750000, '123456')");
 
-            TestUtil.OnForm<frmStudentChequesReturnBack>(f =>
+            SchoolAccounting.Properties.Settings.Default.CheckExitFromSoftware = false;
+            using (SchoolAccounting.frmMain main = new SchoolAccounting.frmMain())
             {
-                TestUtil.Find<System.FaDate>(f, "ReturnBackDate").SetDate(14000120);
-                TestUtil.Find<Button>(f, "btnOk").PerformClick();
-            });
-            frmStudentChequesReturnBack form = new frmStudentChequesReturnBack(97108);
-            form.ShowDialog();
-            Assert.Equal(vars.NEXT_STATE, form.winState);
+                main.Show();
+                frmStudentChequesReturnBack form = TestUtil.OpenFromPickList<frmStudentChequesReturnBack>(main, "StudentChequesReturnBack", "123456");
+                Assert.Equal("نگار", TestUtil.Find<TextBox>(form, "FirstName").Text);
+                TestUtil.Find<System.FaDate>(form, "ReturnBackDate").SetDate(14000120);
+                TestUtil.Find<Button>(form, "btnOk").PerformClick();
+                Assert.Equal(vars.NEXT_STATE, form.winState);
+            }
             long docId = Long("SELECT docId3 FROM StudentCheques WHERE ID=97108");
             Assert.Equal(14000120, Long("SELECT issueDate FROM docs WHERE docId=" + docId));
             Assert.Equal(750000, Long("SELECT debtor FROM docRows WHERE (docId=" + docId + ")AND(accountId=9120081)"));
@@ -410,6 +417,36 @@ namespace SchoolAccounting.Tests
             DataGridView dgv = Inner(grid);
             dgv.CurrentCell = dgv[dgv.Columns[key].Index, row];
             dgv[dgv.Columns[key].Index, row].Value = text;
+        }
+
+        /// <summary>
+        /// A click on the cell, as the grid's DataGridView raises it: cell click, then content click
+        /// </summary>
+        static void ClickCell(GridEX grid, int row, string key)
+        {
+            DataGridView dgv = Inner(grid);
+            foreach (string name in new[] { "OnCellClick", "OnCellContentClick" })
+                typeof(DataGridView).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(dgv, new object[] { new DataGridViewCellEventArgs(dgv.Columns[key].Index, row) });
+        }
+
+        /// <summary>
+        /// The dark pixels drawn in the cell (a tick's stroke)
+        /// </summary>
+        static int DarkPixels(GridEX grid, int row, string key)
+        {
+            DataGridView dgv = Inner(grid);
+            System.Drawing.Rectangle r = dgv.GetCellDisplayRectangle(dgv.Columns[key].Index, row, false);
+            using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(dgv.Width, dgv.Height))
+            {
+                dgv.DrawToBitmap(b, new System.Drawing.Rectangle(0, 0, dgv.Width, dgv.Height));
+                int n = 0;
+                for (int x = r.Left; x < r.Right; x++)
+                    for (int y = r.Top; y < r.Bottom; y++)
+                        if (b.GetPixel(x, y).GetBrightness() < 0.3)
+                            n++;
+                return n;
+            }
         }
 
         static void ClickLink(GridEX grid, int row, string key)

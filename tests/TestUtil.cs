@@ -46,6 +46,23 @@ namespace SchoolAccounting.Tests
                 .Invoke(control, new object[] { new KeyEventArgs(key) });
         }
 
+        /// <summary>
+        /// Clicks the main window's menu item, picks the row of its pick list whose text holds row, and
+        /// returns the form that opened in the window's dock panel.
+        /// </summary>
+        public static T OpenFromPickList<T>(frmMain main, string key, string row) where T : WeifenLuo.WinFormsUI.Docking.DockContent
+        {
+            OnForm<Form>(pick =>
+            {
+                ListBox list = pick.Controls.OfType<ListBox>().Single();
+                list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains(row));
+                ((Button)pick.AcceptButton).PerformClick();
+            });
+            main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                .Single(i => i.Name == key).PerformClick();
+            return main.Controls.OfType<WeifenLuo.WinFormsUI.Docking.DockPanel>().Single().Contents.OfType<T>().Last();
+        }
+
         public static string TempFolder()
         {
             string path = Path.Combine(Path.GetTempPath(), "sa-tests-" + Guid.NewGuid().ToString("N"));
