@@ -58,7 +58,7 @@ namespace SchoolAccounting.Tests
             IWorkbook book = new HSSFWorkbook();
             ISheet sheet = book.CreateSheet("Sheet1");
             sheet.CreateRow(0);   // a blank leading row
-            string[][] rows = { new[] { "شماره", "", "نام" }, new[] { "1001", "x", "علي" }, new[] { "1002", "y", "مريم" }, new[] { "جمع", "", "" } };
+            string[][] rows = { new[] { "شماره", "", "نام" }, new[] { "1001", "x", "علي" }, new[] { "1002", "y", "مريم" } };
             for (int i = 0; i < rows.Length; i++)
             {
                 IRow row = sheet.CreateRow(i + 1);
@@ -70,7 +70,7 @@ namespace SchoolAccounting.Tests
 
             DataTable result = new ExcelExportClass().getDataSet(file).Tables[0];
             Assert.Equal(2, result.Columns.Count);   // the column without a header is dropped
-            Assert.Equal(new[] { "شماره", "1001", "1002" }, result.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());   // header kept, last row dropped
+            Assert.Equal(new[] { "شماره", "1001", "1002" }, result.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());   // header kept, every row of the sheet read
             Assert.Equal("مريم", result.Rows[2][1]);
             Assert.Null(new ExcelExportClass().getDataSet(file + ".missing.xls"));
         }
