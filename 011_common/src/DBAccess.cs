@@ -158,6 +158,19 @@ namespace common
 			parameters.Add(new DBFieldValue(name, value ?? DBNull.Value));
 			UnActive();
 		}
+		/// <summary>
+		/// مقادير values به نامهاي @name0، @name1، ...؛ نامها را جدا شده با کاما (براي IN) برمي گرداند
+		/// </summary>
+		public string AddParameterList(string name, System.Collections.IEnumerable values)
+		{
+			List<string> names = new List<string>();
+			foreach (object value in values)
+			{
+				names.Add("@" + name + names.Count);
+				AddParameter(name + (names.Count - 1), value);
+			}
+			return string.Join(",", names);
+		}
 		public void RemoveCondition()
 		{
 			SetCondition("");

@@ -40,7 +40,7 @@ namespace common
         {
             DBAccess log = commonFunction.getDB("EventsLog");
             log.SetCondition(cond);
-            for (int i = 0; i < values.Length; i++) log.AddParameter("p" + i, values[i]);
+            log.AddParameterList("p", values);
             DataSet logresult = log.GetDataSet();
             log.Clear();
             if (commonFunction.isDataSetEmpty(logresult)) return null;

@@ -50,7 +50,7 @@ namespace StudentTeacherManagment
             db.RemoveOrderBy();
             db.SelectSql = sql;
             db.ResetFieldCount();
-            for (int i = 0; i < values.Length; i++) db.AddParameter("p" + i, values[i]);
+            db.AddParameterList("p", values);
             DataSet ds = db.GetDataSet();
             if (common.commonFunction.isDataSetEmpty(ds) || ds.Tables[0].Rows[0]["Amount"].ToString().Equals(""))
                 return 0;

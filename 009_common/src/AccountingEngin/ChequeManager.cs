@@ -35,12 +35,10 @@ namespace AccountingEngin
             if (chequeIds == null || chequeIds.Length == 0) return "";
             DBAccess db = commonFunction.getDB("docs");
             db.SetSelectFields("DISTINCT docNo");
-            List<string> ids = new List<string>();
             db.AddParameter("orgId", orgId);
             db.AddParameter("fiscalYearId", fiscalYearId);
-            foreach (long id in chequeIds) { ids.Add("@id" + ids.Count); db.AddParameter("id" + (ids.Count - 1), id); }
             db.SetCondition("(orgId=@orgId)AND(fiscalYearId=@fiscalYearId" +
-                ")AND(docId IN (SELECT docId FROM cheques WHERE chequeId IN (" + string.Join(",", ids) + ")))");
+                ")AND(docId IN (SELECT docId FROM cheques WHERE chequeId IN (" + db.AddParameterList("id", chequeIds) + ")))");
             db.SetOrderBy("docNo");
             long[] docNos = db.GetLongArray("docNo");
             db.Clear();

@@ -124,15 +124,12 @@ namespace AccountingEngin
             db.SetTableName("DocRowSources");
             db.SetCondition("docRowId IN (SELECT docRowId FROM docRows WHERE docId=@docId)");
             db.Delete();
-            List<string> kept = new List<string>();
+            List<long> kept = new List<long>();
             foreach (docRowClass row in doc.docRows)
                 if (row.docRowId > 0)
-                {
-                    kept.Add("@kept" + kept.Count);
-                    db.AddParameter("kept" + (kept.Count - 1), row.docRowId);
-                }
+                    kept.Add(row.docRowId);
             db.SetTableName("docRows");
-            db.SetCondition("(docId=@docId)" + (kept.Count == 0 ? "" : "AND(docRowId NOT IN (" + string.Join(",", kept) + "))"));
+            db.SetCondition("(docId=@docId)" + (kept.Count == 0 ? "" : "AND(docRowId NOT IN (" + db.AddParameterList("kept", kept) + "))"));
             db.Delete();
 
             int order = 0;

@@ -63,7 +63,7 @@ namespace accounting.report
             db.SelectSql = sql;
             db.AddParameter("orgId", OrgId);
             db.AddParameter("fiscalYearId", FiscalYearId);
-            for (int i = 0; i < values.Length; i++) db.AddParameter("p" + i, values[i]);
+            db.AddParameterList("p", values);
             DataTable dt = db.GetDataSet().Tables[0];
             db.Clear();
             return dt;
@@ -200,12 +200,11 @@ namespace accounting.report
             db.ExecuteSQL("DELETE FROM docRowsTemp WHERE (accountId=@accountId)AND(docId IN " + docsOfYear + ")");
             db.ResetFieldCount();
             db.AddParameter("accountId", accountId);
-            List<string> names = new List<string>();
-            foreach (long id in ids) { names.Add("@id" + names.Count); db.AddParameter("id" + (names.Count - 1), id); }
+            string names = db.AddParameterList("id", ids);
             db.AddParameter("orgId", OrgId);
             db.AddParameter("fiscalYearId", FiscalYearId);
             db.ExecuteSQL("INSERT INTO docRowsTemp (docId, accountId, debtor, creditor, rowOrder) SELECT docId, @accountId" +
-                ", debtor, creditor, rowOrder FROM docRows WHERE (accountId IN (" + string.Join(",", names) + "))AND(docId IN " + docsOfYear + ")");
+                ", debtor, creditor, rowOrder FROM docRows WHERE (accountId IN (" + names + "))AND(docId IN " + docsOfYear + ")");
             db.Clear();
         }
 
