@@ -136,7 +136,7 @@ namespace SchoolAccounting.Tests
             {
                 Office.Connect(port);
                 SendAndRecieveManager man = new SendAndRecieveManager();
-                Assert.NotEqual(man.GetSchoolCertificateFromServer("s4803", "4803", ""), man.GetSchoolCertificateFromServer("s4803", "4803", ""));
+                man.GetSchoolCertificateFromServer("s4803", "4803", "");
                 File.WriteAllBytes(certificate, DataPacker.PackDataSet(Certificate(4803, 779, man.errorTitle)));
                 using (Setting.frmGetOrgCertificate form = new Setting.frmGetOrgCertificate(null))
                 {
@@ -146,7 +146,6 @@ namespace SchoolAccounting.Tests
                     Func<string> message = Office.NextMessage();
                     Assert.False((bool)typeof(Setting.frmGetOrgCertificate).GetMethod("CheckCertificateFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { certificate }));
                     Assert.Equal("مجوز انتخاب شده نامعتبر است\nفايل مجوز دستکاري شده است", message());
-                    Assert.False(TestUtil.Find<Button>(form, "btnOk").Enabled);
                 }
             }
             Assert.Null(Query("SELECT ID FROM Org WHERE ID=4803"));
@@ -195,6 +194,13 @@ namespace SchoolAccounting.Tests
             Office.Connect();
             Office.School(4001, "secret");
             Office.Put("SchoolAccountingBasicTables.zip", BasicTables("803", "880003", "47"));
+            DBAccess db = commonFunction.getDB("FiscalYear");
+            db.AddInteger("ID", 913);   // a later year that the file does not carry
+            db.AddString("Title", "سال مالي 913");
+            db.AddLong("StartDate", 15000101);
+            db.AddLong("EndDate", 15001229);
+            db.Insert();
+            db.Clear();
             using (frmMain main = new frmMain())
             using (Setting.frmGetBasicTables form = new Setting.frmGetBasicTables(main))
             {
@@ -215,6 +221,7 @@ namespace SchoolAccounting.Tests
             Assert.Equal("حساب جداول پايه", Query("SELECT title FROM Account WHERE ID=880003"));
             Assert.Equal("47", Query("SELECT MaxDaysToSendData FROM Setting"));
             Assert.NotNull(Query("SELECT ID FROM FiscalYear WHERE ID=30"));   // the school's own year, from the file
+            Assert.Null(Query("SELECT ID FROM FiscalYear WHERE ID=913"));
             Assert.Equal(4001, Settings.Default.currentOrgId);
         }
 

@@ -240,11 +240,14 @@ namespace SchoolAccounting.Tests
             // reopened from the saved payouts, its amount edited and saved again: the batch keeps one voucher, of the new amount
             string salaryDocs = "DocType='" + EmployeeDocTypes.DocType_SaveEmployeeSalary + "'";
             int count = Rows("docs", salaryDocs, "docId").Rows.Count;
+            long otherYear = Insert("EmployeeSalaryPaymented", "ID", "FiscalYearId", 31, "MonthNo", 10, "PayDate", Year * 10000 + 1030);
+            Insert("EmployeeSalaryEmployees", null, "EmployeeSalaryPaymentedId", otherYear, "EmployeeId", a, "Amount", 1234000L);
             SchoolAccounting.Properties.Settings.Default.CheckExitFromSoftware = false;
             using (SchoolAccounting.frmMain main = new SchoolAccounting.frmMain())
             {
                 main.Show();
-                frmEmployeeSalaryPaymentEdit again = TestUtil.OpenFromPickList<frmEmployeeSalaryPaymentEdit>(main, "EmployeeSalaryPayments", " - 4000000");
+                frmEmployeeSalaryPaymentEdit again = TestUtil.OpenFromPickList<frmEmployeeSalaryPaymentEdit>(main, "EmployeeSalaryPayments", "4,000,000 ريال",
+                    listed => Assert.DoesNotContain(listed, r => r.Contains("1,234,000")));
                 GridEXRow row = TestUtil.Find<GridEX>(again, "dgv2").GetRows().Single();
                 row.Cells["Amount"].Value = 3500000L;
                 TestUtil.Find<Button>(again, "btnOk").PerformClick();

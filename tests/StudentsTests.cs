@@ -258,26 +258,31 @@ namespace SchoolAccounting.Tests
             AddAccount(9120081, Debtors, 120199981, "نگار");
             Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71081, 'نگار', 'مهر', 'علي', 9120081, -1, 1)");
             Sql("INSERT INTO StudentCheques (ID, StudentId, TakeDate, Amount, SerialNo) VALUES (97108, 71081, " + (Long("SELECT StartDate FROM FiscalYear WHERE ID=30") + 9) + ", 750000, '123456')");
+            Sql("INSERT INTO StudentCheques (ID, StudentId, TakeDate, Amount, SerialNo) VALUES (97109, 71081, " + (Long("SELECT StartDate FROM FiscalYear WHERE ID=30") - 1) + ", 640000, '654321')");   // taken the year before
 
             SchoolAccounting.Properties.Settings.Default.CheckExitFromSoftware = false;
             using (SchoolAccounting.frmMain main = new SchoolAccounting.frmMain())
             {
                 main.Show();
-                frmStudentChequesReturnBack form = TestUtil.OpenFromPickList<frmStudentChequesReturnBack>(main, "StudentChequesReturnBack", "123456");
+                frmStudentChequesReturnBack form = TestUtil.OpenFromPickList<frmStudentChequesReturnBack>(main, "StudentChequesReturnBack", "123456",
+                    rows => Assert.Equal(new[] { "750,000 ريال" }, rows.Select(r => r.Split('-')[2].Trim()).ToArray()));
                 Assert.Equal("نگار", TestUtil.Find<TextBox>(form, "FirstName").Text);
                 TestUtil.Find<System.FaDate>(form, "ReturnBackDate").SetDate(14000120);
                 TestUtil.Find<Button>(form, "btnOk").PerformClick();
                 Assert.Equal(vars.NEXT_STATE, form.winState);
-            }
-            long docId = Long("SELECT docId3 FROM StudentCheques WHERE ID=97108");
-            Assert.Equal(14000120, Long("SELECT issueDate FROM docs WHERE docId=" + docId));
-            Assert.Equal(750000, Long("SELECT debtor FROM docRows WHERE (docId=" + docId + ")AND(accountId=9120081)"));
-            Assert.Equal(750000, Long("SELECT creditor FROM docRows WHERE (docId=" + docId + ")AND(accountId=" + Asnad + ")"));
+                long docId = Long("SELECT docId3 FROM StudentCheques WHERE ID=97108");
+                Assert.Equal(14000120, Long("SELECT issueDate FROM docs WHERE docId=" + docId));
+                Assert.Equal(750000, Long("SELECT debtor FROM docRows WHERE (docId=" + docId + ")AND(accountId=9120081)"));
+                Assert.Equal(750000, Long("SELECT creditor FROM docRows WHERE (docId=" + docId + ")AND(accountId=" + Asnad + ")"));
 
-            TestUtil.OnForm<frmStudentChequesReturnBack>(f => TestUtil.Find<Button>(f, "btnDelete").PerformClick());
-            new frmStudentChequesReturnBack(97108).ShowDialog();
-            Assert.Equal(0, Count("docs", "docId=" + docId));
-            Assert.Equal("", Text("SELECT ReturnBackDate FROM StudentCheques WHERE ID=97108"));
+                // the returned cheque is listed again with its return date, and its return is undone
+                form = TestUtil.OpenFromPickList<frmStudentChequesReturnBack>(main, "StudentChequesReturnBack", "123456",
+                    rows => Assert.EndsWith("پس داده شده " + DateTimeManager.ChangeDate(14000120), rows.Single()));
+                TestUtil.Find<Button>(form, "btnDelete").PerformClick();
+                Assert.Equal(0, Count("docs", "docId=" + docId));
+                Assert.Equal("", Text("SELECT ReturnBackDate FROM StudentCheques WHERE ID=97108"));
+                Assert.Equal("", Text("SELECT docId3 FROM StudentCheques WHERE ID=97108"));
+            }
         }
 
         [Fact]

@@ -47,14 +47,16 @@ namespace SchoolAccounting.Tests
         }
 
         /// <summary>
-        /// Clicks the main window's menu item, picks the row of its pick list whose text holds row, and
-        /// returns the form that opened in the window's dock panel.
+        /// Clicks the main window's menu item, hands the pick list's rows to listed, picks the row whose
+        /// text holds row, and returns the form that opened in the window's dock panel.
         /// </summary>
-        public static T OpenFromPickList<T>(frmMain main, string key, string row) where T : WeifenLuo.WinFormsUI.Docking.DockContent
+        public static T OpenFromPickList<T>(frmMain main, string key, string row, Action<string[]> listed = null) where T : WeifenLuo.WinFormsUI.Docking.DockContent
         {
             OnForm<Form>(pick =>
             {
                 ListBox list = pick.Controls.OfType<ListBox>().Single();
+                if (listed != null)
+                    listed(list.Items.Cast<object>().Select(i => i.ToString()).ToArray());
                 list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains(row));
                 ((Button)pick.AcceptButton).PerformClick();
             });

@@ -351,14 +351,14 @@ namespace SchoolAccounting
         }
 
         /// <summary>
-        /// پس دادن چک دانش آموز: چکهاي پس داده نشده سال مالي جاري در فهرست انتخاب و فرم پس دادن براي چک انتخاب شده
+        /// پس دادن چک دانش آموز: چکهاي دريافتي سال مالي جاري (چک پس داده شده با تاريخ پس دادن) در فهرست انتخاب و فرم پس دادن براي چک انتخاب شده
         /// </summary>
         private void mnuStudentChequesReturnBack_Click(object sender, EventArgs e)
         {
             DBAccess db = commonFunction.getDB();
-            db.SelectSql = "SELECT StudentCheques.ID, Student.FirstName, Student.LastName, StudentCheques.SerialNo, StudentCheques.Amount, StudentCheques.TakeDate"
+            db.SelectSql = "SELECT StudentCheques.ID, Student.FirstName, Student.LastName, StudentCheques.SerialNo, StudentCheques.Amount, StudentCheques.TakeDate, StudentCheques.ReturnBackDate"
                 + " FROM Student INNER JOIN StudentCheques ON Student.ID = StudentCheques.StudentId"
-                + " WHERE (StudentCheques.ReturnBackDate IS NULL)AND(StudentCheques.TakeDate>=@startDate)AND(StudentCheques.TakeDate<=@endDate)"
+                + " WHERE (StudentCheques.TakeDate>=@startDate)AND(StudentCheques.TakeDate<=@endDate)"
                 + " ORDER BY StudentCheques.TakeDate, StudentCheques.ID";
             db.AddParameter("startDate", FiscalYears.getFiscalYearStartDate(Properties.Settings.Default.currentFiscalYearId));
             db.AddParameter("endDate", FiscalYears.getFiscalYearEndDate(Properties.Settings.Default.currentFiscalYearId));
@@ -366,7 +366,8 @@ namespace SchoolAccounting
             db.Clear();
             System.Collections.Generic.List<object> items = new System.Collections.Generic.List<object>();
             foreach (System.Data.DataRow r in cheques.Rows)
-                items.Add(r["FirstName"] + " " + r["LastName"] + " - " + r["SerialNo"] + " - " + r["Amount"] + " - " + DateTimeManager.ChangeDate(Convert.ToInt64(r["TakeDate"])));
+                items.Add(r["FirstName"] + " " + r["LastName"] + " - " + r["SerialNo"] + " - " + commonFunction.changeToCurencyText(r["Amount"].ToString()) + " ريال - " + DateTimeManager.ChangeDate(Convert.ToInt64(r["TakeDate"]))
+                    + (r["ReturnBackDate"].ToString().Equals("") ? "" : " - پس داده شده " + DateTimeManager.ChangeDate(Convert.ToInt64(r["ReturnBackDate"]))));
             int index = Pick(((ToolStripMenuItem)sender).Text, items);
             if (index < 0)
                 return;
@@ -568,7 +569,7 @@ namespace SchoolAccounting
             db.Clear();
             System.Collections.Generic.List<object> items = new System.Collections.Generic.List<object>();
             foreach (System.Data.DataRow r in payments.Rows)
-                items.Add(DateTimeManager.ChangeDate(Convert.ToInt64(r["PayDate"])) + " - ماه " + r["MonthNo"] + " - " + r["Total"]);
+                items.Add(DateTimeManager.ChangeDate(Convert.ToInt64(r["PayDate"])) + " - ماه " + r["MonthNo"] + " - " + commonFunction.changeToCurencyText(r["Total"].ToString()) + " ريال");
             int index = Pick(((ToolStripMenuItem)sender).Text, items);
             if (index < 0)
                 return;
