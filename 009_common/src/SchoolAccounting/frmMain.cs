@@ -345,7 +345,7 @@ namespace SchoolAccounting
                 pick.Text = title;
                 pick.RightToLeft = RightToLeft.Yes;
                 pick.StartPosition = FormStartPosition.CenterParent;
-                pick.ClientSize = new Size(360, 240);
+                pick.ClientSize = new Size(480, 240);
                 return pick.ShowDialog(this) == DialogResult.OK ? list.SelectedIndex : -1;
             }
         }
