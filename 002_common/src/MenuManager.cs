@@ -107,20 +107,15 @@ namespace common
 
         /// <summary>
         /// Adds the group, or overwrites the Title and ToolTipText of an existing one with the same
-        /// Key, then rewrites the file. A file that fails to unpack is treated as empty and
-        /// replaced by a new DataSet, so its old contents are lost on save.
+        /// Key, then rewrites the file. A file that fails to unpack makes the call throw and is
+        /// left as it was.
         /// </summary>
         public void UpdateMenuGroup(string Key, string Title, string ToolTipText)
         {
             DataSet ds = null;
             if (File.Exists(filename))
             {
-                try
-                {
-                    ds = DataPacker.UnpackData(File.ReadAllBytes(filename));
-                }
-                catch
-                { }
+                ds = DataPacker.UnpackData(File.ReadAllBytes(filename));
             }
             DataTable dt = null;
             bool OK = false;
@@ -130,7 +125,7 @@ namespace common
             }
             else
             {
-                // With no readable file, every table starts afresh. This keeps dt non-null for the
+                // With no file, every table starts afresh. This keeps dt non-null for the
                 // insert below.
                 ds = new DataSet();
                 OK = true;
@@ -193,12 +188,7 @@ namespace common
            DataSet ds = null;
            if (File.Exists(filename))
            {
-               try
-               {
-                   ds = DataPacker.UnpackData(File.ReadAllBytes(filename));
-               }
-               catch
-               { }
+               ds = DataPacker.UnpackData(File.ReadAllBytes(filename));
            }
            DataTable dt = null;
            bool OK = false;
@@ -278,12 +268,7 @@ namespace common
            DataSet ds = null;
            if (File.Exists(filename))
            {
-               try
-               {
-                   ds = DataPacker.UnpackData(File.ReadAllBytes(filename));
-               }
-               catch
-               { }
+               ds = DataPacker.UnpackData(File.ReadAllBytes(filename));
            }
            DataTable dt = null;
            bool OK = false;
@@ -355,6 +340,7 @@ namespace common
            // Walking backwards keeps the earlier indexes valid while rows are removed. Every menu
            // whose GroupKey equals the deleted key goes with its group, but UserMenus rows that
            // name those menus are kept.
+           if (ds.Tables["Menus"] != null)
            for (int i = ds.Tables["Menus"].Rows.Count - 1; i >= 0; i--)
            {
                if (ds.Tables["Menus"].Rows[i]["GroupKey"].ToString().Equals(Key))
