@@ -229,7 +229,9 @@ namespace common
             if (outstr.Length > 0)
             {
                 // Strips leading zeros, so "0012" becomes "12" and "000" becomes "0".
-                outstr = Convert.ToString(Convert.ToDecimal(outstr));
+                outstr = outstr.TrimStart('0');
+                if (outstr.Length == 0)
+                    outstr = "0";
             }
             return outstr;
         }
@@ -243,7 +245,7 @@ namespace common
             double newvalue = 0;
             // An empty digit string counts as 0.
             if(!str_number.Equals ("") )
-                newvalue = Convert.ToInt64(str_number);
+                newvalue = Convert.ToDouble(str_number);
             // The event is raised only when the parsed amount changes. Reformatting alone raises
             // nothing.
             if ( newvalue != _value)

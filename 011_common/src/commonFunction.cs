@@ -129,7 +129,9 @@ namespace common
             
             if(lstr.Length>0)
             {
-                lstr = Convert.ToString(Convert.ToDecimal(lstr));
+                lstr = lstr.TrimStart('0');
+                if(lstr.Length==0)
+                    lstr = "0";
             }
             return lstr;
         }
