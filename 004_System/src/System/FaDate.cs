@@ -171,18 +171,17 @@ namespace System
         event DateChangedCompletedEventHandler dateChangedCompletedEvent;
 
         /// <summary>
-        /// Handlers are wrapped in a new delegate of the same type, so removing the same method
-        /// still matches.
+        /// Handlers are stored as given, so removing the same method still matches.
         /// </summary>
         public event DateChangedCompletedEventHandler DateChanged
         {
             add
             {
-                dateChangedCompletedEvent += new DateChangedCompletedEventHandler(value);
+                dateChangedCompletedEvent += value;
             }
             remove
             {
-                dateChangedCompletedEvent -= new DateChangedCompletedEventHandler(value);
+                dateChangedCompletedEvent -= value;
             }
         }
 
