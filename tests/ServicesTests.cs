@@ -41,21 +41,31 @@ namespace SchoolAccounting.Tests
             HttpListener server = new HttpListener();
             server.Prefixes.Add("http://127.0.0.1:" + port + "/");
             server.Start();
-            server.BeginGetContext(r =>
+            AsyncCallback serve = null;
+            serve = r =>
             {
                 HttpListenerContext c = server.EndGetContext(r);
-                c.Response.ContentLength64 = content.Length;
-                c.Response.OutputStream.Write(content, 0, content.Length);
+                server.BeginGetContext(serve, null);
+                byte[] body = c.Request.Url.AbsolutePath.EndsWith("empty.zip") ? new byte[0] : content;
+                c.Response.ContentLength64 = body.Length;
+                c.Response.OutputStream.Write(body, 0, body.Length);
                 c.Response.Close();
-            }, null);
+            };
+            server.BeginGetContext(serve, null);
             string file = Path.Combine(TestUtil.TempFolder(), "SchAccDocs-1.zip");
             DownLoader loader = new DownLoader();
             loader.StartDownload("http://127.0.0.1:" + port + "/SchAccDocs-1.zip", file);
             Wait(loader);
-            server.Stop();
             Assert.False(loader.HasError);
             Assert.Equal(content.Length, loader.FileSize);
             Assert.Equal(content, File.ReadAllBytes(file));
+
+            DownLoader empty = new DownLoader();
+            empty.StartDownload("http://127.0.0.1:" + port + "/empty.zip", file + ".0");
+            Wait(empty);
+            server.Stop();
+            Assert.False(empty.HasError);
+            Assert.Empty(File.ReadAllBytes(file + ".0"));
 
             DownLoader failing = new DownLoader();
             failing.StartDownload("http://127.0.0.1:" + FreePort() + "/none.zip", file + ".2");

@@ -173,7 +173,7 @@ namespace InternetManager
 
                 totalBytesDownloaded += bytesRead;
                 // For example, 2048 of 8192 bytes gives 25.
-                int percentComplete = (int)((totalBytesDownloaded * 100) / fileSize);
+                int percentComplete = fileSize > 0 ? (int)((totalBytesDownloaded * 100) / fileSize) : 0;
                 try
                 {
                     DownloadingProgressChangedEventArgs ev = new DownloadingProgressChangedEventArgs();
@@ -222,6 +222,16 @@ namespace InternetManager
                 // Removes the partial file so a cancelled download leaves nothing behind.
                 File.Delete(whereToSave);
                 DownloadCanceled.Invoke(sender, e);
+                return;
+            }
+            else if (errorNumber != 0)
+            {
+                IsFinished = true;
+                try
+                {
+                    DownloadCanceled.Invoke(sender, e);
+                }
+                catch { }
                 return;
             }
             else
