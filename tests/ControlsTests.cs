@@ -76,6 +76,8 @@ namespace SchoolAccounting.Tests
             Assert.Equal("", box.Text);
             box.ShowZeroValue = true;
             Assert.Equal("0", box.Text);
+            TestUtil.Find<TextBox>(box, "txtValue").Text = "12345678901234567890123";   // too long for the amount
+            Assert.Equal(0, box.Value);
         }
 
         [Fact]

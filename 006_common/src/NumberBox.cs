@@ -256,10 +256,20 @@ namespace common
         {
             if (!TextChangeMustBeDetect)
                 return;
-            string str = removeNonNumericChar(txtValue.Text);
+            string str = "";
             long valueLong = 0;
-            if (!str.Equals(""))
-                valueLong = Convert.ToInt64(str);
+            try
+            {
+                str = removeNonNumericChar(txtValue.Text);
+                if (!str.Equals(""))
+                    valueLong = Convert.ToInt64(str);
+            }
+            catch (OverflowException)
+            {
+                // A number too large for a long is not accepted; the current value is shown again.
+                txtValue.Text = _value.ToString();
+                return;
+            }
             // The event is raised only when the number differs, so regrouping or re-typing the
             // same number raises nothing.
             if(valueLong!=_value)
