@@ -117,9 +117,10 @@ namespace common
 
             // The image is read from disk on every call and is drawn in a fixed 20-unit-wide strip
             // centred in the box.
-            Image img = Image.FromFile(picName);
-
-            doc.Graphics.DrawImage(img, cx, y + 1, cw, h - 1);
+            using (Image img = Image.FromFile(picName))
+            {
+                doc.Graphics.DrawImage(img, cx, y + 1, cw, h - 1);
+            }
         }
 
         /// <summary>
