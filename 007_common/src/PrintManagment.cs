@@ -23,10 +23,12 @@ namespace common
     {
       try
       {
-        Label lbl = new Label();
-        Graphics gr = lbl.CreateGraphics();
-        int w = (int)Math.Round(gr.MeasureString(str, font).Width, 0);
-        return w;
+        using (Label lbl = new Label())
+        using (Graphics gr = lbl.CreateGraphics())
+        {
+          int w = (int)Math.Round(gr.MeasureString(str, font).Width, 0);
+          return w;
+        }
       }
       catch
       {
