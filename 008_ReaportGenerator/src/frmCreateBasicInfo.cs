@@ -169,12 +169,14 @@ namespace ReaportGenerator
             // 
             this.TableName.HeaderText = "نام جدول";
             this.TableName.Name = "TableName";
+            this.TableName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.TableName.Width = 130;
             // 
             // FarsiTableName
             // 
             this.FarsiTableName.HeaderText = "نام فارسي جدول";
             this.FarsiTableName.Name = "FarsiTableName";
+            this.FarsiTableName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.FarsiTableName.Width = 130;
             // 
             // dgv2
@@ -291,12 +293,14 @@ namespace ReaportGenerator
             this.FieldName.FillWeight = 130F;
             this.FieldName.HeaderText = "نام فيلد";
             this.FieldName.Name = "FieldName";
+            this.FieldName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // FarsiFieldName
             // 
             this.FarsiFieldName.FillWeight = 130F;
             this.FarsiFieldName.HeaderText = "عنوان فاسي";
             this.FarsiFieldName.Name = "FarsiFieldName";
+            this.FarsiFieldName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // IsNumeric
             // 
@@ -326,6 +330,7 @@ namespace ReaportGenerator
             this.SelectionTable.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             this.SelectionTable.HeaderText = "جدول ورود اطلاعات";
             this.SelectionTable.Name = "SelectionTable";
+            this.SelectionTable.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.SelectionTable.Width = 109;
             // 
             // SelectionId
@@ -333,6 +338,7 @@ namespace ReaportGenerator
             this.SelectionId.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             this.SelectionId.HeaderText = "فيلد اصلي جدول ديگر";
             this.SelectionId.Name = "SelectionId";
+            this.SelectionId.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.SelectionId.Width = 103;
             // 
             // SelectionTitle1
@@ -340,6 +346,7 @@ namespace ReaportGenerator
             this.SelectionTitle1.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             this.SelectionTitle1.HeaderText = "فيلد 1 عنوان حدول ديگر";
             this.SelectionTitle1.Name = "SelectionTitle1";
+            this.SelectionTitle1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.SelectionTitle1.Width = 110;
             // 
             // SelectionTitle2
@@ -347,6 +354,7 @@ namespace ReaportGenerator
             this.SelectionTitle2.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             this.SelectionTitle2.HeaderText = "فيلد 2 عنوان حدول ديگر";
             this.SelectionTitle2.Name = "SelectionTitle2";
+            this.SelectionTitle2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.SelectionTitle2.Width = 110;
             // 
             // btnUp
