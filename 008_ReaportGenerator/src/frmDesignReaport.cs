@@ -517,7 +517,7 @@ namespace ReaportGenerator
                         if (strMixType.Equals("OR"))
                             cluse = "(" + cluse + ") OR " + str;
                         else
-                            cluse = cluse + " AND " + str;
+                            cluse = "(" + cluse + ") AND " + str;
                     }
                 }
 
@@ -952,10 +952,6 @@ namespace ReaportGenerator
 
         private void SaveReaport()
         {
-            if (File.Exists(CurrentFileName))
-            {
-                File.Delete(CurrentFileName);
-            }
             DataSet ds = new DataSet("Reaport");
             System.Data.DataTable dt = new System.Data.DataTable("Tables");
             dt.Columns.Add("TableName");
@@ -1058,7 +1054,12 @@ namespace ReaportGenerator
             }
             ds.Tables.Add(dt);
 
-            File.WriteAllBytes(CurrentFileName, common.DataPacker.PackDataSet(ds));
+            byte[] packedData = common.DataPacker.PackDataSet(ds);
+            if (File.Exists(CurrentFileName))
+            {
+                File.Delete(CurrentFileName);
+            }
+            File.WriteAllBytes(CurrentFileName, packedData);
         }
         private void btnSave_Click(object sender, EventArgs e)
         {
@@ -1232,8 +1233,10 @@ namespace ReaportGenerator
             {
                 OpenReport(dlg.FileName);
             }
-            catch
+            catch (Exception e1)
             {
+                btnNew_Click(sender, e);
+                common.FarsiMSGBox.Show("فايل انتخاب شده معتبر نمي باشد" + "\n" + e1.Message);
             }
             
         }
@@ -1250,8 +1253,10 @@ namespace ReaportGenerator
                 {
                     OpenReport(lst.GetFileName());
                 }
-                catch
+                catch (Exception e1)
                 {
+                    btnNew_Click(sender, e);
+                    common.FarsiMSGBox.Show("فايل انتخاب شده معتبر نمي باشد" + "\n" + e1.Message);
                 }
             }
         }
