@@ -142,11 +142,11 @@ namespace AccountingEngin
                 accounts[0].hasChild = false;
                 i++;
             }
-            // This pass compares each account only with the accounts after it in the array. It
-            // costs n²/2 comparisons for n accounts.
+            // This pass compares each account with every account in the array. It
+            // costs n² comparisons for n accounts.
             for (int j = 0; j < accounts.Length; j++)
             {
-                for (int k = j + 1; k < accounts.Length; k++)
+                for (int k = 0; k < accounts.Length; k++)
                 {
                     if (accounts[k].parentId.Equals(accounts[j].accountId))
                     {
