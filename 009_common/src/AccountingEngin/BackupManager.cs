@@ -478,6 +478,7 @@ INNER JOIN BackupTables ON sys.tables.name = BackupTables.tableName
                 if (tables[i].name.ToLower().Equals("menus")) continue;
                 if (!tables[i].deleteState && !tables[i].name.Equals("OrgFiscalYear") && !tables[i].name.Equals("priceTable")) continue;
                 if (tables[i].pk1.Equals("")) continue;
+                if (ds.Tables[tables[i].name] == null) continue;
                 dbDelete.SetTableName(tables[i].name);
                 foreach (DataRow dr in ds.Tables[tables[i].name].Rows)
                 {
@@ -587,6 +588,7 @@ INNER JOIN BackupTables ON sys.tables.name = BackupTables.tableName
 			tbl.Add("VarizBeKhazane");
 			string last_Id;
 			string tblCur;
+			HashSet<DataRow> remapped = new HashSet<DataRow>();
 			foreach (DataRow dr1 in ds.Tables["docs"].Rows)
 			{
 				last_Id = dr1["docId"].ToString();
@@ -598,9 +600,10 @@ INNER JOIN BackupTables ON sys.tables.name = BackupTables.tableName
 					{
 						if (dr2["docId"] != null)
 						{
-							if (dr2["docId"].ToString().Equals(last_Id))
+							if (!remapped.Contains(dr2) && dr2["docId"].ToString().Equals(last_Id))
 							{
 								dr2["docId"] = last_docId.ToString();
+								remapped.Add(dr2);
 							}
 						}
 					}
@@ -625,9 +628,10 @@ INNER JOIN BackupTables ON sys.tables.name = BackupTables.tableName
 					{
 						if (dr2["docRowId"] != null)
 						{
-							if (dr2["docRowId"].ToString().Equals(last_Id))
+							if (!remapped.Contains(dr2) && dr2["docRowId"].ToString().Equals(last_Id))
 							{
 								dr2["docRowId"] = last_docRowId.ToString();
+								remapped.Add(dr2);
 							}
 						}
 					}
