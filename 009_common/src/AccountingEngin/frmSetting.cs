@@ -140,6 +140,14 @@ namespace AccountingEngin
                 return false;
             }
 
+            int docMaxRowsCount;
+            if (!int.TryParse(DocMaxRowsCount.Text.Trim(), out docMaxRowsCount))
+            {
+                DocMaxRowsCount.Focus();
+                FarsiMSGBox.Show("تعداد رديف هاي سند را بصورت عددي صحيح وارد كنيد");
+                return false;
+            }
+
             if (cmbDocSort.SelectedIndex == -1)
             {
                 cmbDocSort.Focus();
