@@ -446,7 +446,7 @@ namespace SchoolAccounting
                         FarsiMSGBox.Show(f.Title + " را وارد کنيد");
                         return false;
                     }
-                    // Only text fields flagged isNumeric get a number check, and an empty optional
+                    // Text fields flagged isNumeric get a number check, and an empty optional
                     // field skips it. The check parses as double in the current culture, so
                     // decimals pass.
                     if (!((TextBox)f.input).Text.Trim().Equals("") && f.isNumeric)
@@ -461,6 +461,16 @@ namespace SchoolAccounting
                             FarsiMSGBox.Show(f.Title + " را بصورت عددي وارد کنيد");
                             return false;
                         }
+                    }
+                    // A long field is saved with Convert.ToInt64, so it must hold a whole number; a
+                    // bigint field is saved with Convert.ToDecimal, so it must hold a number.
+                    if (!((TextBox)f.input).Text.Trim().Equals("") &&
+                        ((f.Type.ToLower().Equals("long") && !isNumeric(((TextBox)f.input).Text)) ||
+                         (f.Type.ToLower().Equals("bigint") && !isNumericDecimal(((TextBox)f.input).Text))))
+                    {
+                        f.input.Focus();
+                        FarsiMSGBox.Show(f.Title + " را بصورت عددي وارد کنيد");
+                        return false;
                     }
                     break;
                 case "combo1":
