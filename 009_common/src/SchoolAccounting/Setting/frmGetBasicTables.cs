@@ -120,10 +120,11 @@ namespace SchoolAccounting.Setting
                 // whatever the result.
                 progressBar1.Visible = true;
                 btnSelectCertificate.Enabled = false;
-                retValue = engin.DownloadFile(retValue, BasicTablesFileName);
+                string downloadAddress = retValue;
+                retValue = engin.DownloadFile(downloadAddress, BasicTablesFileName);
                 if (retValue == null)
                 {
-                    retValue = engin.DownloadFile(retValue, progressBar1);
+                    retValue = engin.DownloadFile(downloadAddress, progressBar1);
                 }
                 progressBar1.Visible = false;
                 btnSelectCertificate.Enabled = true;
