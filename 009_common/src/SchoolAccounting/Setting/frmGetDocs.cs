@@ -764,6 +764,9 @@ namespace SchoolAccounting.Setting
         //-------------------------------------------------------------
         private void btnStartInternetSearch_Click(object sender, EventArgs e)
         {
+            // Does nothing while a download pass has the OK button disabled.
+            if (!btnOk.Enabled)
+                return;
             if (!IsValidDataEntry())
                 return;
             // Each search replaces the previous list rather than adding to it.
