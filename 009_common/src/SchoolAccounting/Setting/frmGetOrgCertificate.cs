@@ -375,10 +375,14 @@ namespace SchoolAccounting.Setting
             // دانلود فایل حاوی جداول پایه
             progressBar1.Visible = true;
             btnSelectCertificate.Enabled = false;
-            Address = man.DownloadFile(Address,BasicTablesFileName);
-            if (Address == null)
+            outPut = man.DownloadFile(Address,BasicTablesFileName);
+            if (outPut == null)
             {
                 Address = man.DownloadFile(Address,progressBar1);
+            }
+            else
+            {
+                Address = outPut;
             }
             progressBar1.Visible = false;
             btnSelectCertificate.Enabled = true;
