@@ -51,7 +51,7 @@ namespace accounting.report
             this.endDate = endDate;
 
 
-            fiscalYearStartDate=FiscalYears.getFiscalYearStartDate(SchoolAccounting.Properties.Settings.Default.currentFiscalYearId);
+            fiscalYearStartDate=FiscalYears.getFiscalYearStartDate(fiscalYearId);
 
             createPrintFields();
         }
