@@ -168,10 +168,10 @@ namespace accounting.report
             X = F_X;
             // Draws an empty framed box around the time and date row.
             printCenter("", PrintFontClass.fontAllText, X, Y, W, H, true);
-            // The row is split into sixths and filled from the left with value, label pairs; the
+            // The row is split into ninths and filled from the left with value, label pairs; the
             // date value takes 40 extra and its label gives it back, and the day value is 20
             // narrower with the final label 20 wider.
-            W = paperType.Width / 6;
+            W = paperType.Width / 9;
             //------------
             printRight(commonFunction.getFarsiText(db.GetString("endTime")), PrintFontClass.fontDate, X, Y, W, H);
             X += W; printLeft("ساعت پايان :", PrintFontClass.fontAllText, X, Y, W, H);
@@ -308,9 +308,9 @@ namespace accounting.report
             if (chequesCount <= 0)
             {
                 db.Clear();
-                // A page that fits no cheque rows gets no signature block; the cheques move to the
-                // next page.
-                footerMustBePrinted = false;
+                // A page that fits no cheque rows and has no decisions gets no signature block; the
+                // cheques move to the next page.
+                if (decisions == null) footerMustBePrinted = false;
                 return;
             }
             footerMustBePrinted = true;
