@@ -309,6 +309,14 @@ namespace SchoolAccounting.Tests
             AddDoc(94103, 9404, DateTimeManager.GetNowDateLong(), "سند ناتراز", 94021, 700, 94040, 700);
             Sql("UPDATE docRows SET creditor=600 WHERE docRowId=941031");
             Sql("UPDATE docs SET creditorSum=600 WHERE docId=94103");
+            // two cheque rows of a bank whose two cheques total their credit: no error
+            AddDoc(94105, 9405, DateTimeManager.GetNowDateLong(), "واريز", 94011, 500, 94040, 500);
+            AddDoc(94104, 9406, DateTimeManager.GetNowDateLong(), "دو چک", 94021, 500, 94011, 250, 94011, 250);
+            Sql("UPDATE docRows SET IsCheque=1 WHERE docId=94104");
+            Sql("DELETE FROM BankAccount WHERE AccountId=94011");
+            Sql("INSERT INTO BankAccount (AccountId, bankName) VALUES (94011, N'ملي')");
+            Sql("INSERT INTO Cheques (chequeId, orgId, docId, serialNo, amount, issueDate) VALUES (94104, 4001, 94104, 800001, 250, 0)");
+            Sql("INSERT INTO Cheques (chequeId, orgId, docId, serialNo, amount, issueDate) VALUES (94105, 4001, 94104, 800002, 250, 0)");
             using (frmMain main = ShowMain(94))
             {
                 string[] shown = null;
@@ -323,8 +331,9 @@ namespace SchoolAccounting.Tests
                 Assert.Equal(new[] { "9404:در اين سند مجموع بدهکار و بستانکار با هم برابر نمي باشند" }, shown);
                 Assert.True(Variables.HAS_ERROR);
             }
-            Sql("DELETE FROM docRows WHERE docId=94103");
-            Sql("DELETE FROM docs WHERE docId=94103");
+            Sql("DELETE FROM docRows WHERE docId IN (94103, 94104, 94105)");
+            Sql("DELETE FROM docs WHERE docId IN (94103, 94104, 94105)");
+            Sql("DELETE FROM Cheques WHERE docId=94104");
             Variables.HAS_ERROR = false;
         }
 

@@ -152,18 +152,17 @@ namespace common
             }
 
             // Flags bank-account credit rows marked as cheque that have no linked cheque, or whose
-            // credit total differs from the cheque total. With k joined cheques, each row repeats
-            // k times, so Sum(creditor) is also multiplied by k. That is why the cheque sum is
-            // scaled by the count. Example: one 500 credit row with two 250 cheques sums to 1000
-            // on both sides.
-            sql = "SELECT Docs.docId, Docs.IssueDate, Docs.DocNo, Sum(DocRows.creditor) AS DocCreditorSum, Sum(Cheques.amount) AS ChequesSum,  count(Cheques.amount) as chqCo " +
-                    " FROM (Docs INNER JOIN DocRows ON Docs.docID = DocRows.DocID) LEFT JOIN Cheques ON Docs.docID = Cheques.docId " + 
+            // credit total differs from the cheque total. Cheques are totalled per document before
+            // the join, so each row meets one total and Sum(creditor) is not repeated. Example:
+            // two 250 credit rows with two 250 cheques give 500 on both sides.
+            sql = "SELECT Docs.docId, Docs.IssueDate, Docs.DocNo, Sum(DocRows.creditor) AS DocCreditorSum, Max(ChqTotals.chqTotal) AS ChequesSum,  Max(ChqTotals.chqCount) as chqCo " +
+                    " FROM (Docs INNER JOIN DocRows ON Docs.docID = DocRows.DocID) LEFT JOIN (SELECT Cheques.docId, Sum(Cheques.amount) AS chqTotal, count(Cheques.amount) AS chqCount FROM Cheques GROUP BY Cheques.docId) AS ChqTotals ON Docs.docID = ChqTotals.docId " + 
                     " WHERE (FiscalYearId=" + Properties.Settings.Default.currentFiscalYearId.ToString() + ") " + 
                     " AND(DocRows.accountId in(SELECT Id FROM account WHERE (Account.Id IN (SELECT AccountId FROM BankAccount))))" + 
                     " AND(DocRows.creditor>0)AND(DocRows.IsCheque=1) " + 
                     " GROUP BY Docs.docId, Docs.IssueDate, Docs.DocNo " + 
                     " HAVING (Sum(DocRows.creditor)>0) " + 
-                    " AND((Sum(Cheques.amount) IS NULL)OR(Sum(DocRows.creditor) <> (Sum(Cheques.amount) * count(Cheques.amount)))) ";
+                    " AND((Max(ChqTotals.chqTotal) IS NULL)OR(Sum(DocRows.creditor) <> Max(ChqTotals.chqTotal))) ";
             db.SelectSql = sql;
             ds = db.GetDataSet();
             if (!commonFunction.isDataSetEmpty(ds))
