@@ -12,12 +12,12 @@ namespace common
     public class DatabaseFileManager
     {
         /// <summary>
-        /// The test is reversed: a database without the IsSingle column counts as single.
+        /// A database with the IsSingle column counts as single.
         /// </summary>
         public bool IsSingleDatabase()
         {
             DatabaseUpdater dbUpdater = new DatabaseUpdater();
-            return !dbUpdater.ExistColumn("Setting", "IsSingle");
+            return dbUpdater.ExistColumn("Setting", "IsSingle");
         }
 
         public bool ExistSchool()
@@ -218,7 +218,7 @@ namespace common
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 // SchoolId of zero or less copies a file for every school; a positive id copies
-                // only the matching row, but every school is still deleted from the shared file
+                // only the matching row, and only that school is deleted from the shared file
                 // below.
                 if (SchoolId <= 0 || dr["ID"].ToString().Equals(SchoolId.ToString()))
                 {
@@ -240,7 +240,7 @@ namespace common
 
                     }
                     // The IsSingle column marks a copy as a one-school file; IsSingleDatabase
-                    // reports true only while this column is missing.
+                    // reports true only when this column exists.
                     if (!dbUpdater.ExistColumn("Setting", "IsSingle"))
                     {
                         db = commonFunction.getDB();
@@ -250,22 +250,22 @@ namespace common
                     }
 
 
+                    // The saved file name is restored to the shared database before this school is
+                    // deleted from it, so after the loop the shared file no longer holds the schools
+                    // that got their own copy.
+                    ConnectionSetting.AccessFileName = filename;
+                    cnSetting.SaveSetting();
+                    // This runs only for the schools that got their own copy above.
+                    DeleteSchool(Convert.ToInt64(dr["ID"].ToString()), "در حال تفکيک مدارس از همديگر...");
                 }
-                // The saved file name is restored to the shared database before this school is
-                // deleted from it, so after the loop the shared file holds no schools from the Org
-                // list.
-                ConnectionSetting.AccessFileName = filename;
-                cnSetting.SaveSetting();
-                // This runs for every row, including those skipped when one SchoolId was given, so
-                // those schools are removed from the shared file without getting their own copy.
-                DeleteSchool(Convert.ToInt64(dr["ID"].ToString()), "در حال تفکيک مدارس از همديگر...");
             }
             // The connection string is read after the last SaveSetting, so it points at the shared
-            // file; all Account rows left there are removed.
+            // file; when every school was split off, all Account rows left there are removed.
             string connectionString = cnSetting.GetConnectionString();
             OleDbConnection AccountingConnection =
                 new OleDbConnection(connectionString);
-            ExecuteSql(AccountingConnection, "delete from Account");
+            if (SchoolId <= 0)
+                ExecuteSql(AccountingConnection, "delete from Account");
 
             try
             {
