@@ -534,9 +534,17 @@ namespace evlara.forms
                 return false;
             }
 
-            // Reached only after both checks pass. Exceptions from SaveProperties are not caught
-            // in this method.
-            SaveProperties(ds);
+            // Reached only after both checks pass. Exceptions from SaveProperties are caught here
+            // and reported as a failed save.
+            try
+            {
+                SaveProperties(ds);
+            }
+            catch
+            {
+                common.FarsiMSGBox.Show("خطا در ثبت اموال دريافتي در سيستم");
+                return false;
+            }
             return true;
         }
 
@@ -594,17 +602,21 @@ namespace evlara.forms
 
             db = common.commonFunction.getDB("Propertys");
             // propertyIds is filled only when this value is above 1. Otherwise it stays empty and
-            // every received asset is inserted. The list holds the IDs of all rows still left in
-            // Propertys after the delete above.
+            // every received asset is inserted. The list holds the IDs of the current school's
+            // rows still left in Propertys after the delete above.
             long nextPropertyid = db.GetProperValue("ID");
             // One connection is kept open for all the inserts below and released by db.Clear at
             // the end.
             db.KeepConnection = true;
             
             List<long> propertyIds = new List<long>();
+            List<DataRow> remappedTransmiters = new List<DataRow>();
             if (nextPropertyid > 1)
             {
+                db.SetCondition("SchoolId=@schoolId");
+                db.AddParameter("schoolId", SchoolAccounting.Properties.Settings.Default.currentOrgId);
                 propertyIds.AddRange(db.GetLongArray("ID"));
+                db.RemoveCondition();
             }
 
             //---------------------------------------------
@@ -688,9 +700,10 @@ namespace evlara.forms
                     foreach (var prt in ds.Tables["PropertyTransmiterInfo"].Rows)
                     {
                         dr2 = (DataRow)prt;
-                        if (dr["ID"].ToString().Equals(dr2["PropertyId"].ToString()))
+                        if (!remappedTransmiters.Contains(dr2) && dr["ID"].ToString().Equals(dr2["PropertyId"].ToString()))
                         {
                             dr2["PropertyId"] = nextPropertyid.ToString();
+                            remappedTransmiters.Add(dr2);
                         }
                     }
 
@@ -705,9 +718,10 @@ namespace evlara.forms
                     foreach (var prt in ds.Tables["PropertyTransmiterInfo"].Rows)
                     {
                         dr2 = (DataRow)prt;
-                        if (dr["ID"].ToString().Equals(dr2["PropertyId"].ToString()))
+                        if (!remappedTransmiters.Contains(dr2) && dr["ID"].ToString().Equals(dr2["PropertyId"].ToString()))
                         {
                             dr2["PropertyId"] = id.ToString();
+                            remappedTransmiters.Add(dr2);
                         }
                     }
                     
