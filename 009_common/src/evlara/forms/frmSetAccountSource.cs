@@ -295,7 +295,7 @@ namespace evlara.forms
                     }
 
                     firstRowIndex = Convert.ToInt32(dgvr.Cells[this.firstRowIndex.Name].Value.ToString());
-                    expectedCost = dgv1.Rows[firstRowIndex].Cells[CostAmount.Name].Value.ToString();
+                    expectedCost = Convert.ToString(dgv1.Rows[firstRowIndex].Cells[CostAmount.Name].Value);
                     // Compared as formatted text, so both cells must come from
                     // changeToCurencyText; equal amounts written in different formats would not
                     // match.
