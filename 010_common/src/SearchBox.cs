@@ -381,15 +381,16 @@ namespace common
                 }
                 else
                 {
-                    // The in-memory path matches IDs by substring, so the first row whose ID
-                    // contains the digits is taken. For value 1, a row with ID 10 that comes
-                    // before ID 1 wins.
-                    DataTable FoundItems = this.SearchInDataTable(value.ToString(), "", "");
-                    if (FoundItems.Rows.Count > 0)
+                    // The in-memory path matches the ID exactly and takes the first such row.
+                    foreach (DataRow dr in Items.Rows)
                     {
-                        SelectedItem.Code = FoundItems.Rows[0]["Code"].ToString();
-                        SelectedItem.Title = FoundItems.Rows[0]["Title"].ToString();
-                        SelectedItem.ID = Convert.ToInt64(FoundItems.Rows[0]["ID"].ToString());
+                        if (dr["ID"].ToString().Equals(value.ToString()))
+                        {
+                            SelectedItem.Code = dr["Code"].ToString();
+                            SelectedItem.Title = dr["Title"].ToString();
+                            SelectedItem.ID = Convert.ToInt64(dr["ID"].ToString());
+                            break;
+                        }
                     }
                 }
 
