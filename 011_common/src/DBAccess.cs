@@ -67,7 +67,7 @@ namespace common
 		}
 		public void SetSelectFields(String Fields)
 		{					
-
+			UnActive();
 			if(Fields.Equals(""))
 			{
 				_Fields="*";
@@ -80,7 +80,6 @@ namespace common
 			{
 				_SelectSql="SELECT "+_Fields+" FROM "+_TableName;
 			}
-			UnActive();
 		}
 		public string Fields
 		{
