@@ -465,8 +465,11 @@ namespace common
                 // assumption that it is the line feed of a CR LF pair.
                 if (bCode == 13)
                 {
-                    bCode = allBytes[pos];//By skipping next byte
-                    pos++;
+                    if (pos < allBytes.Length)
+                    {
+                        bCode = allBytes[pos];//By skipping next byte
+                        pos++;
+                    }
                     // The last field of the line is added here, because no delimiter follows it.
                     collect.Add(getStr(buf.ToArray()));
                     buf.Clear();
@@ -482,8 +485,10 @@ namespace common
                     buf.Add(bCode);
                 }
             }
-            // Returns null when the input runs out before any delimiter or carriage return has
-            // closed a field.
+            // The last field of the final line is added here, because no carriage return follows it.
+            collect.Add(getStr(buf.ToArray()));
+            buf.Clear();
+            // Returns null when no field was collected.
             if (collect.Count == 0)
             {
                 return null;
@@ -689,12 +694,12 @@ namespace common
                 // Skips the grid's placeholder row used for new entries.
                 if (dgrow.IsNewRow == false)
                 {
-                    // Every cell must hold a value here; ToString is called on each cell's Value.
-                    outStr = dgrow.Cells[0].Value.ToString();
+                    // An empty cell is written as an empty field.
+                    outStr = Convert.ToString(dgrow.Cells[0].Value);
 
                     for (int i = 1; i < dgv1.Columns.Count; i++)
                     {
-                        outStr = outStr + delimiter + dgrow.Cells[i].Value.ToString();
+                        outStr = outStr + delimiter + Convert.ToString(dgrow.Cells[i].Value);
                     }
                     outStr = outStr + char.ConvertFromUtf32(13) + char.ConvertFromUtf32(10);
                     Byte[] info = new UTF8Encoding(true).GetBytes(outStr);
