@@ -81,7 +81,16 @@ namespace common
             {
                 return 0;
             }
-            return result.Length;
+            int count = result.Length;
+            if (count > 0 && result[0].Equals(""))
+            {
+                count--;
+            }
+            if (result.Length > 1 && result[result.Length - 1].Equals(""))
+            {
+                count--;
+            }
+            return count;
         }
     }
 }
