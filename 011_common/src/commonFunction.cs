@@ -99,6 +99,20 @@ namespace common
             }
             string mstr = "";
             int count = 0;
+            string sign = "";
+            string frac = "";
+            string sep = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+            string neg = System.Globalization.NumberFormatInfo.CurrentInfo.NegativeSign;
+            if(str.StartsWith(neg))
+            {
+                sign = neg;
+                str = str.Substring(neg.Length);
+            }
+            if(str.IndexOf(sep)>=0)
+            {
+                frac = str.Substring(str.IndexOf(sep));
+                str = str.Substring(0,str.IndexOf(sep));
+            }
             for(int i=str.Length-1;i>=0;i--)
             {
                 count++;
@@ -109,7 +123,7 @@ namespace common
                     count = 0;
                 }
             }
-            return mstr;
+            return sign+mstr+frac;
         }
         
         
@@ -632,7 +646,7 @@ namespace common
             }
             string ret = "";
             string s = "";
-            string num_str = num.ToString();
+            string num_str = decimal.Truncate(num).ToString("0");
             while(num_str.Length<15)
             {
                 num_str = "0"+num_str;
@@ -1204,21 +1218,27 @@ namespace common
                 try
                 {
                     pfrm.progressBar1.Value += 1;
-                    foreach(string sstr in original_phy_name)
-                     {
-                          File.Delete(sstr);
-                     }
-                    original_phy_name.Clear();
+                    List<string> new_phy_name = new List<string>();
                      foreach(string sstr in 
                              Directory.GetFiles(oldPath))
                      {
                          if(sstr.ToLower().IndexOf(".ldf")==-1)
                          {
-                             original_phy_name.Add(newPath+"\\"+sstr.Substring(sstr.LastIndexOf("\\")+1));
+                             new_phy_name.Add(newPath+"\\"+sstr.Substring(sstr.LastIndexOf("\\")+1));
                              File.Copy(sstr,
-                                  newPath+"\\"+sstr.Substring(sstr.LastIndexOf("\\")+1),true);
+                                  newPath+"\\"+sstr.Substring(sstr.LastIndexOf("\\")+1)+".tmp",true);
                          }
 
+                    }
+                    foreach(string sstr in original_phy_name)
+                     {
+                          File.Delete(sstr);
+                     }
+                    original_phy_name.Clear();
+                    foreach(string sstr in new_phy_name)
+                    {
+                        File.Move(sstr+".tmp",sstr);
+                        original_phy_name.Add(sstr);
                     }
                  }catch
                  {
