@@ -204,12 +204,13 @@ namespace StudentTeacherManagment
             "SELECT Distinct LevelId, Degree, " +
             STVariables.FiscalYearId + " AS FiscalYearId,  0 AS Amount " +
             "FROM StudentFiscalYears WHERE ( (str(LevelId) +'-' +str(Degree))  " +
-            " NOT IN(select (str(LevelId) +'-' +str(Degree)) as xxx from LevelShahrie)) " +
+            " NOT IN(select (str(LevelId) +'-' +str(Degree)) as xxx from LevelShahrie WHERE FiscalYearId=@fiscalYearId)) " +
             "AND(LevelId>0)AND(Degree>0)";
 
             dgv2.SetDataBinding(null, "Data");
             common.DBAccess db = common.commonFunction.getDB("Level");
 
+            db.AddParameter("fiscalYearId", STVariables.FiscalYearId);
             db.ExecuteSQL(sql);
 
             // The inner join drops any row whose LevelId has no Level record.
@@ -319,7 +320,7 @@ namespace StudentTeacherManagment
             {
                 case "btnRestoreShahrie":
                     if (CF.RestoreShahrieForLevel(getItemId(),
-                        System.Convert.ToInt64(dgv2.CurrentRow.Cells["LevelId"].Text)) > 0)
+                        System.Convert.ToInt64(dgv2.CurrentRow.Cells["Degree"].Text)) > 0)
                     {
                         Common.frmShowShortMessage.ShowMessage(Common.ShortMessageFormSize.Normal,
                                 btnSetStudentUnits, "با موفقيت انجام گرديد", true);
