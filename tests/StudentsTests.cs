@@ -216,6 +216,8 @@ namespace SchoolAccounting.Tests
             Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71062, 'آرين', 'نيک', 'علي', -1, -1, 1)");
             Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71061, 30, 83, 1, 1000000)");
             Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71062, 30, 83, 1, 500000)");
+            Sql("INSERT INTO Student (ID, FirstName, LastName, Father, DebtorAccountId, CreditorAccountId, IsActive) VALUES (71063, 'آوا', 'نيک', 'علي', -1, -1, 0)");
+            Sql("INSERT INTO StudentFiscalYears (StudentId, FiscalYearId, LevelId, Degree, ShahrieForLevel) VALUES (71063, 30, 83, 1, 200000)");
             Sql("INSERT INTO StudentRebates (StudentId, RebateId, FiscalYearId, Amount) VALUES (71061, 1, 30, 100000)");
             long start = Long("SELECT StartDate FROM FiscalYear WHERE ID=30");
             Sql("INSERT INTO StudentPayments (StudentId, PayDate, Amount, BankAccountId) VALUES (71061, " + (start + 5) + ", 300000, 0)");
@@ -227,6 +229,8 @@ namespace SchoolAccounting.Tests
             Assert.Equal("600000", row.Cells["Remain"].Value.ToString());
             Assert.Equal("100000", row.Cells["Rebate"].Value.ToString());
             Assert.DoesNotContain(grid.GetRows(), r => r.Cells["ID"].Text == "71062");   // settled
+            Assert.Contains(grid.GetRows(), r => r.Cells["ID"].Text == "71063");   // enrolled this year, though inactive
+            Assert.Equal(0, Long("SELECT IsActive FROM Student WHERE ID=71063"));   // and left inactive
             form.Close();
         }
 

@@ -44,13 +44,12 @@ namespace StudentTeacherManagment
             dgv2.SetDataBinding(null, "Data");
 
             DBAccess db = common.commonFunction.getDB("Student");
-            // This must run before the select below, which keeps only rows with IsActive=1. Every
-            // student enrolled in the current fiscal year is marked active first, so each of them
-            // is included.
-            db.ExecuteSQL("UPDATE Student SET IsActive=1 WHERE ID IN (SELECT StudentId FROM StudentFiscalYears WHERE FiscalYearId=" + STVariables.FiscalYearId + ")");
+            // Used in the condition below, which keeps rows with IsActive=1. Every student
+            // enrolled in the current fiscal year is also matched, so each of them is included.
+            string strEnrolled = "Student.ID IN (SELECT StudentId FROM StudentFiscalYears WHERE FiscalYearId=" + STVariables.FiscalYearId + ")";
 
             string strSQL = "SELECT Student.*,  (SELECT [Level].[Name] FROM [Level] WHERE ID IN (SELECT LevelId FROM StudentFiscalYears WHERE (StudentId=Student.Id)AND(FiscalYearId=" + STVariables.FiscalYearId + ") )) AS LevelTitle,   (SELECT Degree FROM StudentFiscalYears WHERE (StudentId=Student.Id)AND(FiscalYearId=" + STVariables.FiscalYearId + ") ) AS Degree,  (SELECT Title FROM StudentFields WHERE ID IN (SELECT FieldId FROM StudentFiscalYears WHERE (StudentId=Student.Id)AND(FiscalYearId=" + STVariables.FiscalYearId + ") )) AS FieldTitle  FROM Student ";
-            string strCondition = "(IsActive=1)";
+            string strCondition = "((IsActive=1) OR (" + strEnrolled + "))";
             db.SetCondition(strCondition);
             db.SelectSql = strSQL;
             DataTable dt = db.GetDataSet().Tables[0];
