@@ -105,6 +105,7 @@ namespace StudentTeacherManagment
         }
         private void deleteButtonClick()
         {
+            if (CF.IsSalarySet(cmbMonth.SelectedIndex + 1)) { return; }
             if (FarsiMSGBox.Show("آيا از حذف بيمه مطمئن هستيد؟", "", FarsiMSGBoxButtons.YES_NO, FarsiMSGBoxDefaultButtons.NO) == DialogResult.Yes)
             {
                 DBAccess db = commonFunction.getDB("InsurancePaymentedEmployees");

@@ -88,6 +88,7 @@ namespace StudentTeacherManagment
         //-------------------------------
         private void deleteButtonClick()
         {
+            if (CF.IsSalarySet(cmbMonth.SelectedIndex + 1)) { return; }
             DialogResult res;
             
            
