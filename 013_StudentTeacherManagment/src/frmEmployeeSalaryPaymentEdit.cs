@@ -608,7 +608,9 @@ namespace StudentTeacherManagment
                 // are stored as 0 or empty.
                 if (this.rdoCheque.Checked)
                 {
-                    db.AddLong("ChequeSerial", Convert.ToInt64(row.Cells["ChequeSerial"].Value.ToString()));
+                    string ch = row.Cells["ChequeSerial"].Value.ToString();
+                    if (ch.IndexOf(".") >= 0) ch = ch.Substring(0, ch.IndexOf("."));
+                    db.AddLong("ChequeSerial", Convert.ToInt64(ch));
                 }
                 else
                 {
