@@ -130,7 +130,7 @@ namespace common
                         doc.Graphics.FillRectangle(fillBrush, new Rectangle(X, Y, W, H));
                     str = "";
                     if (row.Cells[option.listOptions[c].colIndex].Text != null)
-                        str = row.Cells[option.listOptions[c].colIndex].Text.ToString();
+                        str = row.Cells[option.listOptions[c].colIndex].Text;
                     if (option.listOptions[c].HasSum)
                     {
                         long tmp = 0;

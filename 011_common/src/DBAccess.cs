@@ -146,7 +146,7 @@ namespace common
 		{
 			fieldValues.Clear();
 			parameters.Clear();
-			FieldCount=(int)0;
+			FieldCount=0;
 		}
 		/// <summary>
 		/// مقدار پارامتر @name در شرط، دستور SELECT يا دستور اجرايي (نامي جز نام فيلدهاي درج و ويرايش)؛

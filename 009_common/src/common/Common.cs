@@ -510,7 +510,7 @@ namespace common
             int selectedStart = textbox.SelectionStart;
             int lenBefore = textbox.Text.Length;
             decimal amount = 0;
-            decimal.TryParse(textbox.Text.ToString(), out amount);
+            decimal.TryParse(textbox.Text, out amount);
 
 
             string rawNumber = commonFunction.removeNonNumericChar(textbox.Text);
