@@ -226,7 +226,7 @@ namespace common
         //removeNonNumericChar
         public static string removeNonNumericChar(string str)
         {
-            string NonNumericChar = "";
+            string numericChars = "";
 
             for (int i = 0; i < str.Length; i++)
             {
@@ -235,15 +235,15 @@ namespace common
                     // Parsing a single character only succeeds for the digits 0-9. Signs,
                     // separators and spaces are dropped, so the value is never negative.
                     Convert.ToInt16(str.Substring(i, 1));
-                    NonNumericChar = NonNumericChar + str.Substring(i, 1);
+                    numericChars = numericChars + str.Substring(i, 1);
                 }
                 catch
                 {
                 }
             }
-            if (NonNumericChar.Length > 0)
-                NonNumericChar = Convert.ToString(Convert.ToDecimal(NonNumericChar));
-            return NonNumericChar;
+            if (numericChars.Length > 0)
+                numericChars = Convert.ToString(Convert.ToDecimal(numericChars));
+            return numericChars;
         }
         #endregion
         /// <summary>

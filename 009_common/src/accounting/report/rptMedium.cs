@@ -228,16 +228,16 @@ namespace accounting.report
 
             // A zero amount is blanked by comparing its text with "0". A decimal that keeps its
             // scale, such as 0.00, does not match, so it still prints.
-            string creditor = creditorRemain.ToString();
-            if (creditor.Equals("0"))
-                creditor = "";
+            string amountText = creditorRemain.ToString();
+            if (amountText.Equals("0"))
+                amountText = "";
 
             X = F_X;
             Y += H;
             W = currentPrintFields[0].fieldPercent * paperType.Width / 100;
             H = PrintManagment.GetTextHeight(PrintFontClass.fontListText, " ");
             printRight(
-                commonFunction.getFarsiText(commonFunction.changeToCurencyText(creditor)),
+                commonFunction.getFarsiText(commonFunction.changeToCurencyText(amountText)),
                 currentPrintFields[0].dataFont,
                 X, Y, W, H, true);
             X += W;
@@ -250,21 +250,21 @@ namespace accounting.report
             X += W;
 
             W = currentPrintFields[2].fieldPercent * paperType.Width / 100;
-            creditor = prePageCreditorSum.ToString();
-            if (creditor.Equals("0"))
-                creditor = "";
+            amountText = prePageCreditorSum.ToString();
+            if (amountText.Equals("0"))
+                amountText = "";
             printRight(
-                commonFunction.getFarsiText(commonFunction.changeToCurencyText(creditor)),
+                commonFunction.getFarsiText(commonFunction.changeToCurencyText(amountText)),
                 currentPrintFields[2].dataFont,
                 X, Y, W, H, true);
             X += W;
 
             W = currentPrintFields[3].fieldPercent * paperType.Width / 100;
-            creditor = prePageDebtorSum.ToString();
-            if (creditor.Equals("0"))
-                creditor = "";
+            amountText = prePageDebtorSum.ToString();
+            if (amountText.Equals("0"))
+                amountText = "";
             printRight(
-                commonFunction.getFarsiText(commonFunction.changeToCurencyText(creditor)),
+                commonFunction.getFarsiText(commonFunction.changeToCurencyText(amountText)),
                 currentPrintFields[3].dataFont,
                 X, Y, W, H, true);
             X += W;
@@ -591,14 +591,14 @@ namespace accounting.report
             }
 
 
-            string creditor = creditorRemain.ToString();
-            if (creditor.Equals("0"))
-                creditor = "";
+            string amountText = creditorRemain.ToString();
+            if (amountText.Equals("0"))
+                amountText = "";
             X = F_X;
             W = currentPrintFields[0].fieldPercent * paperType.Width / 100;
             doc.Graphics.FillRectangle(fillBrush,
               new Rectangle(X, Y, W, H));
-            printRight(commonFunction.getFarsiText(commonFunction.changeToCurencyText(creditor)),
+            printRight(commonFunction.getFarsiText(commonFunction.changeToCurencyText(amountText)),
                 currentPrintFields[0].dataFont,
                 X, Y, W, H, true);
             X += W;
@@ -613,23 +613,23 @@ namespace accounting.report
             X += W;
 
             W = currentPrintFields[2].fieldPercent * paperType.Width / 100;
-            creditor = prePageCreditorSum.ToString();
-            if (creditor.Equals("0"))
-                creditor = "";
+            amountText = prePageCreditorSum.ToString();
+            if (amountText.Equals("0"))
+                amountText = "";
             doc.Graphics.FillRectangle(fillBrush,
               new Rectangle(X, Y, W, H));
-            printRight(commonFunction.getFarsiText(commonFunction.changeToCurencyText(creditor)),
+            printRight(commonFunction.getFarsiText(commonFunction.changeToCurencyText(amountText)),
                 currentPrintFields[2].dataFont,
                 X, Y, W, H, true);
             X += W;
 
             W = currentPrintFields[3].fieldPercent * paperType.Width / 100;
-            creditor = prePageDebtorSum.ToString();
-            if (creditor.Equals("0"))
-                creditor = "";
+            amountText = prePageDebtorSum.ToString();
+            if (amountText.Equals("0"))
+                amountText = "";
             doc.Graphics.FillRectangle(fillBrush,
               new Rectangle(X, Y, W, H));
-            printRight(commonFunction.getFarsiText(commonFunction.changeToCurencyText(creditor)),
+            printRight(commonFunction.getFarsiText(commonFunction.changeToCurencyText(amountText)),
                 currentPrintFields[3].dataFont,
                 X, Y, W, H, true);
             X += W;
