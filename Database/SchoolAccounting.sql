@@ -257,7 +257,7 @@ CREATE TABLE [ebtalcheques] (
 -- ============================================================================================
 -- Vouchers and their rows (frmSearchDoc.cs, CheckErrors.cs,
 -- rptMedium.cs, rptSessions.cs, rptChequeCertificate.cs, BackupManager.cs, SallManager.cs,
--- DocsWorker.cs 012/013, Common.cs DeleteSchool)
+-- DocsWorker.cs, Common.cs DeleteSchool)
 -- ============================================================================================
 
 CREATE TABLE [docs] (
@@ -632,7 +632,7 @@ CREATE TABLE [TableFieldsSetting] (
 );
 
 -- ============================================================================================
--- Students as 009 names them (Common.cs GetStudentSearchSetting, DeleteSchool). Their
+-- Students as the accounting part names them (Common.cs GetStudentSearchSetting, DeleteSchool). Their
 -- studentFiscalYears is the same table as StudentFiscalYears below (names ignore case).
 -- ============================================================================================
 
@@ -646,8 +646,8 @@ CREATE TABLE [students] (
 );
 
 -- ============================================================================================
--- Students, tuition, rebates, payments, cheques (012 CF.cs, frmStudents.cs,
--- frmLevelShahrie.cs, DocsWorker.cs, 013 frmStudentGroupSetting.cs, frmDebtorStudents.cs,
+-- Students, tuition, rebates, payments, cheques (CF.cs, frmStudents.cs,
+-- frmLevelShahrie.cs, DocsWorker.cs, frmStudentGroupSetting.cs, frmDebtorStudents.cs,
 -- frmSelectStudents.cs, frmStudentChequesReturnBack.cs, frmSendStudentsBillToWeb.cs)
 -- ============================================================================================
 
@@ -823,9 +823,9 @@ CREATE TABLE [StudentCheques] (
 );
 
 -- ============================================================================================
--- Staff, hokm, salary, insurance, tax, loans (013 frmEmployees.cs,
+-- Staff, hokm, salary, insurance, tax, loans (frmEmployees.cs,
 -- frmEmployeeInsurance.cs, frmEmployeeMaliat.cs, frmEmployeeSalaryPaymentEdit.cs, DocsWorker.cs,
--- frmSendEmployeesBillToWeb.cs, 012 CF.GetLatestMonth)
+-- frmSendEmployeesBillToWeb.cs, CF.GetLatestMonth)
 -- ============================================================================================
 
 -- IDNumber, Father, IssuePosition, IssueDate, IsMen, Country and EmployeeDate are written to the

@@ -11,7 +11,7 @@ using Xunit;
 namespace SchoolAccounting.Tests
 {
     /// <summary>
-    /// Printing (007): lists and DataSets rendered to page images and shown in the preview, the
+    /// Printing: lists and DataSets rendered to page images and shown in the preview, the
     /// per-form print options and the print fonts and paper, all under a temporary InstallPath.
     /// </summary>
     public class PrintingTests

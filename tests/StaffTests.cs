@@ -14,7 +14,7 @@ using Xunit;
 namespace SchoolAccounting.Tests
 {
     /// <summary>
-    /// The staff jobs (013) through their forms, on the registered school of Database.School().
+    /// The staff jobs through their forms, on the registered school of Database.School().
     /// </summary>
     public class StaffTests
     {

@@ -1,4 +1,4 @@
-// Stand-in for the two old Excel-reading APIs that 011_common/src/ExcelExportClass.cs calls,
+// Stand-in for the two old Excel-reading APIs that common/ExcelExportClass.cs calls,
 // written from that caller: `Excel.ExcelReaderFactory.CreateOpenXmlReader(Stream)` with
 // IsFirstRowAsColumnNames/AsDataSet/Close (for .xlsx), and
 // `new ExcelDataReader.ExcelDataReader(Stream).WorkbookData` (for .xls). Both are a thin layer

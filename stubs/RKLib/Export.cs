@@ -1,5 +1,5 @@
 // Stand-in for the RKLib.ExportData exporter (not on NuGet), written from this project's callers
-// (011_common/src/ExcelExportClass.cs and 008_ReaportGenerator/src/frmDesignReaport.cs), with only
+// (common/ExcelExportClass.cs and ReaportGenerator/frmDesignReaport.cs), with only
 // what they call. Both callers pass ExportFormat.Excel and then re-read the file with
 // File.ReadAllLines(UTF-8) and write the lines back as UTF-16 under the .xls name, so the file
 // written here is UTF-8 text: a header line of the column names, then one line per row, each

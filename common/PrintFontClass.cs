@@ -1,4 +1,4 @@
-using DataPackerPrint = common.DataPacker; // the same packer under the name 007 uses
+using DataPackerPrint = common.DataPacker; // the same packer under the name the printing files use
 using System;
 using System.Data;
 using System.Drawing;

@@ -6,7 +6,7 @@ using common;
 namespace StudentTeacherManagment
 {
     /// <summary>
-    /// توابع بخش کارکنان (013): مشخصات کارمند و آخرين حکم او، ارقام حقوق يک ماه، بيمه و اقساط
+    /// توابع بخش کارکنان: مشخصات کارمند و آخرين حکم او، ارقام حقوق يک ماه، بيمه و اقساط
     /// </summary>
     public partial class CF
     {

@@ -1,7 +1,7 @@
 namespace StudentTeacherManagment.Properties {
 
     /// <summary>
-    /// تنظيمات بخش دانش آموزان و کارکنان: رنگ زمينه فرمها (فرمهاي 012 با نام StudentManager.Properties همين را مي خواندند)
+    /// تنظيمات بخش دانش آموزان و کارکنان: رنگ زمينه فرمها (فرمهاي دانش آموزان با نام StudentManager.Properties همين را مي خواندند)
     /// </summary>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase {
