@@ -565,28 +565,28 @@ namespace StudentTeacherManagment
             db.AddLong("PayDate", this.PayDate.GetDateLong());
             if (this.rdoCheque.Checked)
             {
-                // These PayType numbers are read back in LoadData as PaymentTypes, so they must
-                // stay in step with that enum. The cash types store no BankAccountId.
+                // PayType is read back in LoadData as PaymentTypes. The cash types store no
+                // BankAccountId.
                 // MainChequeSerial is stored only for the deposit option; the other options store
                 // 0.
-                db.AddInteger("PayType", 1); //چک
+                db.AddInteger("PayType", (int)PaymentTypes.Cheque); //چک
                 db.AddLong("BankAccountId", this.BankAccountId.SelectedItem.ID);
                 db.AddLong("MainChequeSerial", 0);
             }
             else if (this.rdoFish.Checked)
             {
-                db.AddInteger("PayType", 2); //فيش
+                db.AddInteger("PayType", (int)PaymentTypes.VarizBeHesab); //فيش
                 db.AddLong("BankAccountId", this.BankAccountId.SelectedItem.ID);
                 db.AddLong("MainChequeSerial",this.MainChequeSerial.Value);
             }
             else if (this.rdoNaghdiSandoogh.Checked)
             {
-                db.AddInteger("PayType", 3); //بر داشت نقدي از صندوق
+                db.AddInteger("PayType", (int)PaymentTypes.NaghdiSandoogh); //بر داشت نقدي از صندوق
                 db.AddLong("MainChequeSerial", 0);
             }
             else if (this.rdoNaghdiTankhah.Checked)
             {
-                db.AddInteger("PayType", 4); //بر داشت نقدي از تنخواه
+                db.AddInteger("PayType", (int)PaymentTypes.NaghdiTankhah); //بر داشت نقدي از تنخواه
                 db.AddLong("MainChequeSerial", 0);
             }
 
