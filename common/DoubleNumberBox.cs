@@ -213,27 +213,7 @@ namespace common
         }
         public static string removeNonNumericChar(string str)
         {
-            string outstr = "";
-            for (int i = 0; i < str.Length; i++)
-            {
-                try
-                {
-                    // A single character parses only if it is an ASCII digit, so signs, separators
-                    // and letters are dropped.
-                    Convert.ToInt16(str.Substring(i, 1));
-                    outstr += str.Substring(i, 1);
-                }
-                catch
-                { }
-            }
-            if (outstr.Length > 0)
-            {
-                // Strips leading zeros, so "0012" becomes "12" and "000" becomes "0".
-                outstr = outstr.TrimStart('0');
-                if (outstr.Length == 0)
-                    outstr = "0";
-            }
-            return outstr;
+            return commonFunction.removeNonNumericChar(str);
         }
         #endregion
         #region Method

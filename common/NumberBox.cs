@@ -226,24 +226,7 @@ namespace common
         //removeNonNumericChar
         public static string removeNonNumericChar(string str)
         {
-            string numericChars = "";
-
-            for (int i = 0; i < str.Length; i++)
-            {
-                try
-                {
-                    // Parsing a single character only succeeds for the digits 0-9. Signs,
-                    // separators and spaces are dropped, so the value is never negative.
-                    Convert.ToInt16(str.Substring(i, 1));
-                    numericChars = numericChars + str.Substring(i, 1);
-                }
-                catch
-                {
-                }
-            }
-            if (numericChars.Length > 0)
-                numericChars = Convert.ToString(Convert.ToDecimal(numericChars));
-            return numericChars;
+            return commonFunction.removeNonNumericChar(str);
         }
         #endregion
         /// <summary>
