@@ -343,9 +343,21 @@ namespace SchoolAccounting
                     cmb1.btnEditVisible = false;
                     // The combo gets items only for the lookup tables listed in fillCombo; any
                     // other otherTableName leaves it empty.
-                    fillCombo(cmb1, c.otherTableName);
+                    fillCombo(cmb1.FillFromDb, c.otherTableName);
                     groupBox1.Controls.Add(cmb1);
                     c.input = cmb1;
+                    break;
+                case "combo2":
+                    // The same lookup tables as combo1, picked by code or title.
+                    SearchBox sb2 = new SearchBox();
+                    sb2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+                    sb2.Location = new System.Drawing.Point(posX, posY);
+                    sb2.Name = "sb" + c.Name;
+                    sb2.Size = new System.Drawing.Size(ControlWidth, 23);
+                    sb2.TabIndex = tabIndex;
+                    fillCombo(sb2.FillFromDb, c.otherTableName);
+                    groupBox1.Controls.Add(sb2);
+                    c.input = sb2;
                     break;
                 case "fadate":
                     FaDate faDate = new FaDate();
@@ -369,31 +381,31 @@ namespace SchoolAccounting
             }
         }
         
-        private void fillCombo(Combo.Combo cmb, string tableName)
+        private void fillCombo(Action<DBAccess, SearchFormItems> fill, string tableName)
         {
             // Matched in lower case; unlisted names add no items.
             switch (tableName.ToLower())
             {
                 case "estatefunctionaltypes":
-                    cmb.FillFromDb(commonFunction.getDB(), common.CF.GetEstateFunctionalTypesSearchSetting());
+                    fill(commonFunction.getDB(), common.CF.GetEstateFunctionalTypesSearchSetting());
                     break;
                 case "estatelicencestates":
-                    cmb.FillFromDb(commonFunction.getDB(),common.CF.GetEstateLicenceStatesSearchSetting());
+                    fill(commonFunction.getDB(),common.CF.GetEstateLicenceStatesSearchSetting());
                     break;
                 case "estatelicencetypes":
-                    cmb.FillFromDb(commonFunction.getDB(),common.CF.GetEstateLicenceTypesSearchSetting());
+                    fill(commonFunction.getDB(),common.CF.GetEstateLicenceTypesSearchSetting());
                     break;
                 case "estatelordtypes":
-                    cmb.FillFromDb(commonFunction.getDB(),common.CF.GetEstateLordTypesSearchSetting());
+                    fill(commonFunction.getDB(),common.CF.GetEstateLordTypesSearchSetting());
                     break;
                 case "estatepositions":
-                    cmb.FillFromDb(commonFunction.getDB(),common.CF.GetEstatePositionsSearchSetting());
+                    fill(commonFunction.getDB(),common.CF.GetEstatePositionsSearchSetting());
                     break;
                 case "pipesizes":
-                    cmb.FillFromDb(commonFunction.getDB(),common.CF.GetPipeSizesSearchSetting());
+                    fill(commonFunction.getDB(),common.CF.GetPipeSizesSearchSetting());
                     break;
                 case "tarifftypes":
-                    cmb.FillFromDb(commonFunction.getDB(),common.CF.GetTariffTypesSearchSetting());
+                    fill(commonFunction.getDB(),common.CF.GetTariffTypesSearchSetting());
                     break;
 
             }

@@ -1907,7 +1907,7 @@ namespace StudentTeacherManagment
                 + " (StudentCourses.FiscalYearId = CourceTypePrices.FiscalYearId)"
                 + " AND (StudentCourses.CourseTypeId = CourceTypePrices.CourseTypeId) "
                 + " WHERE (StudentFiscalYears.FiscalYearId=" + STVariables.FiscalYearId + ")"
-                + " AND (StudentFiscalYears.FieldId =" + FieldId + ") ";
+                + " AND (StudentFiscalYears.FieldId" + (FieldId > 0 ? "=" + FieldId : ">0") + ") ";
             strSql = strSql + " GROUP BY StudentFiscalYears.StudentId";
 
             //بازخوانی واحد های دانش آموزان بر حسب مبالغ واحدهای رشته تحصیلی
@@ -1953,7 +1953,7 @@ namespace StudentTeacherManagment
                     + " (StudentFieldShahrie.FieldId = StudentFiscalYears.FieldId)"
                     + " AND (StudentFieldShahrie.FiscalYearId = StudentFiscalYears.FiscalYearId) "
                     + " WHERE (StudentFiscalYears.FiscalYearId=" + STVariables.FiscalYearId + ")"
-                    + " AND (StudentFiscalYears.FieldId=" + FieldId + ") ";
+                    + " AND (StudentFiscalYears.FieldId" + (FieldId > 0 ? "=" + FieldId : ">0") + ") ";
 
                 db.SelectSql = strSql;
                 dtSet = db.GetDataSet();

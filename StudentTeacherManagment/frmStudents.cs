@@ -236,7 +236,7 @@ namespace StudentTeacherManagment
 
             if (cnt > 0)
             {
-                Condition += "AND(docId IN(SELECT docId FROM docs WHERE FiscalYearId="+STVariables.FiscalYearId+"))";
+                Condition = "(" + Condition + ")AND(docId IN(SELECT docId FROM docs WHERE FiscalYearId="+STVariables.FiscalYearId+"))";
                 db.SetCondition(Condition);
                 cnt = db.GetCount();
                 db.Clear();

@@ -242,12 +242,12 @@ namespace System
             return str;
         }
         /// <summary>
-        /// Matches GetTimeLong's unpadded hour: 90503 becomes "9:05:03". 3- and 4-digit values are
-        /// read as h:mm and hh:mm.
+        /// Matches GetTimeLong's unpadded hour: 90503 becomes "9:05:03". A value below 10000 is a
+        /// time in the hour after midnight, so 1205 becomes "0:12:05".
         /// </summary>
         public static string ChangeTime(int inTime)
         {
-            string str = Convert.ToString(inTime);
+            string str = Convert.ToString(inTime).PadLeft(5, '0');
             if (str.Length == 4)
             {
                 str = str[0].ToString() + str[1] + ":" + str[2] + str[3];

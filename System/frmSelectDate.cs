@@ -63,6 +63,9 @@ namespace System
             {
                 text += num2.ToString();
             }
+            // A day past the end of the shown month, such as 31 after switching to a 30-day
+            // month, becomes the month's last day.
+            this.currentDay = Math.Min(this.currentDay, DateTimeManager.GetMonthDays(num, num2));
             if ((this.currentDay < 10))
             {
                 text = (((text + "0") + this.currentDay.ToString()));

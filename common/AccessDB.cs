@@ -12,6 +12,7 @@ namespace common
 		public static string dbFileName = "";
 		public static string dbPass = "";
 		private OleDbConnection Connection;
+		private OleDbTransaction transaction;
 		
 		public AccessDB():base()
 		{
@@ -304,14 +305,15 @@ namespace common
 						dbCommand.Connection = Connection;
 						try
 						{
-							dbTransaction = Connection.BeginTransaction();
+							dbTransaction = transaction ?? Connection.BeginTransaction();
 
 							dbCommand.Connection = Connection;
 							dbCommand.Transaction = dbTransaction;
 							dbCommand.CommandText = _ExecutedSql;
 							AddParameters(dbCommand);
 							dbCommand.ExecuteNonQuery();
-							dbTransaction.Commit();
+							if (dbTransaction != transaction)
+								dbTransaction.Commit();
 						}
 						catch (Exception)
 						{
@@ -389,8 +391,22 @@ namespace common
         /// </summary>
         private void AddParameters(OleDbCommand command)
         {
+            if (transaction != null)
+                command.Transaction = transaction;
             foreach (DBFieldValue parameter in parameters)
                 command.Parameters.AddWithValue("@" + parameter.field, parameter.value);
+        }
+        public override void BeginTransaction()
+        {
+            if (!IsConnected)
+                Connect();
+            _KeepConnection = true;
+            transaction = Connection.BeginTransaction();
+        }
+        public override void Commit()
+        {
+            transaction.Commit();
+            transaction = null;
         }
         public override void Clear()
         {
@@ -406,6 +422,7 @@ namespace common
 				Connection = null;
 			}
 			catch{}						
+			transaction = null;
 		}
 		~AccessDB()
 		{

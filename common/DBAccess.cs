@@ -604,6 +604,11 @@ namespace common
         public abstract long GetProperValue(string field);
 		//is must be overrides
         public abstract void ExecuteSQL(string sqlQuery);
+		/// <summary>
+		/// دستورات بعدي اين شي تا Commit در يک تراکنش روي همان اتصال اجرا مي شوند؛ Clear بدون Commit آنها را برمي گرداند
+		/// </summary>
+        public abstract void BeginTransaction();
+        public abstract void Commit();
 		
 		~DBAccess()
 		{

@@ -12,6 +12,7 @@ namespace common
         public static string SQL_SERVER_CONNECTION =  "";
 
         private SqlConnection Connection;
+        private SqlTransaction transaction;
 
         public SQLDB()
             : base()
@@ -292,6 +293,7 @@ namespace common
                     {
                         SqlCommand comm = Connection.CreateCommand();
                         comm.CommandTimeout = 1200;
+                        comm.Transaction = transaction;
                         comm.CommandText = insertCommand;
                         for (int i = 0; i < fieldValues.Count; i++)
                         {
@@ -379,8 +381,21 @@ namespace common
         /// </summary>
         private void AddParameters(SqlCommand command)
         {
+            command.Transaction = transaction;
             foreach (DBFieldValue parameter in parameters)
                 command.Parameters.AddWithValue("@" + parameter.field, parameter.value);
+        }
+        public override void BeginTransaction()
+        {
+            if (IsConnected == false)
+                Connect();
+            _KeepConnection = true;
+            transaction = Connection.BeginTransaction();
+        }
+        public override void Commit()
+        {
+            transaction.Commit();
+            transaction = null;
         }
         public override void Clear()
         {
@@ -394,6 +409,7 @@ namespace common
             }
             catch { }
             Connection = null;
+            transaction = null;
         }
     }
 }

@@ -451,16 +451,16 @@ namespace common
         private static string CodeLiteral(string value)
         {
             long number;
-            // A code that parses as a whole number goes into the condition unquoted. "0012"
-            // becomes 12 and is compared as a number.
-            if (Int64.TryParse(value, out number))
-                return number.ToString(System.Globalization.CultureInfo.InvariantCulture);
-
-            // Single quotes are doubled to keep the literal closed. On SQL Server the N prefix
-            // keeps the text Unicode, so A'B becomes N'A''B'.
+            // Single quotes are doubled to keep the literal closed. On SQL Server the code is
+            // always text, with the N prefix keeping it Unicode, so A'B becomes N'A''B' and "0012"
+            // matches a text code 0012; SQL Server turns it into a number for a number column.
             String text = (value ?? "").Replace("'", "''");
             if (ConnectionSetting.CurrentDatabaseType == DatabaseType.MSSql || ConnectionSetting.CurrentDatabaseType == DatabaseType.MSSql_Server)
                 return "N'" + text + "'";
+            // On Access a code that parses as a whole number goes into the condition unquoted.
+            // "0012" becomes 12 and is compared as a number.
+            if (Int64.TryParse(value, out number))
+                return number.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return "'" + text + "'";
         }
         //ایجاد متغیر رخداد انتخاب آیتم
@@ -564,7 +564,8 @@ namespace common
                     Text = "";
 
                 //مقدار را جستجو کن
-                SelectedCode = nm.ToString();
+                // The digits go as typed, so a code 0012 keeps its zeros.
+                SelectedCode = nm == 0 ? "0" : Text.Trim();
 
                 //اگر آیتم پیدا شد
                 if (SelectedItem.ID > 0)

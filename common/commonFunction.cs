@@ -1509,7 +1509,7 @@ namespace common
         {
         	str = "ta" + str + "sav";
             UTF8Encoding utf= new UTF8Encoding();
-        	str =str.GetHashCode().ToString();
+        	str = BitConverter.ToString(System.Security.Cryptography.SHA256.Create().ComputeHash(utf.GetBytes(str))).Replace("-", "");
         	byte[] res = utf.GetBytes(str);
         	return res;
         }

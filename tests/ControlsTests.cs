@@ -43,6 +43,9 @@ namespace SchoolAccounting.Tests
                     .First(c => "20".Equals(c.Value));
                 days.CurrentCell = day20;
                 Assert.Equal(14020120, date.GetDateLong());
+                days.CurrentCell = days.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => "31".Equals(c.Value));
+                TestUtil.Find<ComboBox>(calendar, "cmb").SelectedIndex = 6;   // Mehr has 30 days
+                Assert.Equal(14020730, date.GetDateLong());
                 calendar.Close();
 
                 date.mm.Text = "12";

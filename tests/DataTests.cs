@@ -87,12 +87,16 @@ namespace SchoolAccounting.Tests
             Assert.Equal(EventLogOperation.Create, saved.operation);
             Assert.Equal("tester", saved.username);
             Assert.Equal(DateTimeManager.GetNowDateLong(), saved.issueDate);
+            EventsLogClass night = new EventsLogClass("تنظيمات", "ثبت پس از نيمه شب", 43, 43, EventLogOperation.Insert);
+            night.issueTime = DateTimeManager.GetTimeLong(new DateTime(2026, 1, 1, 0, 12, 5));
+            EventsLogManager.SaveEvent(night);
 
             using (frmShowEvents viewer = new frmShowEvents())
             {
                 viewer.Show();
                 DataGridView grid = viewer.Controls.OfType<DataGridView>().Single();
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "ثبت تنظيمات جديد".Equals(r.Cells["title"].Value) && "ايجاد".Equals(r.Cells["operation"].Value));
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "ثبت پس از نيمه شب".Equals(r.Cells["title"].Value) && "0:12:05".Equals(r.Cells["issueTime"].Value));
             }
         }
 
@@ -128,6 +132,15 @@ namespace SchoolAccounting.Tests
                 text.Text = "صندوق";   // not a bank account: nothing is picked
                 TestUtil.PressKey(text, Keys.Enter);
                 Assert.Equal(-1, box.SelectedItem.ID);
+
+                // a text code: the student number 0012 is found as typed
+                Database.School();
+                Database.Sql("INSERT INTO students (studentId, studentNo, FirstName, LastName, orgId) VALUES (904, '0012', N'مريم', N'نوري', 4001)");
+                Database.Sql("INSERT INTO studentFiscalYears (StudentId, FiscalYearId) VALUES (904, 30)");
+                box.FillFromDb(commonFunction.getDB(), CF.GetStudentSearchSetting());
+                text.Text = "0012";
+                TestUtil.PressKey(text, Keys.Enter);
+                Assert.Equal(904, box.SelectedItem.ID);
             }
         }
     }

@@ -201,6 +201,8 @@ namespace SchoolAccounting.Tests
             db.AddLong("EndDate", 15001229);
             db.Insert();
             db.Clear();
+            Database.Sql("INSERT INTO FiscalYear (ID, Title, StartDate, EndDate) VALUES (914, N'سال مالي 914', 16000101, 16001229)");
+            Database.Sql("INSERT INTO OrgFiscalYear (orgId, fiscalYearId, isClosed) VALUES (4001, 914, 0)");   // a year the school has
             using (frmMain main = new frmMain())
             using (Setting.frmGetBasicTables form = new Setting.frmGetBasicTables(main))
             {
@@ -222,6 +224,9 @@ namespace SchoolAccounting.Tests
             Assert.Equal("47", Query("SELECT MaxDaysToSendData FROM Setting"));
             Assert.NotNull(Query("SELECT ID FROM FiscalYear WHERE ID=30"));   // the school's own year, from the file
             Assert.Null(Query("SELECT ID FROM FiscalYear WHERE ID=913"));
+            Assert.NotNull(Query("SELECT ID FROM FiscalYear WHERE ID=914"));
+            Database.Sql("DELETE FROM OrgFiscalYear WHERE fiscalYearId=914");
+            Database.Sql("DELETE FROM FiscalYear WHERE ID=914");
             Assert.Equal(4001, Settings.Default.currentOrgId);
         }
 
@@ -342,6 +347,19 @@ namespace SchoolAccounting.Tests
             Assert.Equal("ن-12", Query("SELECT LetterNo FROM PropertyTransmiterInfo WHERE PropertyId IN (SELECT ID FROM Propertys WHERE SchoolId=4001)"));
             Assert.Equal("ساختمان اصلي", Query("SELECT title FROM estates WHERE SchoolId=4001"));
             Assert.Equal("W-1", Query("SELECT commonNumber FROM waterGrants WHERE SchoolId=4001"));
+
+            file.Tables["waterGrants"].Rows[0]["price"] = "";   // a number left empty: nothing of the file is saved, and nothing is lost
+            Office.Put(Path.Combine("4001", "properties", "SchoolProperties-4001.zip"), file);
+            using (evlara.forms.frmRecieveProperties form = new evlara.forms.frmRecieveProperties())
+            {
+                form.Show();
+                TestUtil.Find<TextBox>(form, "txtInternetPassword").Text = "secret";
+                Func<string> failed = Office.NextMessage();
+                TestUtil.Find<Button>(form, "button2").PerformClick();
+                Assert.Equal("خطا در ثبت اموال دريافتي در سيستم", failed());
+            }
+            Assert.Equal("ميز تحرير", Query("SELECT Comment FROM Propertys WHERE SchoolId=4001"));
+            Assert.Equal("W-1", Query("SELECT commonNumber FROM waterGrants WHERE SchoolId=4001"));
         }
 
         [Fact]
@@ -373,6 +391,20 @@ namespace SchoolAccounting.Tests
             }
             Assert.Equal("95000", Query("SELECT price FROM phoneGrants WHERE ID=" + id));
             Assert.Equal("1", Query("SELECT COUNT(*) FROM phoneGrants WHERE SchoolId=4001 AND phoneNo='02112345678'"));
+
+            Database.Sql("INSERT INTO TariffTypes (ID, Title) VALUES (9801, N'تجاري')");
+            Database.Sql("UPDATE TableFieldsSetting SET Control='combo2' WHERE [table]='gasGrants' AND Name='tariffTypeId'");   // picked by code or title
+            using (frmOtherPropertyEdit form = new frmOtherPropertyEdit("gasGrants", -1))
+            {
+                form.Show();
+                TestUtil.Find<SearchBox>(form, "sbtariffTypeId").SelectedValue = 9801;
+                Func<string> done = Office.NextMessage();
+                TestUtil.Find<Button>(form, "button1").PerformClick();
+                Assert.Equal("با موفقيت ثبت گرديد", done());
+                id = form.itemId;
+            }
+            Database.Sql("UPDATE TableFieldsSetting SET Control='combo1' WHERE [table]='gasGrants' AND Name='tariffTypeId'");
+            Assert.Equal("9801", Query("SELECT tariffTypeId FROM gasGrants WHERE ID=" + id));
         }
 
         [Fact]

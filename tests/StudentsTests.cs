@@ -84,6 +84,15 @@ namespace SchoolAccounting.Tests
             Assert.Equal(0, Count("Student", "ID=71001"));
             Assert.Equal(0, Count("Account", "ID=" + account));
             Assert.Equal(-1, RowOf(grid, 71001));
+
+            long creditor = Long("SELECT CreditorAccountId FROM Student WHERE ID=71002");   // posted on in an earlier year only
+            Sql("INSERT INTO docs (docId, orgId, fiscalYearId, DocType) VALUES (9710002, 4001, 29, 'x')");
+            Sql("INSERT INTO docRows (docRowId, docId, accountId, debtor, creditor) VALUES (9710002, 9710002, " + creditor + ", 0, 10)");
+            string asked = null;
+            TestUtil.OnForm<FarsiMSGBoxForm>(m => { asked = m.Controls.OfType<TextBox>().Single().Text; m.Close(); });
+            ClickLink(grid, RowOf(grid, 71002), "btnDelete");
+            Application.DoEvents();
+            Assert.Contains("فقط از دوره جاري", asked);
             form.Close();
         }
 
@@ -306,6 +315,8 @@ namespace SchoolAccounting.Tests
             Assert.Equal(3000000, CF.GetStudentEducationDebtor(db, 71091));
 
             CF.RestoreStudentUnits(87, 71092);   // the field's units for the terms taken: 4 and 6
+            Assert.True(CF.RestoreShahrieForField(0) > 0);   // 0: every field
+            Assert.Equal((4 + 6) * 10000, Long("SELECT ShahrieForFieldUnits FROM StudentFiscalYears WHERE (StudentId=71092)AND(FiscalYearId=30)"));
             CF.RepairStudentShahrie(db, CF.GetStudent(db, 71092, 30));
             Assert.Equal((4 + 6) * 10000 + 500 + 900, CF.GetStudentEducationDebtor(db, 71092));
 

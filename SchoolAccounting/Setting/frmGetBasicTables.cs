@@ -402,9 +402,8 @@ namespace SchoolAccounting.Setting
             db.Clear();
 
             db = commonFunction.getDB("FiscalYear");
-            // Only fiscal years with IDs up to 11 survive this method. Any row with a higher ID is
-            // deleted on every run.
-            db.SetCondition("ID>11");
+            // A fiscal year with an ID above 11 is deleted on every run unless a school has it.
+            db.SetCondition("ID>11 AND ID NOT IN(SELECT fiscalYearId FROM OrgFiscalYear)");
             db.Delete();
             db.Clear();
         }

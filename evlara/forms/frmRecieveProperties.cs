@@ -535,13 +535,16 @@ namespace evlara.forms
             }
 
             // Reached only after both checks pass. Exceptions from SaveProperties are caught here
-            // and reported as a failed save.
+            // and reported as a failed save; clearing db then rolls back its transaction, so the
+            // school's old rows stay.
+            common.DBAccess db = common.commonFunction.getDB("PropertyTransmiterInfo");
             try
             {
-                SaveProperties(ds);
+                SaveProperties(ds, db);
             }
             catch
             {
+                db.Clear();
                 common.FarsiMSGBox.Show("خطا در ثبت اموال دريافتي در سيستم");
                 return false;
             }
@@ -550,14 +553,14 @@ namespace evlara.forms
 
         /// <summary>
         /// Replaces every row of the current school in the asset, transmitter, estate and utility
-        /// connection tables with the rows from the file. Deletes run before any insert. A row with
-        /// an empty or non-numeric value in a numeric column makes Convert throw, and by then the
-        /// old rows are already gone.
+        /// connection tables with the rows from the file. Deletes run before any insert, all in one
+        /// transaction on db. A row with an empty or non-numeric value in a numeric column makes
+        /// Convert throw before the commit, so the old rows are not lost.
         /// </summary>
-        void SaveProperties(DataSet ds)
+        void SaveProperties(DataSet ds, common.DBAccess db)
         {
-            common.DBAccess db = common.commonFunction.getDB("PropertyTransmiterInfo");
-            
+            db.BeginTransaction();
+
 
             // This must run before the Propertys delete. The subquery finds the school's asset IDs
             // through Propertys, so once those rows are gone it would match nothing.
@@ -597,16 +600,15 @@ namespace evlara.forms
             // person column is never read.
             long defaultMamoorId = db.GetLong("ManagerId");
             db.RemoveCondition();
-            db.Clear();
 
 
-            db = common.commonFunction.getDB("Propertys");
+            db.SetTableName("Propertys");
             // propertyIds is filled only when this value is above 1. Otherwise it stays empty and
             // every received asset is inserted. The list holds the IDs of the current school's
             // rows still left in Propertys after the delete above.
             long nextPropertyid = db.GetProperValue("ID");
-            // One connection is kept open for all the inserts below and released by db.Clear at
-            // the end.
+            // The transaction's connection is kept open for all the inserts below and released by
+            // db.Clear at the end.
             db.KeepConnection = true;
             
             List<long> propertyIds = new List<long>();
@@ -902,6 +904,7 @@ namespace evlara.forms
 
            
 
+            db.Commit();
             db.Clear();
             fp.Close();
             // Logged only after every table has been written and the connection released.
