@@ -248,15 +248,7 @@ namespace System
         public static string ChangeTime(int inTime)
         {
             string str = Convert.ToString(inTime).PadLeft(5, '0');
-            if (str.Length == 4)
-            {
-                str = str[0].ToString() + str[1] + ":" + str[2] + str[3];
-            }
-            else if (str.Length == 3)
-            {
-                str = str[0] + ":" + str[1] + str[2];
-            }
-            else if (str.Length == 5)
+            if (str.Length == 5)
             {
                 str = str[0] + ":" + str[1] + str[2] + ":" + str[3] + str[4];
             }

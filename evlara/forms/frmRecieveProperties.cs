@@ -607,9 +607,8 @@ namespace evlara.forms
             // every received asset is inserted. The list holds the IDs of the current school's
             // rows still left in Propertys after the delete above.
             long nextPropertyid = db.GetProperValue("ID");
-            // The transaction's connection is kept open for all the inserts below and released by
-            // db.Clear at the end.
-            db.KeepConnection = true;
+            // BeginTransaction keeps the connection open for all the inserts below; db.Clear at the
+            // end releases it.
             
             List<long> propertyIds = new List<long>();
             List<DataRow> remappedTransmiters = new List<DataRow>();
